@@ -1,0 +1,11 @@
+namespace PellaNex.General
+{
+    /// <summary>
+    /// Cruise table column positions.
+    /// </summary>
+    internal enum ETableCruiseColumns
+    {
+        CruiseId,
+        CruiseName,
+    }
+}
