@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using System.Xml;
 using System.Xml.Xsl;
 using System.Xml.XPath;
+using ExcelFormat;
 
 namespace ClassicFormat
 {

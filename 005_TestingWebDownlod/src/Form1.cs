@@ -281,8 +281,7 @@ namespace TestingWebDownlod
 		private string GetWMDCExePathFromRegistry()
 		{
 			string Result = "";
-			RegistryKey hKLM = RegistryKey.OpenRemoteBaseKey(
-				RegistryHive.LocalMachine, "");
+			RegistryKey hKLM = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Default);
 
 			RegistryKey hkeyNetworkService = hKLM.OpenSubKey(
 				"\\SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Uninstall\\{699F3FC6-250B-41EE-A58B-462652572851}");

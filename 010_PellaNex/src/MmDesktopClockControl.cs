@@ -312,7 +312,7 @@ namespace PellaNex
 				Microsoft.Win32.RegistryKey OpenKey;
 
 				// An empty machine name opens the current user's hive on the local machine.
-				BaseKey=Microsoft.Win32.RegistryKey.OpenRemoteBaseKey(Microsoft.Win32.RegistryHive.CurrentUser, "");
+				BaseKey=Microsoft.Win32.RegistryKey.OpenBaseKey(Microsoft.Win32.RegistryHive.CurrentUser, Microsoft.Win32.RegistryView.Default);
 				OpenKey = BaseKey.OpenSubKey ("Control Panel\\International");
 				object     intSec            =  OpenKey.GetValue("iTime");
 				object     intSecPreced      =  OpenKey.GetValue("iTLZero");

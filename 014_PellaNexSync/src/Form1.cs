@@ -161,7 +161,7 @@ namespace PellaNexSync
 
 				// An empty machine name opens the local hive. If the subkey is missing, wmRegKey
 				// is null and the next line throws into the general catch.
-				RegistryKey rk = RegistryKey.OpenRemoteBaseKey(RegistryHive.CurrentUser, "");
+				RegistryKey rk = RegistryKey.OpenBaseKey(RegistryHive.CurrentUser, RegistryView.Default);
 				RegistryKey wmRegKey = rk.OpenSubKey(@"Software\FenroFen\WorldMateDesktop");
 				hHToPCXmlPath = wmRegKey.GetValue("HHToPCXmlPath");
 				pCToHHXmlPath = wmRegKey.GetValue("PCToHHXmlPath");

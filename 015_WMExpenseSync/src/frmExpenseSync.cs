@@ -255,7 +255,7 @@ namespace WMExpenseSync
 			{
 								
 				// Read XML directories address from registry
-				RegistryKey localRegKey = RegistryKey.OpenRemoteBaseKey(RegistryHive.LocalMachine,"");
+				RegistryKey localRegKey = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Default);
 				// OpenSubKey returns null when the key is missing. The resulting exception is
 				// caught below, and nothing is synced.
 				RegistryKey wmInitKey = localRegKey.OpenSubKey(@"Software\FenroFen\WorldMateDesktop");

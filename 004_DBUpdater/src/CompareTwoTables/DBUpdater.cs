@@ -374,7 +374,7 @@ namespace CompareTwoTables
 
         private void setDataBaseConnections(string oldDbFullPath, string newDbFullPath)
         {
-            _NewDbConnection = DALFactory.GetDataLayer(Fenrofen.DAL.DALType.OLEDB1);
+            _NewDbConnection = DALFactory.GetDataLayer(Fenrofen.DAL.DALType.OleDbType);
             // Both databases are opened through the Jet 4.0 OLE DB provider with the admin user
             // and a blank password.
             string path50 = "Provider=Microsoft.Jet.OLEDB.4.0; Data Source=" + newDbFullPath + "; User ID=admin; Password=; ";
@@ -387,7 +387,7 @@ namespace CompareTwoTables
             {
                 return;
             }
-            _OldDbConnection = DALFactory.GetDataLayer(Fenrofen.DAL.DALType.OLEDB1);
+            _OldDbConnection = DALFactory.GetDataLayer(Fenrofen.DAL.DALType.OleDbType);
             string path45 = "Provider=Microsoft.Jet.OLEDB.4.0; Data Source=" + oldDbFullPath + "; User ID=admin; Password=; ";
             _OldDbConnection.ConnectionString = path45;
         }
@@ -462,7 +462,7 @@ namespace CompareTwoTables
 
             Microsoft.Win32.RegistryKey reg;
             // An empty machine name opens the local registry.
-            Microsoft.Win32.RegistryKey regRoot = Microsoft.Win32.RegistryKey.OpenRemoteBaseKey(Microsoft.Win32.RegistryHive.LocalMachine, "");
+            Microsoft.Win32.RegistryKey regRoot = Microsoft.Win32.RegistryKey.OpenBaseKey(Microsoft.Win32.RegistryHive.LocalMachine, Microsoft.Win32.RegistryView.Default);
             string fullKey;
             string tousedKey;
 
@@ -495,7 +495,7 @@ namespace CompareTwoTables
             string activationCode = "";
 
             Microsoft.Win32.RegistryKey reg;
-            Microsoft.Win32.RegistryKey regRoot = Microsoft.Win32.RegistryKey.OpenRemoteBaseKey(Microsoft.Win32.RegistryHive.CurrentUser, "");
+            Microsoft.Win32.RegistryKey regRoot = Microsoft.Win32.RegistryKey.OpenBaseKey(Microsoft.Win32.RegistryHive.CurrentUser, Microsoft.Win32.RegistryView.Default);
 
             reg = regRoot.OpenSubKey(gWorldMateDesktopRegistryString);
             if (reg == null)

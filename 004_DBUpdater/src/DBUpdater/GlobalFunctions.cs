@@ -15,7 +15,7 @@ namespace DBUpdater
             try
             {
                 Microsoft.Win32.RegistryKey regKey;
-                Microsoft.Win32.RegistryKey hlk = Microsoft.Win32.RegistryKey.OpenRemoteBaseKey(Microsoft.Win32.RegistryHive.CurrentUser,"");
+                Microsoft.Win32.RegistryKey hlk = Microsoft.Win32.RegistryKey.OpenBaseKey(Microsoft.Win32.RegistryHive.CurrentUser, Microsoft.Win32.RegistryView.Default);
                 regKey = hlk.OpenSubKey(gMelteRexDesktopAppVersion);
                 string appVersion;
                 appVersion = regKey.GetValue("WMDC").ToString();
@@ -35,7 +35,7 @@ namespace DBUpdater
         {
             try
             {
-                Microsoft.Win32.RegistryKey hlk = Microsoft.Win32.RegistryKey.OpenRemoteBaseKey(Microsoft.Win32.RegistryHive.CurrentUser, "");
+                Microsoft.Win32.RegistryKey hlk = Microsoft.Win32.RegistryKey.OpenBaseKey(Microsoft.Win32.RegistryHive.CurrentUser, Microsoft.Win32.RegistryView.Default);
                 Microsoft.Win32.RegistryKey regKey = hlk.OpenSubKey(gMelteRexDesktopRegistryString, true);
                 regKey.SetValue(inKeyName, inKeyValue);
             }
@@ -45,28 +45,28 @@ namespace DBUpdater
 
         public static void SetSubscriptionRegStringValue(string inKeyName, string inKeyValue)
         {
-            Microsoft.Win32.RegistryKey hlk = Microsoft.Win32.RegistryKey.OpenRemoteBaseKey(Microsoft.Win32.RegistryHive.CurrentUser, "");
+            Microsoft.Win32.RegistryKey hlk = Microsoft.Win32.RegistryKey.OpenBaseKey(Microsoft.Win32.RegistryHive.CurrentUser, Microsoft.Win32.RegistryView.Default);
             Microsoft.Win32.RegistryKey regKey = hlk.OpenSubKey(gMelteRexDesktopRegistryString, true);
             regKey.SetValue(inKeyName, inKeyValue);
         }
 
-        public static void SetSubscriptionState(string inKeyName, Common.ESubscriptionStatus inState)
+        public static void SetSubscriptionState(string inKeyName, ESubscriptionStatus inState)
         {
-            Microsoft.Win32.RegistryKey hlk = Microsoft.Win32.RegistryKey.OpenRemoteBaseKey(Microsoft.Win32.RegistryHive.CurrentUser, "");
+            Microsoft.Win32.RegistryKey hlk = Microsoft.Win32.RegistryKey.OpenBaseKey(Microsoft.Win32.RegistryHive.CurrentUser, Microsoft.Win32.RegistryView.Default);
             Microsoft.Win32.RegistryKey regKey = hlk.OpenSubKey(gMelteRexDesktopRegistryString, true);
             regKey.SetValue(inKeyName, Convert.ToInt32(inState));
         }
 
         public static void SetProxyRegStringValue(string inKeyName, string inKeyValue)
         {
-            Microsoft.Win32.RegistryKey hlk = Microsoft.Win32.RegistryKey.OpenRemoteBaseKey(Microsoft.Win32.RegistryHive.CurrentUser, "");
+            Microsoft.Win32.RegistryKey hlk = Microsoft.Win32.RegistryKey.OpenBaseKey(Microsoft.Win32.RegistryHive.CurrentUser, Microsoft.Win32.RegistryView.Default);
             Microsoft.Win32.RegistryKey regKey = hlk.OpenSubKey(gMelteRexDesktopProxyRegistryString, true);
             regKey.SetValue(inKeyName, inKeyValue);
         }
 
         public static void SetProxyRegBooleanValue(string inKeyName, Boolean inKeyValue)
         {
-            Microsoft.Win32.RegistryKey hlk = Microsoft.Win32.RegistryKey.OpenRemoteBaseKey(Microsoft.Win32.RegistryHive.CurrentUser, "");
+            Microsoft.Win32.RegistryKey hlk = Microsoft.Win32.RegistryKey.OpenBaseKey(Microsoft.Win32.RegistryHive.CurrentUser, Microsoft.Win32.RegistryView.Default);
             Microsoft.Win32.RegistryKey regKey = hlk.OpenSubKey(gMelteRexDesktopProxyRegistryString, true);
             regKey.SetValue(inKeyName, Convert.ToBoolean(inKeyValue));
         }

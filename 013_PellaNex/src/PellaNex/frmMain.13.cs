@@ -297,7 +297,7 @@ namespace PellaNex
                     // user's application key; the value is deleted at the end, so the batch runs
                     // once. Any exception, including a missing key, is swallowed and leaves the
                     // value in place for the next time the panel is shown.
-                    Microsoft.Win32.RegistryKey key, rk = Microsoft.Win32.RegistryKey.OpenRemoteBaseKey(Microsoft.Win32.RegistryHive.CurrentUser, "");
+                    Microsoft.Win32.RegistryKey key, rk = Microsoft.Win32.RegistryKey.OpenBaseKey(Microsoft.Win32.RegistryHive.CurrentUser, Microsoft.Win32.RegistryView.Default);
                     key = rk.OpenSubKey(global::Fenrofen.General.GlobalFunctions.gWorldMateDesktopRegistryString, true);
                     if (key.GetValue("AutoGenerateExpenses") != null)
                     {

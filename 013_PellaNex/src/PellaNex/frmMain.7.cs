@@ -83,10 +83,10 @@ namespace PellaNex
                 RegistryKey ParentKeyShowSendPassengers = null;
                 RegistryKey ChildKeyShowSendPassengers = null;
 
-                // OpenRemoteBaseKey with an empty machine name opens HKEY_CURRENT_USER on the
+                // OpenBaseKey with the default view opens HKEY_CURRENT_USER on the
                 // local machine. The subkey is opened writable so the "don't remind me" choice can
                 // be stored.
-                ParentKeyShowSendPassengers = RegistryKey.OpenRemoteBaseKey(RegistryHive.CurrentUser, "");
+                ParentKeyShowSendPassengers = RegistryKey.OpenBaseKey(RegistryHive.CurrentUser, RegistryView.Default);
                 ChildKeyShowSendPassengers = ParentKeyShowSendPassengers.OpenSubKey(GlobalFunctions.gWorldMateDesktopRegistryString, true);
 
                 // A missing value is seeded as "1", meaning show the message. From then on, only
@@ -186,7 +186,7 @@ namespace PellaNex
                         RegistryKey ParentKeyShowSendPassengers = null;
                         RegistryKey ChildKeyShowSendPassengers = null;
 
-                        ParentKeyShowSendPassengers = RegistryKey.OpenRemoteBaseKey(RegistryHive.CurrentUser, "");
+                        ParentKeyShowSendPassengers = RegistryKey.OpenBaseKey(RegistryHive.CurrentUser, RegistryView.Default);
                         ChildKeyShowSendPassengers = ParentKeyShowSendPassengers.OpenSubKey(GlobalFunctions.gWorldMateDesktopRegistryString, true);
 
                         if (ChildKeyShowSendPassengers.GetValue("ShowSendFileToPassengersMB") == null)

@@ -560,7 +560,7 @@ namespace Fenrofen.BussinessLogic
 			try
 			{
 				RegistryKey remoteKey; 
-				remoteKey = RegistryKey.OpenRemoteBaseKey( RegistryHive.CurrentUser , "" );
+				remoteKey = RegistryKey.OpenBaseKey(RegistryHive.CurrentUser, RegistryView.Default);
 				RegistryKey MaterKey =  remoteKey.OpenSubKey(GlobalFunctions.gWorldMateDesktopRegistryString);
 
 				OnlineActivationRequest oaReq = new OnlineActivationRequest();
@@ -603,7 +603,7 @@ namespace Fenrofen.BussinessLogic
 			try
 			{
 				RegistryKey remoteKey; 
-				remoteKey = RegistryKey.OpenRemoteBaseKey( RegistryHive.CurrentUser , "" );
+				remoteKey = RegistryKey.OpenBaseKey(RegistryHive.CurrentUser, RegistryView.Default);
 				RegistryKey MaterKey =  remoteKey.OpenSubKey(GlobalFunctions.gWorldMateDesktopRegistryString);
 
 				if( CityCodes.Count < 1 || CityCodes.Count > 5  )
@@ -1078,7 +1078,7 @@ namespace Fenrofen.BussinessLogic
 		public void GetProxyInfoFromRegistry()
 		{
 			RegistryKey remoteKey; 
-			remoteKey = RegistryKey.OpenRemoteBaseKey( RegistryHive.LocalMachine , "" );
+			remoteKey = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Default);
 
 			RegistryKey MaterKey =  remoteKey.OpenSubKey( @"Software\FenroFen\WorldMate Professional Edition\Conduit" );
 			if( MaterKey == null )
@@ -1115,7 +1115,7 @@ namespace Fenrofen.BussinessLogic
 		{
 			string version = "";
 			RegistryKey remoteKey; 
-			remoteKey = RegistryKey.OpenRemoteBaseKey( RegistryHive.CurrentUser , "" );
+			remoteKey = RegistryKey.OpenBaseKey(RegistryHive.CurrentUser, RegistryView.Default);
 
 			RegistryKey MaterKey =  remoteKey.OpenSubKey( @"Software\FenroFen\WorldMateDesktop\Installer" );
 			if( MaterKey == null )
@@ -1419,7 +1419,7 @@ namespace Fenrofen.BussinessLogic
 		public void UpdateRegistryRefused( string product, double refused, double currentVersion )
 		{
 			RegistryKey remoteKey; 
-			remoteKey = RegistryKey.OpenRemoteBaseKey( RegistryHive.CurrentUser , "" );
+			remoteKey = RegistryKey.OpenBaseKey(RegistryHive.CurrentUser, RegistryView.Default);
 
 			RegistryKey MaterKey =  remoteKey.OpenSubKey( @"Software\FenroFen\WorldMateDesktop\Installer", true );
 			string regName = product;
@@ -1434,7 +1434,7 @@ namespace Fenrofen.BussinessLogic
 		private void UpdateRegistryLastReminder( string product )
 		{
 			RegistryKey remoteKey; 
-			remoteKey = RegistryKey.OpenRemoteBaseKey( RegistryHive.CurrentUser , "" );
+			remoteKey = RegistryKey.OpenBaseKey(RegistryHive.CurrentUser, RegistryView.Default);
 
 			RegistryKey MaterKey =  remoteKey.OpenSubKey( @"Software\FenroFen\WorldMateDesktop\Installer", true );
 			string regName = product + "RemindMeLaterLastDate";
@@ -1449,7 +1449,7 @@ namespace Fenrofen.BussinessLogic
 			string lastDate = "";
 
 			RegistryKey remoteKey; 
-			remoteKey = RegistryKey.OpenRemoteBaseKey( RegistryHive.CurrentUser , "" );
+			remoteKey = RegistryKey.OpenBaseKey(RegistryHive.CurrentUser, RegistryView.Default);
 
 			RegistryKey MaterKey =  remoteKey.OpenSubKey( @"Software\FenroFen\WorldMateDesktop\Installer" );
 			if( MaterKey == null )

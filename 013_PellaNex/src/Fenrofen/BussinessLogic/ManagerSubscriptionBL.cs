@@ -47,7 +47,7 @@ namespace Fenrofen.BussinessLogic{
 
         public static ESubscriptionStatus GetSubscriptionState()
         {
-            RegistryKey ThisUserRootRegistry = RegistryKey.OpenRemoteBaseKey(RegistryHive.CurrentUser, "");
+            RegistryKey ThisUserRootRegistry = RegistryKey.OpenBaseKey(RegistryHive.CurrentUser, RegistryView.Default);
             RegistryKey ThisWorldMateRegistry = ThisUserRootRegistry.OpenSubKey(GlobalFunctions.gWorldMateDesktopRegistryString, true);
             if (ThisWorldMateRegistry.GetValue(kSubscriptionStateRegKeyName) == null)
             {
@@ -58,14 +58,14 @@ namespace Fenrofen.BussinessLogic{
         }
         public static void SetSubscriptionState(ESubscriptionStatus inState)
         {
-            RegistryKey ThisUserRootRegistry = RegistryKey.OpenRemoteBaseKey(RegistryHive.CurrentUser, "");
+            RegistryKey ThisUserRootRegistry = RegistryKey.OpenBaseKey(RegistryHive.CurrentUser, RegistryView.Default);
             RegistryKey ThisWorldMateRegistry = ThisUserRootRegistry.OpenSubKey(GlobalFunctions.gWorldMateDesktopRegistryString, true);
             ThisWorldMateRegistry.SetValue(kSubscriptionStateRegKeyName, Convert.ToInt32(inState));
         }
 
         private static string GetSubscriptionRegStringValue(string inKeyName)
         {
-            RegistryKey ThisUserRootRegistry = RegistryKey.OpenRemoteBaseKey(RegistryHive.CurrentUser, "");
+            RegistryKey ThisUserRootRegistry = RegistryKey.OpenBaseKey(RegistryHive.CurrentUser, RegistryView.Default);
             RegistryKey ThisWorldMateRegistry = ThisUserRootRegistry.OpenSubKey(GlobalFunctions.gWorldMateDesktopRegistryString, true);
             if (ThisWorldMateRegistry.GetValue(inKeyName) == null)
             {
@@ -75,7 +75,7 @@ namespace Fenrofen.BussinessLogic{
         }
         private static void SetSubscriptionRegStringValue(string inKeyName, string inKeyValue)
         {
-            RegistryKey ThisUserRootRegistry = RegistryKey.OpenRemoteBaseKey(RegistryHive.CurrentUser, "");
+            RegistryKey ThisUserRootRegistry = RegistryKey.OpenBaseKey(RegistryHive.CurrentUser, RegistryView.Default);
             RegistryKey ThisWorldMateRegistry = ThisUserRootRegistry.OpenSubKey(GlobalFunctions.gWorldMateDesktopRegistryString, true);
             ThisWorldMateRegistry.SetValue(inKeyName, inKeyValue);
         }

@@ -101,7 +101,7 @@ namespace Fenrofen.DataAccessLayer
             // The connection string is read once here. Changes to the global value after
             // construction do not reach this instance.
             _ConnectionString = GlobalFunctions.gConnectionString;
-            _oDAL = DALFactory.GetDataLayer (DALType.MSAccess);
+            _oDAL = DALFactory.GetDataLayer (DALType.OleDbType);
             _oDAL.ConnectionString = _ConnectionString;
 
             rm = GlobalFunctions.GetResourceFile();

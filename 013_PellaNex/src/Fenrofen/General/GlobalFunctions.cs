@@ -597,7 +597,7 @@ namespace Fenrofen.General
             {
 
                 RegistryKey regKeyGlobal;
-                RegistryKey regKey = RegistryKey.OpenRemoteBaseKey(Microsoft.Win32.RegistryHive.CurrentUser, "");
+                RegistryKey regKey = RegistryKey.OpenBaseKey(Microsoft.Win32.RegistryHive.CurrentUser, Microsoft.Win32.RegistryView.Default);
 
                 regKeyGlobal = regKey.OpenSubKey(@"Control Panel\International");
                 // iTime 1 means a 24-hour clock and iTLZero 1 means a leading zero on hours. Both
@@ -807,7 +807,7 @@ namespace Fenrofen.General
         public static void ShowMessageBoxQuestionWithCheckBox(string inRegistryKeyName, string inMessage, string inCheckBoxMessage)
         {
             RegistryKey regKeyGlobal;
-            RegistryKey regKey = RegistryKey.OpenRemoteBaseKey(Microsoft.Win32.RegistryHive.CurrentUser, "");
+            RegistryKey regKey = RegistryKey.OpenBaseKey(Microsoft.Win32.RegistryHive.CurrentUser, Microsoft.Win32.RegistryView.Default);
 
             regKeyGlobal = regKey.OpenSubKey(gWorldMateDesktopRegistryString, true);
             // A missing value is seeded with "1", so the message shows the first time. "0"

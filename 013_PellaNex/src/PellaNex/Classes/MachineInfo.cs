@@ -75,9 +75,9 @@ namespace PellaNex.Classes
                 RegistryKey rk;
                 RegistryKey subrk;
                 string usb = "";
-                // An empty machine name opens the local registry; any failure, including a missing
+                // The default view opens the local registry; any failure, including a missing
                 // key or value, yields "" instead of an exception.
-                rk = RegistryKey.OpenRemoteBaseKey(RegistryHive.LocalMachine, usb);
+                rk = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Default);
                 subrk = rk.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion");
                 x = subrk.GetValue("ProductId").ToString();
             }
@@ -93,7 +93,7 @@ namespace PellaNex.Classes
                 RegistryKey rk;
                 RegistryKey subrk;
                 string usb = "";
-                rk = RegistryKey.OpenRemoteBaseKey(RegistryHive.LocalMachine, usb);
+                rk = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Default);
                 subrk = rk.OpenSubKey(@"System\CurrentControlSet\Control\ComputerName\ComputerName");
                 x = subrk.GetValue("ComputerName").ToString();
 

@@ -969,7 +969,7 @@ namespace PellaNex.Fenrofen.BussinessLogic
                 // Opening CurrentUser with an empty machine name reads the local user's registry
                 // hive.
                 Microsoft.Win32.RegistryKey localMachineRegistryKey =
-                    Microsoft.Win32.RegistryKey.OpenRemoteBaseKey(Microsoft.Win32.RegistryHive.CurrentUser, "");
+                    Microsoft.Win32.RegistryKey.OpenBaseKey(Microsoft.Win32.RegistryHive.CurrentUser, Microsoft.Win32.RegistryView.Default);
                 Microsoft.Win32.RegistryKey objSubKeyPlugInFormats =
                     localMachineRegistryKey.OpenSubKey(
                     global::Fenrofen.General.GlobalFunctions.gWorldMateDesktopRegistryString + @"\ExpenseExcelFormats");
