@@ -119,7 +119,6 @@ namespace ClassicFormat
 				//transform the expenseReportXmlDoc into an excel file using the xslDoc transform
 				transform.Transform(expenseReportXmlDoc, null, xmlTextWriter);   
 
-				Engine_stream.Flush();
 				Engine_stream.Close();
 				xmlTextWriter.Close();
 
@@ -213,7 +212,6 @@ namespace ClassicFormat
 				//transform the expenseReportXmlDoc into an excel file using the xslDoc transform
 				transform.Transform(expenseReportXmlDoc, null, xmlTextWriter);   
 
-				Engine_stream.Flush();
 				Engine_stream.Close();
 				xmlTextWriter.Close();
 

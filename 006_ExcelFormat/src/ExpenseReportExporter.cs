@@ -130,7 +130,6 @@ namespace ExcelFormat
                 // result.xls there, and moved only after the user picks a target.
                 XmlTextWriter writer = new XmlTextWriter("result.xls", null);
                 xt.Transform(ExpenseDocument, null, writer);
-                xslt.Flush();
                 xslt.Close();
                 writer.Close();
                 FileInfo fi = new FileInfo("result.xls");
@@ -210,7 +209,6 @@ namespace ExcelFormat
                 // the file back but nothing opens it.
                 XmlTextWriter writer = new XmlTextWriter(ExpenseReportName + ".xls", null);
                 xt.Transform(ExpenseDocument, null, writer);
-                xslt.Flush();
                 xslt.Close();
                 writer.Close();
                 FileInfo fi = new FileInfo(ExpenseReportName + ".xls");
