@@ -6,10 +6,6 @@ namespace PellaNex.Fenrofen.BussinessEntity.XMLSchema {
     /// <summary>
     ///Represents a strongly typed in-memory cache of data.
     ///</summary>
-    [global::System.Serializable()]
-    [global::System.ComponentModel.DesignerCategoryAttribute("code")]
-    [global::System.ComponentModel.ToolboxItem(true)]
-    [global::System.Diagnostics.DebuggerStepThrough()]
     public partial class Itinerary : global::System.Data.DataSet {
         /// <summary>
         /// Builds the whole schema in a fixed order: every table first, then the foreign-key

@@ -4,10 +4,6 @@ namespace PellaNex.Fenrofen.BussinessEntity.XMLSchema {
     /// <summary>
     ///Represents a strongly typed in-memory cache of data.
     ///</summary>
-    [global::System.Serializable()]
-    [global::System.ComponentModel.DesignerCategoryAttribute("code")]
-    [global::System.ComponentModel.ToolboxItem(true)]
-    [global::System.Diagnostics.DebuggerStepThroughAttribute()]
     public partial class Itinerary : global::System.Data.DataSet {
         
         [global::System.Diagnostics.DebuggerStepThroughAttribute()]
