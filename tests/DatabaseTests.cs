@@ -94,6 +94,19 @@ namespace PellaNex.Tests
         }
 
         [Fact]
+        public void ExpenseIsReadBackByItsPathThroughTheSchema()
+        {
+            string file = Path.Combine(dir, "paris.wme");
+            var report = new ExpenseSchemeToEntity.ExpenseSchemeEntity();
+            report.ExpenseReport.AddExpenseReportRow("R9", "Paris trip", "Fair", 4, true, false, false, 2, DateTime.Now);
+            ServerExpenseDL expenses = new ServerExpenseDL();
+            expenses.SchemaFullPath = Path.Combine(ProgramsTests.Bin, ServerExpenseDL.schemaName);
+            Assert.Equal(0, expenses.CreateNewExpenseFile(report, file, "R9", false, DateTime.Now));
+            Assert.Contains("<Name>Paris trip</Name>", expenses.GetExpenseByPath(file));
+            Assert.Equal("ERROR", expenses.GetExpenseByPath(Path.Combine(dir, "missing.wme")));
+        }
+
+        [Fact]
         public void OpenedExpenseIsFoundByItsId()
         {
             ServerExpenseDL expenses = new ServerExpenseDL();
