@@ -4,13 +4,11 @@ using System.Collections;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Resources;
-using Outlook=Microsoft.Office.Interop.Outlook; 
 
 using Fenrofen.BussinessEntity;
 using Fenrofen.BussinessLogic;
 using Fenrofen.General;
 using PellaNex.Classes; 
-using AutocompleteMenuNS;
 using Fenrofen.Classes;
 
 
