@@ -143,6 +143,12 @@ CREATE TABLE WorldClocks (ClockIndex INT PRIMARY KEY, CityId TEXT);
 INSERT INTO Weather (WeatherID, [Index], CityName) VALUES ('USNY0996',0,'New York'), ('UKXX0085',1,'London'),
   ('FRXX0076',2,'Paris'), ('JAXX0085',3,'Tokyo'), ('ISXX0026',4,'Tel Aviv');
 INSERT INTO WorldClocks VALUES (0,'US001'), (1,'GB001'), (2,'FR001'), (3,'JP001'), (4,'AU001');
+-- The weather server's condition codes: the text (a key of the program's string table) and the icon
+-- (PellaNex.Images.WeatherIcons.<IconName>); 3800 stands for a day with no forecast.
+INSERT INTO WeatherLookup VALUES ('32','strWeatherSunny','Sunny.gif'), ('30','strWeatherPartlyCloudy','PartlyCloudy.gif'),
+  ('28','strWeatherMostlyCloudy','MostlyCloudy.gif'), ('26','strWeatherCloudy','Cloudy.gif'), ('11','strWeatherShowers','Showers.gif'),
+  ('12','strWeatherRain','Rain.gif'), ('14','strWeatherLightSnow','LightSnow.gif'), ('16','strWeatherSnow','Snow.gif'),
+  ('3800','strWeatherNotAvailable','NotAvailable.gif');
 
 -- Expenses. Currency rates are units per US dollar; the program replaces them when it downloads rates.
 -- Categories keep this order: the code picks Transport, Lodging and Other by position (0, 2, 4).
@@ -191,7 +197,9 @@ CREATE TABLE Global (NumOfEntersToApp INT DEFAULT 0, HowMuchDaysAppCanWork INT D
   LastOpenedTrip TEXT, ApplicationStartDate TEXT, CreatorId TEXT, IsTaskBarShow YESNO DEFAULT False,
   IsUpgrade YESNO DEFAULT False, CreatorName TEXT, CreatorEmail TEXT, IsInTrial YESNO DEFAULT True,
   ActivationCode TEXT, ApplicationPassword TEXT, ApplicationUserName TEXT, Domain TEXT, Host TEXT, Password TEXT,
-  Port INT, UseAutentication YESNO DEFAULT False, UseProxy YESNO DEFAULT False, UserName TEXT);
+  Port INT, UseAutentication YESNO DEFAULT False, UseProxy YESNO DEFAULT False, UserName TEXT,
+  LastOpenedExpense TEXT, OnlineUpdates INT DEFAULT 0, IsShowBaloon YESNO DEFAULT False, LeftPanelKind INT DEFAULT 0,
+  IsMaximized YESNO DEFAULT False, FormWidthInPixels INT DEFAULT 0, FormHeightInPixels INT DEFAULT 0, CurrentListView TEXT);
 INSERT INTO Global (NumOfEntersToApp, HowMuchDaysAppCanWork, HomeCityId, HomeCountryCode, TemperatureScale,
   WidthLeftPanelInPixels, IsTaskBarShow, IsInTrial) VALUES (0, 30, 'US001', 'US', 'f', 200, True, True);
 

@@ -266,12 +266,12 @@ namespace PellaNex
                 {
                     rbtPersonal.Checked = true;
                 }
-                if (System.Convert.ToInt16(type) == (int)eExpenseTypes.BusinessReimbursable)
+                if (System.Convert.ToInt16(type) == (int)eExpenseTypes.BuisnessIPaid)
                 {
                     rbtBusiness.Checked = true;
                     rbtReimbursable.Checked = true;
                 }
-                if (System.Convert.ToInt16(type) == (int)eExpenseTypes.BusinessNonReimbursable)
+                if (System.Convert.ToInt16(type) == (int)eExpenseTypes.BuisnessCompanyPaid)
                 {
                     rbtBusiness.Checked = true;
                     rbtNonReimbursable.Checked = true;
@@ -1525,11 +1525,11 @@ namespace PellaNex
 
                     if (rbtReimbursable.Checked)
                     {
-                        mExpenseItemDataRow["Type"] = ((int)eExpenseTypes.BusinessReimbursable).ToString();
+                        mExpenseItemDataRow["Type"] = ((int)eExpenseTypes.BuisnessIPaid).ToString();
                     }
                     else
                     {
-                        mExpenseItemDataRow["Type"] = ((int)eExpenseTypes.BusinessNonReimbursable).ToString();
+                        mExpenseItemDataRow["Type"] = ((int)eExpenseTypes.BuisnessCompanyPaid).ToString();
                     }
                 }
 
@@ -1560,7 +1560,7 @@ namespace PellaNex
             {
                 if (rbtReimbursable.Checked)
                 {
-                    mExpenseItemDataRow["Type"] = ((int)eExpenseTypes.BusinessReimbursable).ToString();
+                    mExpenseItemDataRow["Type"] = ((int)eExpenseTypes.BuisnessIPaid).ToString();
                 }
             }
         }
@@ -1571,7 +1571,7 @@ namespace PellaNex
             {
                 if (rbtNonReimbursable.Checked)
                 {
-                    mExpenseItemDataRow["Type"] = ((int)eExpenseTypes.BusinessNonReimbursable).ToString();
+                    mExpenseItemDataRow["Type"] = ((int)eExpenseTypes.BuisnessCompanyPaid).ToString();
                 }
             }
         }

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Resources;
 using System.ComponentModel;
 using System.Windows.Forms;
-using Fenrofen.Scheduling;
 using System.Data;
 using Fenrofen.BussinessLogic;
 using Fenrofen.BussinessEntity;

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using Outlook;
 using Fenrofen.BussinessEntity;
 using Fenrofen.General;
-using BussinessLogic;
 using PellaNex.Classes;
 using System.Resources;
 

@@ -670,7 +670,7 @@ namespace PellaNex
                             // Edits go to a clone so Cancel leaves the trip's item untouched;
                             // btnOK_Click compares the clone with mItineraryItemOriginal to decide
                             // whether anything changed.
-                            mItineraryItem            = mItineraryItemOriginal.Clone();
+                            mItineraryItem            = ((ItemCarRental)mItineraryItemOriginal).Clone();
 
                             //Initialize controls
 
@@ -889,17 +889,17 @@ namespace PellaNex
                 {
                     mItineraryItemOriginal              = mItineraryItem;
                     mItineraryItem.PrLastUpdateDate     = System.DateTime.Now;
-                    MyParent.Trips[_TripIndex].PrArrItems[mItemIndex]  = mItineraryItem;
+                    ((Trip)MyParent.Trips[_TripIndex]).PrArrItems[mItemIndex]  = mItineraryItem;
                     // The trip's last date, country and city are taken from the pick-up side so
                     // the next item added to the trip defaults to them.
-                    MyParent.Trips[_TripIndex].PrLastDateTime          = mItineraryItem.PrFromDate;
-                    MyParent.Trips[_TripIndex].PrIsChanged             = true;
+                    ((Trip)MyParent.Trips[_TripIndex]).PrLastDateTime          = mItineraryItem.PrFromDate;
+                    ((Trip)MyParent.Trips[_TripIndex]).PrIsChanged             = true;
                     if(mItineraryItem.PrFromLocation != null)
                     {
-                        MyParent.Trips[_TripIndex].PrLastCountryCode       = mItineraryItem.PrFromLocation.PrCountryCode;
-                        MyParent.Trips[_TripIndex].PrLastCityId            = mItineraryItem.PrFromLocation.PrCityId;
+                        ((Trip)MyParent.Trips[_TripIndex]).PrLastCountryCode       = mItineraryItem.PrFromLocation.PrCountryCode;
+                        ((Trip)MyParent.Trips[_TripIndex]).PrLastCityId            = mItineraryItem.PrFromLocation.PrCityId;
                     }
-                    MyParent.Trips[_TripIndex].PrLastUpdateDate        = System.DateTime.Now;
+                    ((Trip)MyParent.Trips[_TripIndex]).PrLastUpdateDate        = System.DateTime.Now;
 
                     DialogResult = DialogResult.OK;
                 }

@@ -4,12 +4,10 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Data;
 using PellaNex.General;
-using PellaNex.BE;
 using Fenrofen.General;
 using Fenrofen;
 using Fenrofen.BussinessLogic;
 using Fenrofen.BussinessEntity;
-using Fenrofen.DataAccess;
 
 
 namespace PellaNex
@@ -810,7 +808,7 @@ namespace PellaNex
 
 			try
 			{
-				ManagerItineraryBL ItineraryBL		= new Fenrofen.BussinessLogic.ManagerItineraryBL();
+				ManagerItineraryBL ItineraryBL		= new global::Fenrofen.BussinessLogic.ManagerItineraryBL();
 				DataSet dsHotels					= ItineraryBL.GetHotels();
 				this.cmbHotels.DataSource			= dsHotels.Tables[0];
 				this.cmbHotels.DisplayMember		= ETableHotelsColumns.HotelName.ToString();

@@ -418,7 +418,7 @@ namespace PellaNex
 
 		private void frmItineraryMeeting_Load(object sender, System.EventArgs e)
 		{
-			Fenrofen.BussinessEntity.Trip lTrip = new Fenrofen.BussinessEntity.Trip();
+			global::Fenrofen.BussinessEntity.Trip lTrip = new global::Fenrofen.BussinessEntity.Trip();
 			ManagerBL ormBl = new ManagerBL();
 			lTrip = (Trip) MyParent.Trips[PrTripIndex];
 

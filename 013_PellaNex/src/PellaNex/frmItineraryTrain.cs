@@ -105,7 +105,7 @@ namespace PellaNex
 			this.cmbAddToExpenseReport.Text = rm.GetString("strAddToExpenseReport");
 			// The checkbox starts ticked only when both global auto-generate flags are on. It
 			// stays disabled for existing items, so this default only matters for new ones.
-			this.cmbAddToExpenseReport.Checked = Fenrofen.BussinessEntity.GlobalExpenseEntity.PrAutoGenerateTrains && Fenrofen.BussinessEntity.GlobalExpenseEntity.PrAutoGenerateExpenseReport;
+			this.cmbAddToExpenseReport.Checked = global::Fenrofen.BussinessEntity.GlobalExpenseEntity.PrAutoGenerateTrains && global::Fenrofen.BussinessEntity.GlobalExpenseEntity.PrAutoGenerateExpenseReport;
 		}
 
 		/// <summary>
@@ -641,29 +641,29 @@ namespace PellaNex
 		/// The base class holds the item as a general itinerary item. This form only ever places an
 		/// ItemTrain clone there, so the cast holds.
 		/// </summary>
-		protected Fenrofen.BussinessEntity.ItemTrain GetItem()
+		protected global::Fenrofen.BussinessEntity.ItemTrain GetItem()
 		{
-			return (Fenrofen.BussinessEntity.ItemTrain)mItineraryItem;
+			return (global::Fenrofen.BussinessEntity.ItemTrain)mItineraryItem;
 		}
 		private void frmItineraryTrain_Load(object sender, System.EventArgs e)
 		{
-			Fenrofen.BussinessEntity.Trip theTrip = new Fenrofen.BussinessEntity.Trip();
-			Fenrofen.BussinessLogic.ManagerBL manager = new Fenrofen.BussinessLogic.ManagerBL();
+			global::Fenrofen.BussinessEntity.Trip theTrip = new global::Fenrofen.BussinessEntity.Trip();
+			global::Fenrofen.BussinessLogic.ManagerBL manager = new global::Fenrofen.BussinessLogic.ManagerBL();
 
-			theTrip = (Fenrofen.BussinessEntity.Trip)MyParent.Trips[PrTripIndex];
+			theTrip = (global::Fenrofen.BussinessEntity.Trip)MyParent.Trips[PrTripIndex];
 			if(theTrip.PrArrItems.Count > 0)
 			{
 				for(int i = 0;i<theTrip.PrArrItems.Count; i++)
 				{
 					// Items are matched by exact runtime type name and by item id. The loop does
 					// not stop on a match, so if the id appeared twice the last match would win.
-					if(theTrip.PrArrItems[i].GetType().ToString() == "Fenrofen.BussinessEntity.ItemTrain" && ((Fenrofen.BussinessEntity.ItemTrain)theTrip.PrArrItems[i]).PrItemId == PrItemId)
+					if(theTrip.PrArrItems[i].GetType().ToString() == "Fenrofen.BussinessEntity.ItemTrain" && ((global::Fenrofen.BussinessEntity.ItemTrain)theTrip.PrArrItems[i]).PrItemId == PrItemId)
 					{
 						this.mItemIndex = i;
-						this.mItineraryItemOriginal = (Fenrofen.BussinessEntity.ItemTrain)(theTrip.PrArrItems[this.mItemIndex]);
+						this.mItineraryItemOriginal = (global::Fenrofen.BussinessEntity.ItemTrain)(theTrip.PrArrItems[this.mItemIndex]);
 						// The form edits a clone, so closing with Cancel leaves the trip's stored
 						// item untouched. The original is kept for the change check on OK.
-						this.mItineraryItem = ((Fenrofen.BussinessEntity.ItemTrain)mItineraryItemOriginal).Clone();
+						this.mItineraryItem = ((global::Fenrofen.BussinessEntity.ItemTrain)mItineraryItemOriginal).Clone();
 						InitializeAlarmControls();
 						InitializeTrainCompanyControls();
 						// For a new item, fields are first copied from the item selected in the
@@ -681,7 +681,7 @@ namespace PellaNex
 		{
 			try
 			{
-				Fenrofen.BussinessLogic.ManagerItineraryBL ShipsCompaniesBL = new Fenrofen.BussinessLogic.ManagerItineraryBL();
+				global::Fenrofen.BussinessLogic.ManagerItineraryBL ShipsCompaniesBL = new global::Fenrofen.BussinessLogic.ManagerItineraryBL();
 				DataSet myDataSet = ShipsCompaniesBL.GetTrainCompanies();
 				this.cmbTrainCompanies.DataSource = myDataSet.Tables[0];
 				this.cmbTrainCompanies.DisplayMember = myDataSet.Tables[0].Columns[1].ToString();
@@ -719,7 +719,7 @@ namespace PellaNex
 		protected void InitializeResevationDetailsControls()
 		{
 			DateTime minDateTime = new DateTime();
-			Fenrofen.BussinessLogic.ManagerItineraryBL ItineraryBL = new Fenrofen.BussinessLogic.ManagerItineraryBL();
+			global::Fenrofen.BussinessLogic.ManagerItineraryBL ItineraryBL = new global::Fenrofen.BussinessLogic.ManagerItineraryBL();
 			try
 			{
 				DataSet myDataSet = ItineraryBL.GetHours();
@@ -733,7 +733,7 @@ namespace PellaNex
 				cmbDepartTime.ValueMember = "Hours";
 
 				/// Get the hours format (12 or 24)
-				string timeFormat = Fenrofen.General.GlobalFunctions.GetHoursFormat();
+				string timeFormat = global::Fenrofen.General.GlobalFunctions.GetHoursFormat();
 
 				// A default DateTime means no departure is stored yet. In that case departure
 				// falls back to the trip's last date and time.
@@ -829,21 +829,21 @@ namespace PellaNex
 			if(DataIsSaved)
 			{
 				// Only save the train if it has changed
-				if(!GetItem().Compare((Fenrofen.BussinessEntity.ItemTrain)(mItineraryItem), (Fenrofen.BussinessEntity.ItemTrain)mItineraryItemOriginal))
+				if(!GetItem().Compare((global::Fenrofen.BussinessEntity.ItemTrain)(mItineraryItem), (global::Fenrofen.BussinessEntity.ItemTrain)mItineraryItemOriginal))
 				{
 					// After this point the edited clone becomes both the current and the original
 					// item. The trip's list slot is replaced rather than updated in place.
 					this.mItineraryItemOriginal = this.mItineraryItem;
 					this.mItineraryItem.PrLastUpdateDate = DateTime.Now;
-					((Fenrofen.BussinessEntity.Trip)MyParent.Trips[this._TripIndex]).PrArrItems[this.mItemIndex] = this.mItineraryItem;
-					((Fenrofen.BussinessEntity.Trip)MyParent.Trips[this._TripIndex]).PrLastDateTime = this.mItineraryItem.PrFromDate;
-					((Fenrofen.BussinessEntity.Trip)MyParent.Trips[this._TripIndex]).PrIsChanged = true;
+					((global::Fenrofen.BussinessEntity.Trip)MyParent.Trips[this._TripIndex]).PrArrItems[this.mItemIndex] = this.mItineraryItem;
+					((global::Fenrofen.BussinessEntity.Trip)MyParent.Trips[this._TripIndex]).PrLastDateTime = this.mItineraryItem.PrFromDate;
+					((global::Fenrofen.BussinessEntity.Trip)MyParent.Trips[this._TripIndex]).PrIsChanged = true;
 					if(this.mItineraryItem.PrFromLocation != null)
 					{
-						((Fenrofen.BussinessEntity.Trip)MyParent.Trips[this._TripIndex]).PrLastCountryCode = this.mItineraryItem.PrFromLocation.PrCountryCode;
-						((Fenrofen.BussinessEntity.Trip)MyParent.Trips[this._TripIndex]).PrLastCityId = this.mItineraryItem.PrFromLocation.PrCityId;
+						((global::Fenrofen.BussinessEntity.Trip)MyParent.Trips[this._TripIndex]).PrLastCountryCode = this.mItineraryItem.PrFromLocation.PrCountryCode;
+						((global::Fenrofen.BussinessEntity.Trip)MyParent.Trips[this._TripIndex]).PrLastCityId = this.mItineraryItem.PrFromLocation.PrCityId;
 					}
-					((Fenrofen.BussinessEntity.Trip)MyParent.Trips[this._TripIndex]).PrLastUpdateDate = DateTime.Now;
+					((global::Fenrofen.BussinessEntity.Trip)MyParent.Trips[this._TripIndex]).PrLastUpdateDate = DateTime.Now;
                     this.DialogResult = DialogResult.OK;
 				}
 				else
@@ -917,7 +917,7 @@ namespace PellaNex
 				GetItem().PrToDate = Convert.ToDateTime(TempArriveDateAndTime);
 
 			if(GetItem().PrCompany == null)
-				GetItem().PrCompany = new Fenrofen.BussinessEntity.CompanyBase();
+				GetItem().PrCompany = new global::Fenrofen.BussinessEntity.CompanyBase();
 
 			// A null SelectedValue means the company name was typed freely. It is stored with an
 			// empty id, which InitializeTrainCompanyControls later treats as a hand-typed name.

@@ -46,7 +46,7 @@ namespace PellaNex
             try
             {
                  // Loaded before InitializeComponent so the catch below can read the caption.
-                 rm  = Fenrofen.General.GlobalFunctions.GetResourceFile();
+                 rm  = global::Fenrofen.General.GlobalFunctions.GetResourceFile();
 
                 InitializeComponent();
 
@@ -117,7 +117,7 @@ namespace PellaNex
         { 
             try 
             { 
-                rm  = Fenrofen.General.GlobalFunctions.GetResourceFile();
+                rm  = global::Fenrofen.General.GlobalFunctions.GetResourceFile();
 
                 InitializeComponent();
 
@@ -500,7 +500,7 @@ namespace PellaNex
         private void btnOk_Click(object sender, System.EventArgs e)
         {
             // Load _rm before either branch, since both read their message texts from it.
-            _rm = Fenrofen.General.GlobalFunctions.GetResourceFile();
+            _rm = global::Fenrofen.General.GlobalFunctions.GetResourceFile();
             this.Cursor = Cursors.WaitCursor;
 
             if (rbCountry.Checked)
@@ -582,7 +582,7 @@ namespace PellaNex
 
         private void GetDataFromCityAndCountryListBoxes()
         {
-            _rm = Fenrofen.General.GlobalFunctions.GetResourceFile();
+            _rm = global::Fenrofen.General.GlobalFunctions.GetResourceFile();
             ManagerBL bl = new ManagerBL();
 
             string selectedCityCode = "";

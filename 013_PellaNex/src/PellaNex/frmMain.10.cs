@@ -9,7 +9,6 @@ using System.Reflection.Emit;
 using System.ComponentModel;
 using System.Collections.Generic;
 
-using DAL.Business;
 using Application = System.Windows.Forms.Application;
 
 using Fenrofen;
@@ -18,7 +17,6 @@ using Fenrofen.General;
 using Fenrofen.BussinessEntity;
 
 using Fenrofen.BussinessLogic;
-using Fenrofen.Data;
 
 
 namespace PellaNex
@@ -469,7 +467,7 @@ namespace PellaNex
 		/// </summary>
 		private void UpdateCurrentListGrid()
 		{
-			if (this._currentList== ListType.NONE)
+			if (this._currentList== ListType.NON)
 				return;
 
             // Empty filters mean the whole list is shown.
@@ -726,7 +724,7 @@ namespace PellaNex
 					{
                         if (dt.Columns[i].ColumnName == "Code")
 						{
-							TicColoredDataGridTextBoxColumn myTextCol = new TicColoredDataGridTextBoxColumn();
+							BaseColoredDataGridTextBoxColumn myTextCol = new BaseColoredDataGridTextBoxColumn();
 							myTextCol.HeaderText = dt.Columns[i].ColumnName;
 							myTextCol.MappingName =dt.Columns[i].ColumnName;
                             myTextCol.Width = 45;
@@ -735,7 +733,7 @@ namespace PellaNex
 						}
 						else if (dt.Columns[i].ColumnName == "Hidden")
 						{
-							TicColoredDataGridTextBoxColumn myTextCol = new TicColoredDataGridTextBoxColumn();
+							BaseColoredDataGridTextBoxColumn myTextCol = new BaseColoredDataGridTextBoxColumn();
 							myTextCol.HeaderText = dt.Columns[i].ColumnName;
 							myTextCol.MappingName =dt.Columns[i].ColumnName;
 							// A zero width hides the column but keeps it bound, so its value can
@@ -761,7 +759,7 @@ namespace PellaNex
 						}//end lnkCol
 						else if (dt.Columns[i].ColumnName == "IsLinkEnable")
 						{
-							TicColoredDataGridTextBoxColumn myTextCol = new TicColoredDataGridTextBoxColumn();
+							BaseColoredDataGridTextBoxColumn myTextCol = new BaseColoredDataGridTextBoxColumn();
 							myTextCol.HeaderText = dt.Columns[i].ColumnName;
 							myTextCol.MappingName =dt.Columns[i].ColumnName;
 							myTextCol.Width = 0;							
@@ -769,7 +767,7 @@ namespace PellaNex
 						}
 						else
 						{
-							TicColoredDataGridTextBoxColumn myTextCol = new TicColoredDataGridTextBoxColumn();
+							BaseColoredDataGridTextBoxColumn myTextCol = new BaseColoredDataGridTextBoxColumn();
 							myTextCol.HeaderText = dt.Columns[i].ColumnName;
 							myTextCol.MappingName =dt.Columns[i].ColumnName;
 							myTextCol.Width = width;

@@ -13,10 +13,10 @@ using Fenrofen.DataAccessLayer;
 using Fenrofen.BussinessEntity;
 using Fenrofen.BussinessLogic;
 using ServerDataAccessLayer;
-using Terminal;
 using PellaNex.Classes;
 using PellaNex.General;
 using PellaNex.Fenrofen.BussinessLogic;
+using ExpenseSchemeToEntity;
 
 namespace PellaNex
 {
@@ -887,8 +887,8 @@ namespace PellaNex
             try
             {
                 ManagerExpenseBL manBL = new ManagerExpenseBL();
-                string itemId = dtExpense.Rows[LastRightClickedExpenseItemDataGridRowIndex][EDataTableExpenseColumns.ExpenseItemID.ToString()].ToString();
-                string expId = dtExpense.Rows[LastRightClickedExpenseItemDataGridRowIndex][EDataTableExpenseColumns.ExpenseID.ToString()].ToString(); 
+                string itemId = dtExpense.Rows[LastRightClickedExpenseItemDataGridRowIndex]["ExpenseItemID"].ToString();
+                string expId = dtExpense.Rows[LastRightClickedExpenseItemDataGridRowIndex]["ExpenseID"].ToString(); 
                 ExpenseSchemeEntity currExpense = (ExpenseSchemeEntity)Expenses[listExpenses.SelectedItems[0].Index];
                 
                 string xml = "";

@@ -17,7 +17,6 @@ using System.Security.Cryptography.X509Certificates;
 using System.Diagnostics;
 using System.Windows.Forms;
 
-using FenroFenControls;	//for ListViewWithCheckBox
 using Fenrofen;
 using Fenrofen.BussinessLogic;
 using Fenrofen.BussinessEntity;
@@ -914,7 +913,7 @@ namespace PellaNex {
 		/// <param name="ioItineratyItem"></param>
 		private void HandleNewItemButtonClick(frmbaseItineraryItem ioFrmItineraryItem, ItemItiniraryBase ioItineratyItem)
         {
-            Trip oTrip = new Fenrofen.BussinessEntity.Trip();
+            Trip oTrip = new global::Fenrofen.BussinessEntity.Trip();
             oTrip = (Trip)Trips[listTrips.SelectedItems[0].Index];
             ioItineratyItem.PrLastUpdateDate = DateTime.Now;
             // The item id is made from the current time down to ticks. Example: "2024/01/05

@@ -10,8 +10,6 @@ using Fenrofen;
 using Fenrofen.BussinessLogic;
 using Fenrofen.BussinessEntity;
 using Fenrofen.General;
-using EasyTimeTrack;
-using EasyTimeTrack.Deductions;
 using ExpenseSchemeToEntity;
 
 

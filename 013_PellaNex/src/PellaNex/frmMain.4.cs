@@ -12,7 +12,6 @@ using Fenrofen.Classes;
 using PellaNex;
 using PellaNex.General;
 using PellaNex.Fenrofen.BussinessLogic;
-using DAL;
 using System.Management;
 using System.Text;
 
@@ -347,14 +346,14 @@ namespace PellaNex
             int visibleColumns = 0;
             for (int i = 0; i < ExpenseColumsStatus.Length; i++)
             {
-                if (ExpenseColumsStatus[i] != eColumnStatus.Hide) visibleColumns++;
+                if (ExpenseColumsStatus[i] != eColumnStatus.Not_Visible) visibleColumns++;
             }
             
             int cellIconWidth = ilExpenseCategories.Images[0].Size.Width + 1;
             int hardCodedReceiptWidth = 30;
             // A hidden receipt column takes no fixed width and drops out of the count of
             // non-stretched columns.
-            if (ExpenseColumsStatus[(int)eExpGridColumnsIndex.Receipt] == eColumnStatus.Hide)
+            if (ExpenseColumsStatus[(int)eExpGridColumnsIndex.Receipt] == eColumnStatus.Not_Visible)
             {
                 hardCodedReceiptWidth = 0;
                 numberOfColumnToEquallyStretsh--;
@@ -369,7 +368,7 @@ namespace PellaNex
             int lastNotHideColumnIndex = 0;
             for (int i = 0; i < ExpenseColumsStatus.Length; i++)
             {
-                if (ExpenseColumsStatus[i] != eColumnStatus.Hide) lastNotHideColumnIndex = i;
+                if (ExpenseColumsStatus[i] != eColumnStatus.Not_Visible) lastNotHideColumnIndex = i;
             }
 
             for (int i = 0; i < ExpenseColumsStatus.Length; i++)
@@ -403,7 +402,7 @@ namespace PellaNex
                         }
                     }
                     catch { }
-                    if (ExpenseColumsStatus[i] != eColumnStatus.Hide)
+                    if (ExpenseColumsStatus[i] != eColumnStatus.Not_Visible)
                     {
                         finalTabStyle = new ExpenseColoredDataGridTextBoxColumn();
                         finalTabStyle.HeaderText = rm.GetString(ExpenseColumnResourseNames[i]);

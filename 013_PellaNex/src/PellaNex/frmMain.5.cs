@@ -8,7 +8,6 @@ using Microsoft.Win32;
 using System.Resources;
 using System.Globalization;
 using System.Data;
-using DAL;
 using PellaNex.Classes;
 
 
@@ -106,7 +105,7 @@ namespace PellaNex
 
 
 
-                Fenrofen.BussinessEntity.Trip tempTrip = frmNewItinerary.PrItinerary;
+                global::Fenrofen.BussinessEntity.Trip tempTrip = frmNewItinerary.PrItinerary;
 
                 Trips.Add(tempTrip);
                 // The list is sorted right after adding so it stays in name order.
@@ -116,7 +115,7 @@ namespace PellaNex
                 // The new trip's id is set as the last opened trip before the list is rebuilt. The
                 // selection below uses _LastOpenedTrip, which is expected to point at this trip
                 // afterwards.
-                Fenrofen.BussinessEntity.GlobalEntity.PrLastOpenedTrip = tempTrip.PrTripId;
+                global::Fenrofen.BussinessEntity.GlobalEntity.PrLastOpenedTrip = tempTrip.PrTripId;
                 PopulateListTrips();
 
                 //show it is selected
@@ -128,7 +127,7 @@ namespace PellaNex
 
                 // Auto-generating the expense report goes through the same context-menu handler,
                 // so that handler's target item is set first.
-                if (Fenrofen.BussinessEntity.GlobalExpenseEntity.PrAutoGenerateExpenseReport)
+                if (global::Fenrofen.BussinessEntity.GlobalExpenseEntity.PrAutoGenerateExpenseReport)
                 {
                     CurrentItineraryItemRightClicked = listTrips.Items[_LastOpenedTrip];
                     mitListGenerateExpense_Click(null, null);
@@ -142,10 +141,10 @@ namespace PellaNex
                     // Creator name and e-mail are filled in only if they are still empty, so
                     // values already set are never overwritten. Any failure here is ignored on
                     // purpose, so it cannot undo the trip creation.
-                    if (Fenrofen.BussinessEntity.GlobalEntity.PrCreatorName.Length == 0)
-                        Fenrofen.BussinessEntity.GlobalEntity.PrCreatorName = Fenrofen.General.GlobalFunctions.BuildName(frmNewItinerary.PrItinerary.PrCreator);
-                    if (Fenrofen.BussinessEntity.GlobalEntity.PrCreatorEmail.Length == 0)
-                        Fenrofen.BussinessEntity.GlobalEntity.PrCreatorEmail = frmNewItinerary.PrItinerary.PrCreator.PrEmailAddress;
+                    if (global::Fenrofen.BussinessEntity.GlobalEntity.PrCreatorName.Length == 0)
+                        global::Fenrofen.BussinessEntity.GlobalEntity.PrCreatorName = global::Fenrofen.General.GlobalFunctions.BuildName(frmNewItinerary.PrItinerary.PrCreator);
+                    if (global::Fenrofen.BussinessEntity.GlobalEntity.PrCreatorEmail.Length == 0)
+                        global::Fenrofen.BussinessEntity.GlobalEntity.PrCreatorEmail = frmNewItinerary.PrItinerary.PrCreator.PrEmailAddress;
                 }
                 catch
                 {
@@ -166,7 +165,7 @@ namespace PellaNex
         {
             // The id is read before the save prompt, because the prompt can change the list and
             // the selection. This line requires an item to be selected.
-            string tripIDBefore = ((Fenrofen.BussinessEntity.Trip)Trips[this.listTrips.SelectedItems[0].Index]).PrTripId;
+            string tripIDBefore = ((global::Fenrofen.BussinessEntity.Trip)Trips[this.listTrips.SelectedItems[0].Index]).PrTripId;
 
             //if itinerary unsaved, ask user if he wants to save it
             DialogResult res = HandleSaveFile();
@@ -190,7 +189,7 @@ namespace PellaNex
             try
             {
                 //we want to delete from the database
-                Fenrofen.BussinessLogic.ManagerItineraryBL newMan = new Fenrofen.BussinessLogic.ManagerItineraryBL();
+                global::Fenrofen.BussinessLogic.ManagerItineraryBL newMan = new global::Fenrofen.BussinessLogic.ManagerItineraryBL();
                 if (newMan.GetTripFromTripsArrayByID(Trips, tripIDBefore) != null)
                 {
                     int intSelIndex = this.listTrips.SelectedItems[0].Index;
@@ -198,14 +197,14 @@ namespace PellaNex
                     // relies on the two staying in the same order.
                     this.listTrips.Items.RemoveAt(intSelIndex);
 
-                    Fenrofen.BussinessEntity.Trip objTrip = (Fenrofen.BussinessEntity.Trip)Trips[intSelIndex];
+                    global::Fenrofen.BussinessEntity.Trip objTrip = (global::Fenrofen.BussinessEntity.Trip)Trips[intSelIndex];
                     Trips.RemoveAt(intSelIndex);
 
-                    Fenrofen.BussinessLogic.ManagerItineraryBL delMan = new Fenrofen.BussinessLogic.ManagerItineraryBL();
+                    global::Fenrofen.BussinessLogic.ManagerItineraryBL delMan = new global::Fenrofen.BussinessLogic.ManagerItineraryBL();
                     delMan.DeleteTrip(objTrip);
                 }
                 this._LastOpenedTrip = -1;
-                Fenrofen.BussinessEntity.GlobalEntity.PrLastOpenedTrip = null;
+                global::Fenrofen.BussinessEntity.GlobalEntity.PrLastOpenedTrip = null;
                 dgItineraryItems.DataSource = null;
                 dgItineraryItems.CaptionText = "";
                 EnableNewItems(false);
@@ -365,7 +364,7 @@ namespace PellaNex
                     // added twice.
                     if (dsTravelerInfoAirports == null)
                     {
-                        Fenrofen.BussinessLogic.ManagerBL man = new Fenrofen.BussinessLogic.ManagerBL();
+                        global::Fenrofen.BussinessLogic.ManagerBL man = new global::Fenrofen.BussinessLogic.ManagerBL();
                         this.dsTravelerInfoAirports = man.getAirportListFromDB();
 
                         //add one more column. later it will contain info on a hiden state of airports
@@ -436,7 +435,7 @@ namespace PellaNex
 
             if (this.mActivateWeatherFocusEvents)
             {
-                ct1.BackColor = Fenrofen.General.GlobalFunctions.clrSubFormBG;
+                ct1.BackColor = global::Fenrofen.General.GlobalFunctions.clrSubFormBG;
                 PrLastIndexHandled = ct1.PrLocationOnForm;
 
                 ctWeatherperCity ctLoop;
@@ -451,7 +450,7 @@ namespace PellaNex
                     {
                         try
                         {
-                            UpdateCityControl(i, (Fenrofen.BussinessEntity.Weather)Weathers[i]);
+                            UpdateCityControl(i, (global::Fenrofen.BussinessEntity.Weather)Weathers[i]);
                         }
                         catch
                         {
@@ -476,7 +475,7 @@ namespace PellaNex
                 PrLastIndexHandled = ct1.PrLocationOnForm;
                 string strTemp = ct1.SetCity;
 
-                lblWeatherCity.Text = Fenrofen.General.GlobalFunctions.GetTruncatedText(lblWeatherCity.Width, strTemp, lblWeatherCity.Font);
+                lblWeatherCity.Text = global::Fenrofen.General.GlobalFunctions.GetTruncatedText(lblWeatherCity.Width, strTemp, lblWeatherCity.Font);
                 // The tooltip shows the full city name when the label had to be shortened.
                 if (lblWeatherCity.Text.Length > 0)
                     toolTip.SetToolTip(lblWeatherCity, strTemp);
@@ -494,8 +493,8 @@ namespace PellaNex
         {
             try
             {
-                Fenrofen.BussinessLogic.ManagerBL BLWeather = new Fenrofen.BussinessLogic.ManagerBL();
-                Fenrofen.BussinessEntity.Weather objWeather = BLWeather.GetWeatherByCityCode(Weathers, inCityCode);
+                global::Fenrofen.BussinessLogic.ManagerBL BLWeather = new global::Fenrofen.BussinessLogic.ManagerBL();
+                global::Fenrofen.BussinessEntity.Weather objWeather = BLWeather.GetWeatherByCityCode(Weathers, inCityCode);
                 // A weather entry with no low temperatures has no forecast at all, so the panel
                 // shows the "no weather" message instead of the five days.
                 if (objWeather.PrLowTemp == null || objWeather.PrLowTemp.Count == 0)
@@ -525,7 +524,7 @@ namespace PellaNex
 
                 //then enter in data for the forecast controls
                 int intDisplayControlIndex = 0;
-                Fenrofen.BussinessLogic.ManagerBL objMan = new Fenrofen.BussinessLogic.ManagerBL();
+                global::Fenrofen.BussinessLogic.ManagerBL objMan = new global::Fenrofen.BussinessLogic.ManagerBL();
                 // Dates are counted from the city's local time, not the machine's, so the "Today"
                 // column matches the day at the destination.
                 DateTime dtCurrent = objMan.CalculateTimeForCityCode(System.DateTime.UtcNow, inCityCode);
@@ -539,14 +538,14 @@ namespace PellaNex
 
                     //set Day
                     if (intDisplayControlIndex == 0)
-                        objWD.SetDay = Fenrofen.General.GlobalFunctions.GetResourceFile().GetString("strToday");
+                        objWD.SetDay = global::Fenrofen.General.GlobalFunctions.GetResourceFile().GetString("strToday");
                     else
-                        objWD.SetDay = Fenrofen.General.GlobalFunctions.ReplaceDAYtoDay(objWeather.Pr3charsDay[i].ToString());
+                        objWD.SetDay = global::Fenrofen.General.GlobalFunctions.ReplaceDAYtoDay(objWeather.Pr3charsDay[i].ToString());
 
                     //handle temp
                     string strHighTemp = objWeather.PrHighTemp[i].ToString();
                     string strLowTemp = objWeather.PrLowTemp[i].ToString();
-                    if (Fenrofen.BussinessEntity.GlobalEntity.PrTemperatureScale == "c")//if user chose C then convert
+                    if (global::Fenrofen.BussinessEntity.GlobalEntity.PrTemperatureScale == "c")//if user chose C then convert
                     {
                         strHighTemp = objMan.TransformDeg((objWeather.PrHighTemp[i]).ToString(), 'c');
                         strLowTemp = objMan.TransformDeg((objWeather.PrLowTemp[i]).ToString(), 'c');
@@ -554,7 +553,7 @@ namespace PellaNex
 
                     // PrDescriptionID holds a resource key, not display text, so the description
                     // is looked up in the resource file.
-                    objWD.SetDesc = Fenrofen.General.GlobalFunctions.GetResourceFile().GetString((string)objWeather.PrDescriptionID[i]);
+                    objWD.SetDesc = global::Fenrofen.General.GlobalFunctions.GetResourceFile().GetString((string)objWeather.PrDescriptionID[i]);
                     objWD.SetMaxTemp = strHighTemp;
                     objWD.SetMinTemp = strLowTemp;
                     //store localeformat property in a variable
@@ -608,7 +607,7 @@ namespace PellaNex
                 //init vars
                 MainCityForecastStringDetails.Clear();
                 MainCityForecastImageDetails.Clear();
-                Fenrofen.BussinessLogic.ManagerBL objMan = new Fenrofen.BussinessLogic.ManagerBL();
+                global::Fenrofen.BussinessLogic.ManagerBL objMan = new global::Fenrofen.BussinessLogic.ManagerBL();
 
                 //get correct city from city control
                 ctWeatherperCity obig_ct_1 = null;
@@ -616,9 +615,9 @@ namespace PellaNex
                 // Only Weathers[0] is used, so the printout always covers the first city, not the
                 // one the user selected. An empty Weathers list throws and makes the method return
                 // false.
-                string strCityCode = ((Fenrofen.BussinessEntity.Weather)Weathers[0]).PrCityCode;
+                string strCityCode = ((global::Fenrofen.BussinessEntity.Weather)Weathers[0]).PrCityCode;
 
-                Fenrofen.BussinessEntity.Weather objWeather;
+                global::Fenrofen.BussinessEntity.Weather objWeather;
 
                 objWeather = objMan.GetWeatherByCityCode(Weathers, strCityCode);
                 gcityName = obig_ct_1.SetCity;
@@ -634,17 +633,17 @@ namespace PellaNex
                     obigwd_1 = GetWeatherDisplayControl(intDisplayControlIndex);
                     if (intDisplayControlIndex == 0)
                     {
-                        strPrint = Fenrofen.General.GlobalFunctions.GetResourceFile().GetString("strToday") + "|";
+                        strPrint = global::Fenrofen.General.GlobalFunctions.GetResourceFile().GetString("strToday") + "|";
                     }
                     else
                     {
-                        strPrint = Fenrofen.General.GlobalFunctions.ReplaceDAYtoDay(objWeather.Pr3charsDay[i].ToString()) + "|";
+                        strPrint = global::Fenrofen.General.GlobalFunctions.ReplaceDAYtoDay(objWeather.Pr3charsDay[i].ToString()) + "|";
                     }
 
                     //handle temp
                     string strHighTemp = objWeather.PrHighTemp[i].ToString();
                     string strLowTemp = objWeather.PrLowTemp[i].ToString();
-                    if (Fenrofen.BussinessEntity.GlobalEntity.PrTemperatureScale == "c")//if user chose C then convert
+                    if (global::Fenrofen.BussinessEntity.GlobalEntity.PrTemperatureScale == "c")//if user chose C then convert
                     {
                         strHighTemp = objMan.TransformDeg((objWeather.PrHighTemp[i]).ToString(), 'c');
                         strLowTemp = objMan.TransformDeg((objWeather.PrLowTemp[i]).ToString(), 'c');
@@ -797,7 +796,7 @@ namespace PellaNex
             // not flicker.
             if (ct1.PrLocationOnForm != this.PrLastIndexHandled)//i dont want to repaint if I am going to paint this control
             {
-                ct1.BackColor = Fenrofen.General.GlobalFunctions.clrBrightBlueBG;
+                ct1.BackColor = global::Fenrofen.General.GlobalFunctions.clrBrightBlueBG;
                 ct1.Refresh();
             }
             this.PrLastIndexHandled = ct1.PrLocationOnForm;
@@ -873,7 +872,7 @@ namespace PellaNex
                             //get the corresponding itinerary item from the trips array
                             //handle items in the table
 
-                            Fenrofen.BussinessEntity.Trip refrenceTrip = (Fenrofen.BussinessEntity.Trip)Trips[listTrips.SelectedItems[0].Index];
+                            global::Fenrofen.BussinessEntity.Trip refrenceTrip = (global::Fenrofen.BussinessEntity.Trip)Trips[listTrips.SelectedItems[0].Index];
 
                             int intItineraryItemsArrayCount = refrenceTrip.PrArrItems.Count;
                             // The count is taken before the loop. The loop still works because it
@@ -882,11 +881,11 @@ namespace PellaNex
                             {
                                 String id = dgItineraryItems[dgItineraryItems.CurrentRowIndex, 5].ToString();
 
-                                Fenrofen.BussinessEntity.ItemItiniraryBase itemItinirary = (Fenrofen.BussinessEntity.ItemItiniraryBase)refrenceTrip.PrArrItems[i];
+                                global::Fenrofen.BussinessEntity.ItemItiniraryBase itemItinirary = (global::Fenrofen.BussinessEntity.ItemItiniraryBase)refrenceTrip.PrArrItems[i];
 
                                 if (itemItinirary.PrItemId == id)
                                 {
-                                    ((Fenrofen.BussinessEntity.Trip)Trips[this.listTrips.SelectedItems[0].Index]).PrArrItems.RemoveAt(i);
+                                    ((global::Fenrofen.BussinessEntity.Trip)Trips[this.listTrips.SelectedItems[0].Index]).PrArrItems.RemoveAt(i);
                                     break;
                                 }
                             }
@@ -908,7 +907,7 @@ namespace PellaNex
                             EnableItineraryOperations(false);
 
                             //finally set IsChanged to true, since we just changed the indexed trip.
-                            ((Fenrofen.BussinessEntity.Trip)Trips[this.listTrips.SelectedItems[0].Index]).PrIsChanged = true;
+                            ((global::Fenrofen.BussinessEntity.Trip)Trips[this.listTrips.SelectedItems[0].Index]).PrIsChanged = true;
 
                         }
                     }

@@ -5,26 +5,15 @@ using System.Collections;
 using System.Runtime.Serialization.Formatters.Soap;
 using System.Resources;
 using Fenrofen.General;
-using Fenrofen.Columns;
-using Fenrofen.Shell;
-using Fenrofen.Exceptions;
 using System.Security.Permissions;
 using Fenrofen.BussinessEntity;
 using Fenrofen.BussinessLogic;
-using Fenrofen.DataAccess;
-using Fenrofen.Sammi;
-using Samlib;
-using FenrofenWeather;
 using System.Windows.Forms;
 using System.Linq;
 using System.Threading;
 using System.ServiceProcess;
 using Interop_Outlook = Microsoft.Office.Interop.Outlook;
-using Clocks = MmDesktopClockControl;
-using Sam = Fenrofen.Sammi;
-using SamMan = FenroFenControls.ControlManager;
 using ExpenseSchemeToEntity;
-using PellaNex.ViewModel;
 using PellaNex.Classes;
 using System.Data.SqlClient;
 using System.Security.Cryptography;
@@ -40,7 +29,7 @@ namespace PellaNex
 
         //*************************************************
         //done
-        private bool SaveTrip(bool inSaveAs, Fenrofen.BussinessEntity.Trip inCurrentItinerary, bool inCheckSyncStatus, bool inSendMailAlert)
+        private bool SaveTrip(bool inSaveAs, global::Fenrofen.BussinessEntity.Trip inCurrentItinerary, bool inCheckSyncStatus, bool inSendMailAlert)
         {
             #region update trip prop from chk box
 
@@ -55,7 +44,7 @@ namespace PellaNex
                 // This reads the trip under the list selection and compares it with the trip being
                 // saved. The sync checkbox is copied only when both are the same trip. It requires
                 // at least one selected item in listTrips.
-                currentTripid = ((Fenrofen.BussinessEntity.Trip)Trips[listTrips.SelectedItems[0].Index]).PrTripId;
+                currentTripid = ((global::Fenrofen.BussinessEntity.Trip)Trips[listTrips.SelectedItems[0].Index]).PrTripId;
                 if (currentTripid == inCurrentItinerary.PrTripId)
                 {
                     prevTripSegmentPrSync = inCurrentItinerary.PrIsSync;
@@ -121,7 +110,7 @@ namespace PellaNex
 
             try
             {
-                Fenrofen.BussinessLogic.ManagerItineraryBL ManagerItineraryBL = new Fenrofen.BussinessLogic.ManagerItineraryBL();
+                global::Fenrofen.BussinessLogic.ManagerItineraryBL ManagerItineraryBL = new global::Fenrofen.BussinessLogic.ManagerItineraryBL();
 
                 // check path
                 string path = GetPath(inCurrentItinerary, inSaveAs);
@@ -133,7 +122,7 @@ namespace PellaNex
                     if (inSaveAs)
                     {
                         //Create new trip and insert it to the list
-                        Fenrofen.BussinessEntity.Trip newTrip = inCurrentItinerary.Clone();
+                        global::Fenrofen.BussinessEntity.Trip newTrip = inCurrentItinerary.Clone();
                         // The trip name is the file name without its folder and without ".wmi".
                         // For example, C:\Trips\Paris.wmi gives "Paris". Replace removes every
                         // ".wmi" in the name, not only the extension.
@@ -163,22 +152,22 @@ namespace PellaNex
                     }
 
                     // update new itinerary according to selected index
-                    ((Fenrofen.BussinessEntity.Trip)Trips[listTrips.SelectedItems[0].Index]).PrLastUpdateDate = DateTime.Now.Date;
-                    ((Fenrofen.BussinessEntity.Trip)Trips[listTrips.SelectedItems[0].Index]).PrIsChanged = true;
+                    ((global::Fenrofen.BussinessEntity.Trip)Trips[listTrips.SelectedItems[0].Index]).PrLastUpdateDate = DateTime.Now.Date;
+                    ((global::Fenrofen.BussinessEntity.Trip)Trips[listTrips.SelectedItems[0].Index]).PrIsChanged = true;
 
                     // update manager
-                    ManagerItineraryBL.UpdateTrip(((Fenrofen.BussinessEntity.Trip)Trips[listTrips.SelectedItems[0].Index]), path, inSaveAs);
+                    ManagerItineraryBL.UpdateTrip(((global::Fenrofen.BussinessEntity.Trip)Trips[listTrips.SelectedItems[0].Index]), path, inSaveAs);
 
                     // update list view items
-                    ((Fenrofen.BussinessEntity.Trip)Trips[listTrips.SelectedItems[0].Index]).PrIsChanged = false;
-                    ((Fenrofen.BussinessEntity.Trip)Trips[listTrips.SelectedItems[0].Index]).PrNameChanged = false;
+                    ((global::Fenrofen.BussinessEntity.Trip)Trips[listTrips.SelectedItems[0].Index]).PrIsChanged = false;
+                    ((global::Fenrofen.BussinessEntity.Trip)Trips[listTrips.SelectedItems[0].Index]).PrNameChanged = false;
 
-                    dgItineraryItems.CaptionText = ((Fenrofen.BussinessEntity.Trip)Trips[listTrips.SelectedItems[0].Index]).PrTripName;
+                    dgItineraryItems.CaptionText = ((global::Fenrofen.BussinessEntity.Trip)Trips[listTrips.SelectedItems[0].Index]).PrTripName;
 
                     listTrips.SelectedItems[0].SubItems[2].Text = System.DateTime.Now.Date.ToShortDateString();
 
                     //itiner mail MessageBoxButtons
-                    if ((inSendMailAlert) && ((Fenrofen.BussinessEntity.Trip)Trips[listTrips.SelectedItems[0].Index]).PrPassengersArray.Count > 0)
+                    if ((inSendMailAlert) && ((global::Fenrofen.BussinessEntity.Trip)Trips[listTrips.SelectedItems[0].Index]).PrPassengersArray.Count > 0)
                     {//will show only if have passengers to send to
 
                         #region added show msg and set registry
@@ -251,7 +240,7 @@ namespace PellaNex
             string RetVal = "ERROR";
             try
             {
-                Fenrofen.BussinessLogic.ManagerBL AManagerBL = new Fenrofen.BussinessLogic.ManagerBL();
+                global::Fenrofen.BussinessLogic.ManagerBL AManagerBL = new global::Fenrofen.BussinessLogic.ManagerBL();
                 int loop = 0;
                 // This assumes exactly five clock entries. Fewer than five throws, and the error
                 // is shown in the message box below.
@@ -349,7 +338,7 @@ namespace PellaNex
                     //refresh
                     if (listTrips.SelectedItems.Count > 0)
                     {
-                        RefreshdgItineraryItemsAndItineraryDetails((Fenrofen.BussinessEntity.Trip)Trips[listTrips.SelectedItems[0].Index]);
+                        RefreshdgItineraryItemsAndItineraryDetails((global::Fenrofen.BussinessEntity.Trip)Trips[listTrips.SelectedItems[0].Index]);
                     }
 
                     break;
@@ -711,14 +700,14 @@ namespace PellaNex
             try
             {
 
-                Fenrofen.BussinessLogic.ManagerBL ManagerBL = new Fenrofen.BussinessLogic.ManagerBL();
+                global::Fenrofen.BussinessLogic.ManagerBL ManagerBL = new global::Fenrofen.BussinessLogic.ManagerBL();
 
                 DisableWeatherControls();
 
                 ManagerBL.GetWeatherInfoFromSAM(this.Weathers, this);
 
                 //update cur city code
-                mCurrentWeatherCityCode = ((Fenrofen.BussinessEntity.Weather)Weathers[0]).PrCityCode;
+                mCurrentWeatherCityCode = ((global::Fenrofen.BussinessEntity.Weather)Weathers[0]).PrCityCode;
 
                 UpdateCityControls();
 
@@ -781,7 +770,7 @@ namespace PellaNex
         //done
         public void UpdateDegSystemForAllCityControls(Char degSystem)
         {
-            Fenrofen.BussinessLogic.ManagerBL ManagerBL = new Fenrofen.BussinessLogic.ManagerBL();
+            global::Fenrofen.BussinessLogic.ManagerBL ManagerBL = new global::Fenrofen.BussinessLogic.ManagerBL();
             string[] highTempArray = new string[5];
             string[] lowTempArray = new string[5];
 
@@ -790,7 +779,7 @@ namespace PellaNex
             // entries in Weathers would overrun the arrays.
             for (i = 0; i < Weathers.Count; i++)
             {
-                Fenrofen.BussinessEntity.Weather curWeather = (Fenrofen.BussinessEntity.Weather)Weathers[i];
+                global::Fenrofen.BussinessEntity.Weather curWeather = (global::Fenrofen.BussinessEntity.Weather)Weathers[i];
                 string curCityCode = curWeather.PrCityCode;
 
                 // Any city without forecast data stops the whole update. The temperatures of the
@@ -1016,7 +1005,7 @@ namespace PellaNex
             try
             {
 
-                Fenrofen.BussinessLogic.ManagerBL ManagerBL = new Fenrofen.BussinessLogic.ManagerBL();
+                global::Fenrofen.BussinessLogic.ManagerBL ManagerBL = new global::Fenrofen.BussinessLogic.ManagerBL();
 
                 MmDesktopClockControl _mmDesktopClockControl = null;
                 System.Collections.ArrayList tempClocksDataArrayList = new System.Collections.ArrayList(5);
@@ -1057,7 +1046,7 @@ namespace PellaNex
 
             try
             {
-                Fenrofen.BussinessLogic.ManagerBL ManagerBL = new Fenrofen.BussinessLogic.ManagerBL();
+                global::Fenrofen.BussinessLogic.ManagerBL ManagerBL = new global::Fenrofen.BussinessLogic.ManagerBL();
                 // One UTC instant is taken for all clocks, so the five displayed times are
                 // consistent with each other.
                 DateTime curUTCTime = DateTime.UtcNow;

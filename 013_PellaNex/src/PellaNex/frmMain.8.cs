@@ -16,7 +16,6 @@ using Fenrofen.General;
 using Microsoft.Win32;
 
 using ExpenseSchemeToEntity;
-using HelpDocs;
 using PellaNex.General;
 using PellaNex.Classes;
 using System.Net.NetworkInformation;
@@ -760,9 +759,9 @@ namespace PellaNex
             }
             // Runs once per process: the first activation stamps the start date used by the trial
             // check and updates currencies.
-            if (Fenrofen.BussinessEntity.GlobalEntity.PrNumOfEntersToApp == 0)
+            if (global::Fenrofen.BussinessEntity.GlobalEntity.PrNumOfEntersToApp == 0)
             {
-                Fenrofen.BussinessEntity.GlobalEntity.PrNumOfEntersToApp++;
+                global::Fenrofen.BussinessEntity.GlobalEntity.PrNumOfEntersToApp++;
                 GlobalEntity.PrApplicationStartDate = DateTime.Now;
                 UpdateCurrencies();
             }
@@ -931,7 +930,7 @@ namespace PellaNex
                     rbFahrenheit.Checked = false;
                 }
 
-                Fenrofen.General.GlobalFunctions.PrIsManualUpdate = false;
+                global::Fenrofen.General.GlobalFunctions.PrIsManualUpdate = false;
 
                 // start the background thread that updates the weather 
                 System.Threading.Thread th = new System.Threading.Thread(new System.Threading.ThreadStart(UpdateWeather));

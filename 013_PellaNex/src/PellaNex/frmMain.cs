@@ -15,13 +15,9 @@ using Fenrofen.General;
 using Fenrofen;
 using Fenrofen.DAL;
 using Fenrofen.BussinessLogic;
-using Fenrofen.Entities;
-using Fenrofen.Expenses.Entities;
 
-using ExpenseSchemeToEntity.Entities;
 
 using System.Security.Principal;
-using PellaNex.Classes.tasklauncher;
 
 
 #endregion

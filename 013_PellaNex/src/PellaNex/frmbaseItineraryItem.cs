@@ -8,7 +8,6 @@ using System.Text;
 using Fenrofen;
 using Fenrofen.BussinessEntity;
 using Fenrofen.General;
-using Fenrofen.EventArguments;
 
 namespace PellaNex
 {

@@ -15,7 +15,6 @@ namespace Fenrofen.BussinessLogic
 	using System.IO;
 	using Fenrofen.General;
 	using PellaNex.General;
-	using Protocol.DataLogic;
 	using System.Diagnostics;
 	using System.Configuration.Assemblies;
 	using System.Security.Policy;
@@ -25,7 +24,6 @@ namespace Fenrofen.BussinessLogic
 	using System.Net;
 	using System.Net.Sockets;
 	using System.Xml;
-	using Serialization;
 	using System.Security.Cryptography.X509Certificates;
 	using System.Xml.Serialization;
 	using System.Management;
@@ -258,7 +256,7 @@ namespace Fenrofen.BussinessLogic
 				GlobalWeatherResponse gResp = new GlobalWeatherResponse(  );
 				gResp.PrServerResponseString =  inSAMserverResponse;
 
-				UInt32 myErr =  gResp.GetSamErrorMessage();
+				int myErr =  gResp.GetSamErrorMessage();
 				toReturn = myErr.ToString();
 			}
 			catch(Exception ex)

@@ -9,15 +9,11 @@ using PellaNex.Fenrofen.BussinessLogic;
 using System.Data;
 using PellaNex.Classes;
 using PellaNex.General;
-using Fenrofen.SchemeToEntity;
 using Fenrofen.General;
 
 using System.Resources;
 using System.Windows.Forms;
-using SCRs;
-using Fenrofen.BussinessEntity.Events;
 using PellaNex;
-using Fenrofen.BussinessLogic.Interfaces;
 
 
 

@@ -12,7 +12,6 @@ using System.Threading;
 using System.Windows.Forms;
 using System.Xml;
 using System.Data;
-using FenroFenControls;
 
 using PellaNex;
 using PellaNex.Classes;

@@ -2,8 +2,6 @@ using System.Windows.Forms;
 using System.Data.SqlClient;
 using Fenrofen.General;
 using Fenrofen.BussinessEntity;
-using Fenrofen.BussinessEntity.Confining;
-using Fenrofen.DBAccess;
 
 namespace PellaNex.Classes
 {

@@ -10,8 +10,8 @@ namespace PellaNex.Classes
         public int Compare(object x, object y)
         {
             // A null trip name in x throws.
-            string strX = ((Fenrofen.BussinessEntity.Trip)x).PrTripName;
-            string strY = ((Fenrofen.BussinessEntity.Trip)y).PrTripName;
+            string strX = ((global::Fenrofen.BussinessEntity.Trip)x).PrTripName;
+            string strY = ((global::Fenrofen.BussinessEntity.Trip)y).PrTripName;
 
             return strX.CompareTo(strY);
         }

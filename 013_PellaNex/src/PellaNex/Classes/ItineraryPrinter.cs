@@ -7,7 +7,6 @@ using System.Diagnostics;
 using System.Net;
 using Fenrofen.General;
 using Fenrofen.BussinessEntity;
-using Fenrofen.BussinessEntity.Confining;
 
 namespace PellaNex.Classes
 {

@@ -1,4 +1,3 @@
-using DAL;
 using System;
 using System.Management;
 using System.Net.NetworkInformation;

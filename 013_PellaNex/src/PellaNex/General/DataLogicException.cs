@@ -56,7 +56,7 @@ namespace PellaNex.General
         /// Public Construnctor - with message and code key number
         /// </summary>
         /// <param name="inErrCode"></param>
-        public DataLogicException(eDataLogicExceptionErrorMessages inErrCode)
+        public DataLogicException(PellaNex.General.eDataLogicExceptionErrorMessages inErrCode)
         {
             try
             {
