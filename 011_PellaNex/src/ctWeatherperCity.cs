@@ -116,7 +116,7 @@ namespace PellaNex
 			this.lblCity.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(177)));
 			this.lblCity.Location = new System.Drawing.Point(20, 5);
 			this.lblCity.Name = "lblCity";
-			this.lblCity.Size = new System.Drawing.Size(100, 13);
+			this.lblCity.Size = new System.Drawing.Size(100, 16);
 			this.lblCity.TabIndex = 0;
 			this.lblCity.Text = "lblCity lblCity MMMMMMMMM";
 			this.lblCity.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;

@@ -191,7 +191,8 @@ INSERT INTO ExpenseGlobals VALUES ('USD','USD',0, False,False, False,True,True,T
   'US','Transport','Flight','USD','US',0,'USD', 'USD',1, 'EUR',1, 'GBP',1, 'JPY',1, 'CAD',1, 'ILS',1,
   '','','','','', False, 'FR','GB','JP','CA','IL','US');
 
--- Application settings as a fresh install holds them: in trial, never entered, no activation code.
+-- Application settings as a fresh install holds them: in trial, never entered, no activation code, no
+-- tray icon (with one, closing the main window only hides it).
 CREATE TABLE Global (NumOfEntersToApp INT DEFAULT 0, HowMuchDaysAppCanWork INT DEFAULT 0, HomeCityId TEXT,
   HomeCountryCode TEXT, IsSyncAlready YESNO DEFAULT False, TemperatureScale TEXT, WidthLeftPanelInPixels INT,
   LastOpenedTrip TEXT, ApplicationStartDate TEXT, CreatorId TEXT, IsTaskBarShow YESNO DEFAULT False,
@@ -201,6 +202,6 @@ CREATE TABLE Global (NumOfEntersToApp INT DEFAULT 0, HowMuchDaysAppCanWork INT D
   LastOpenedExpense TEXT, OnlineUpdates INT DEFAULT 0, IsShowBaloon YESNO DEFAULT False, LeftPanelKind INT DEFAULT 0,
   IsMaximized YESNO DEFAULT False, FormWidthInPixels INT DEFAULT 0, FormHeightInPixels INT DEFAULT 0, CurrentListView TEXT);
 INSERT INTO Global (NumOfEntersToApp, HowMuchDaysAppCanWork, HomeCityId, HomeCountryCode, TemperatureScale,
-  WidthLeftPanelInPixels, IsTaskBarShow, IsInTrial) VALUES (0, 30, 'US001', 'US', 'f', 200, True, True);
+  WidthLeftPanelInPixels, IsTaskBarShow, IsInTrial) VALUES (0, 30, 'US001', 'US', 'f', 200, False, True);
 
 COMMIT;

@@ -265,7 +265,7 @@ namespace PellaNex
                 // selected, so MinValue here means "no date to preset in the item form".
                 isDTotSet = selDateInGrid != DateTime.MinValue;
 
-                FrmExpenseItem ei = new FrmExpenseItem((ExpenseSchemeEntity)Expenses[listExpenses.SelectedItems[0].Index], (int)ESelectedExpFormOption.NEW_EXPENSE_ITEM, ((ExpenseSchemeEntity)Expenses[listExpenses.SelectedItems[0].Index]).ExpenseReport[0]["ExpenseReport_Id"].ToString(), isDTotSet, selDateInGrid );
+                FrmExpenseItem ei = new FrmExpenseItem((ExpenseSchemeEntity)Expenses[listExpenses.SelectedItems[0].Index], (int)eExpenseCategories.NO_CATEGORY, ((ExpenseSchemeEntity)Expenses[listExpenses.SelectedItems[0].Index]).ExpenseReport[0]["ExpenseReport_Id"].ToString(), isDTotSet, selDateInGrid );
                 DialogResult dr = ei.ShowDialog();
                 RefreshAllPanels();
                 if (dr == DialogResult.OK)
@@ -375,7 +375,7 @@ namespace PellaNex
             //Get the trip names...
             foreach (ListViewItem item in listExpenses.Items)
             {
-                NamesUserCannotUse.Add(item.SubItems[(int)EListViewItemColumns.TRIP_NAME].Text);
+                NamesUserCannotUse.Add(item.SubItems[(int)eListTripsSubItems.FileName].Text);
             }
 
             if (path == "ERROR")
@@ -579,12 +579,12 @@ namespace PellaNex
                 {
                     // Date separator rows are marked by their icon index and are not real items,
                     // so they count as no selection.
-                    if (Convert.ToInt16(dtExpense.Rows[SelectedRow][EDataTableExpenseColumns.CategoryIconIndex.ToString()]) == (int)EDataTableExpenseImageIndex.imgEXPDATE)
+                    if (Convert.ToInt16(dtExpense.Rows[SelectedRow][EDataTableExpenseColumns.CategoryIconIndex.ToString()]) == (int)ExpenseCellSource.Header)
                         return -1;
                 }
                 if (inDataGrid == dgItineraryItems)
                 {
-                    if (Convert.ToInt16(dtItinerary.Rows[SelectedRow][EDataTableItineraryColumns.IconIndex.ToString()]) == (int)EDataTableItineraryImageIndex.imgITIDATE)
+                    if (Convert.ToInt16(dtItinerary.Rows[SelectedRow][EDataTableItineraryColumns.IconIndex.ToString()]) == (int)eItineraryIconsImageListIndexes.BlankBlueIcon)
                         return -1;
                 }
 
@@ -626,7 +626,7 @@ namespace PellaNex
             }
 
             //Check if the selected index is not date
-            if (Convert.ToInt16(dtExpense.Rows[SelectedRow][EDataTableExpenseColumns.CategoryIconIndex.ToString()]) != (int)EDataTableExpenseImageIndex.imgEXPDATE)
+            if (Convert.ToInt16(dtExpense.Rows[SelectedRow][EDataTableExpenseColumns.CategoryIconIndex.ToString()]) != (int)ExpenseCellSource.Header)
             {
                 itemID = Convert.ToString(dtExpense.Rows[SelectedRow]["ExpenseItemID"]);
                 seTemp = ((ExpenseSchemeEntity)Expenses[listExpenses.SelectedItems[0].Index]);
@@ -711,29 +711,29 @@ namespace PellaNex
 
         private void pbExpenseTransport_Click(object sender, System.EventArgs e)
         {
-            HandleNewExpenseItemButtonClicked((int)ECategoryIcons.CATEGORY_TRANSLATION);
+            HandleNewExpenseItemButtonClicked((int)eExpenseCategories.Transport);
         }
 
         private void pbExpenseLodging_Click(object sender, System.EventArgs e)
         {
-            HandleNewExpenseItemButtonClicked((int)ECategoryIcons.CATEGORY_LOADGING);
+            HandleNewExpenseItemButtonClicked((int)eExpenseCategories.Lodging);
 
         }
 
         private void pbExpenseMileage_Click(object sender, System.EventArgs e)
         {
-            HandleNewExpenseItemButtonClicked((int)ECategoryIcons.CATEGORY_MILEAGE);
+            HandleNewExpenseItemButtonClicked((int)eExpenseCategories.Mileage);
         }
 
         private void pbExpenseOther_Click(object sender, System.EventArgs e)
         {
-            HandleNewExpenseItemButtonClicked((int)ECategoryIcons.CATEGORY_OTHER);
+            HandleNewExpenseItemButtonClicked((int)eExpenseCategories.Other);
         }
 
         private void pbExpenseFood_Click(object sender, System.EventArgs e)
         {
 
-            HandleNewExpenseItemButtonClicked((int)ECategoryIcons.CATEGORY_FOOD);
+            HandleNewExpenseItemButtonClicked((int)eExpenseCategories.Food);
 
         }
 
@@ -948,7 +948,7 @@ namespace PellaNex
             }
             // Column 0 is compared with the date icon index, which assumes the icon column is the
             // first column of dtExpense.
-            if (Convert.ToInt32(dtExpense.Rows[idx][0]) == (int)EDataTableExpenseImageIndex.imgEXPDATE)
+            if (Convert.ToInt32(dtExpense.Rows[idx][0]) == (int)ExpenseCellSource.Header)
             {
                 return;
             }

@@ -29,7 +29,7 @@ namespace PellaNex
 				string type = row["Type"].ToString();
 				// Currency adjustment items count toward the days only when personal items are
 				// shown, matching the filter used when rows are built.
-				if (type == ((int)ExpenseItemsType.CurrencyAdj).ToString() && !ShowPersonalItems)
+				if (type == ((int)eExpenseTypes.Personal).ToString() && !ShowPersonalItems)
 				{
 					continue;
 				}
@@ -119,7 +119,7 @@ namespace PellaNex
 					DataRow CurrencyDataRow = CurrencyDataRows[0];
 					DataRow ReciptDataRow = BL.GetReciptRowForExpenseItem(inExpense, (ExpenseSchemeEntity.ExpenseItemRow)row);
 					string type = row["Type"].ToString();
-					if (type != ((int)ExpenseItemsType.CurrencyAdj).ToString() || ShowPersonalItems)
+					if (type != ((int)eExpenseTypes.Personal).ToString() || ShowPersonalItems)
 					{
 						DateTime dt = BL.GetDateFromExpenseItemRow((ExpenseSchemeEntity.ExpenseItemRow)row);
 						string s1 = dt.ToLongDateString();
@@ -353,7 +353,7 @@ namespace PellaNex
             int hardCodedReceiptWidth = 30;
             // A hidden receipt column takes no fixed width and drops out of the count of
             // non-stretched columns.
-            if (ExpenseColumsStatus[(int)eExpGridColumnsIndex.Receipt] == eColumnStatus.Not_Visible)
+            if (ExpenseColumsStatus[(int)EDataTableExpenseColumns.ReciptNumber] == eColumnStatus.Not_Visible)
             {
                 hardCodedReceiptWidth = 0;
                 numberOfColumnToEquallyStretsh--;

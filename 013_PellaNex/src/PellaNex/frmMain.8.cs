@@ -74,7 +74,7 @@ namespace PellaNex
                 _clockLocation.ShowDialog(sender as IWin32Window);
                 RefreshAllPanels();
                 sender = clockControl;
-                timerMelteRexSystemTimer_Tick(null, null);
+                timerWorldMateSystemTimer_Tick(null, null);
             }
             catch (Exception ex)
             {
@@ -170,7 +170,7 @@ namespace PellaNex
         /// </summary>
         public void StopTimer()
         {
-            timerMelteRexSystemTimer.Stop();
+            timerWorldMateSystemTimer.Stop();
         }
 
         /// <summary>
@@ -178,7 +178,7 @@ namespace PellaNex
         /// </summary>
         public void StartTimer()
         {
-            timerMelteRexSystemTimer.Start();
+            timerWorldMateSystemTimer.Start();
         }
 
         /// <summary>

@@ -557,7 +557,7 @@ namespace PellaNex
 
         private void Print()
         {
-            if (_CurrentTab == eTabsItems.ITINERARY)
+            if (_CurrentTab == eTabsItems.TRIPS_MANAGEMENT)
             {
                 if (listTrips.SelectedItems.Count > 0)
                 {

@@ -90,9 +90,10 @@ namespace PellaNex
 		/// </summary>
 		private const int WM_USER = 0x400;
 		/// <summary>
-		/// WM_USER + 1, the next private message id, used to request termination.
+		/// A private message id, used to request termination. It is not WM_USER + 1, which Mono's
+		/// Windows Forms sends to every window as its own mouse-enter message.
 		/// </summary>
-		private const int WM_TERMINATE = 0x401;
+		private const int WM_TERMINATE = 0x410;
 
 		/// <summary>
 		/// Prefix of embedded resource names for weather icons. An icon name is appended to it to

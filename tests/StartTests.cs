@@ -1,0 +1,120 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using ExpenseSchemeToEntity;
+using Fenrofen.BussinessEntity;
+using Fenrofen.BussinessLogic;
+using Fenrofen.General;
+using Microsoft.Win32;
+using PellaNex.General;
+using ServerDataAccessLayer;
+using Xunit;
+
+namespace PellaNex.Tests
+{
+    // The main program's start (frmMain's constructor) on a fresh copy of the database the build makes,
+    // one copy per test.
+    public class StartTests : IDisposable
+    {
+        readonly string dir = Path.Combine(Path.GetTempPath(), "pellanex-start-" + Guid.NewGuid().ToString("N"));
+
+        public StartTests()
+        {
+            Directory.CreateDirectory(dir);
+            string dat = Path.Combine(dir, "pellanex.dat");
+            File.Copy(Path.Combine(ProgramsTests.Bin, "pellanex.dat"), dat);
+            GlobalFunctions.gConnectionString = ServerExpenseDL.gConnectionString = "Provider=Microsoft.Jet.OLEDB.4.0; Data Source=" + dat + "; User ID=admin; Password=; ";
+            // The expense data layer keeps one connection a process; it is made again for this copy.
+            typeof(global::Fenrofen.DataAccessLayer.ManagerExpenseDL).GetField("InstanceFlag", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
+            new ManagerBL().GetLastOperationData();
+            new PellaNex.Fenrofen.BussinessLogic.ManagerExpenseBL().GetLastExpenseOperationData();
+            // The reports' schema is read beside the program that runs, here the test runner.
+            File.Copy(Path.Combine(ProgramsTests.Bin, ServerExpenseDL.schemaName), Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), ServerExpenseDL.schemaName), true);
+        }
+
+        public void Dispose() { Directory.Delete(dir, true); }
+
+        // As the program leaves the settings on closing: entered once, its trial started on inStart.
+        static void TrialStartedOn(DateTime inStart)
+        {
+            GlobalEntity.PrNumOfEntersToApp = 1;
+            GlobalEntity.PrApplicationStartDate = inStart;
+            new ManagerBL().WriteConfigurationSettings();
+        }
+
+        [Fact]
+        public void StartLoadsTheTripsAndReportsOfTheDatabaseAndReopensTheLastTrip()
+        {
+            TrialStartedOn(DateTime.Now);
+            Trip trip = new Trip();
+            trip.PrTripId = "T1"; trip.PrTripName = "Rome";
+            new ManagerItineraryBL().UpdateTrip(trip, Path.Combine(dir, "Rome.wmi"), true);
+            ExpenseSchemeEntity report = ExpenseGlobalFunctions.CreateInitializedExpenseReportEntity("Lisbon", "Visit", false, "0", "USD", "0", "USD", "2");
+            new ServerExpenseDL().CreateNewExpenseFile(report, Path.Combine(dir, "Lisbon.wme"), report.ExpenseReport[0].Id, false, DateTime.Now);
+            GlobalEntity.PrLastOpenedTrip = "T1";
+            new ManagerBL().WriteConfigurationSettings();
+
+            using (frmMain main = new frmMain(new string[0]))
+            {
+                Assert.Equal("Rome", ((Trip)Assert.Single(main.Trips)).PrTripName);
+                Assert.Equal("Rome", main.listTrips.Items[0].SubItems[1].Text);
+                Assert.True(main.listTrips.Items[0].Selected);
+                Assert.Equal("Lisbon", ((ExpenseSchemeEntity)Assert.Single(main.Expenses)).ExpenseReport[0].Name);
+                Assert.Equal("Lisbon", main.listExpenses.Items[0].SubItems[1].Text);
+            }
+        }
+
+        // A fresh machine: no key of the program in the registry, a database never entered. The first run
+        // makes the key and runs in the trial (the trial title, no landing page).
+        [Fact]
+        public void OnAFreshMachineTheProgramRunsInItsTrial()
+        {
+            Registry.CurrentUser.DeleteSubKeyTree(GlobalFunctions.gWorldMateDesktopRegistryString, false);
+            using (frmMain main = new frmMain(new string[0]))
+            {
+                Assert.NotNull(Registry.CurrentUser.OpenSubKey(GlobalFunctions.gWorldMateDesktopRegistryString));
+                Assert.Equal(GlobalFunctions.GetResourceFile().GetString("strfrmMainTrial"), main.Text);
+                Assert.False(main.PrtimerTerminate.Enabled);
+            }
+        }
+
+        // Past the trial the landing page comes up at start with Evaluate disabled, and closing it ends the
+        // program (Application.Run returns).
+        [Fact]
+        public void PastTheTrialTheLandingPageComesUpWithoutEvaluateAndClosingItEnds()
+        {
+            RegistryKey key = Registry.CurrentUser.CreateSubKey(GlobalFunctions.gWorldMateDesktopRegistryString);
+            key.SetValue("Wstate", (int)ESubscriptionStatus.InTrialPeriod);
+            TrialStartedOn(DateTime.Now.AddDays(-31));
+            bool? evaluate = null;
+            int ticks = 0;
+            using (frmMain main = new frmMain(new string[0]))
+            using (Timer look = new Timer())
+            {
+                Assert.True(main.PrtimerTerminate.Enabled);
+                look.Interval = 200;
+                look.Tick += delegate
+                {
+                    frmNag nag = null;
+                    foreach (Form open in Application.OpenForms)
+                        if (open is frmNag && open.Visible) nag = (frmNag)open;
+                    if (nag != null)
+                    {
+                        evaluate = nag.Controls["btnEvaluate"].Enabled;
+                        nag.Close();
+                    }
+                    if (++ticks == 150)
+                        main.Close();
+                };
+                look.Start();
+                // A quit an earlier test left on this thread (Application.Exit) is taken off first.
+                Application.DoEvents();
+                Application.Run(main);
+            }
+            key.DeleteValue("Wstate", false);
+            Assert.Equal(false, evaluate);
+            Assert.True(ticks < 150);
+        }
+    }
+}
