@@ -79,6 +79,15 @@ namespace PellaNex.Tests
             }
         }
 
+        // A start date taken out of the database does not lift the trial: after the first entry it is checked.
+        [Fact]
+        public void AClearedTrialStartDateEndsTheTrial()
+        {
+            TrialStartedOn(DateTime.MinValue);
+            using (frmMain main = new frmMain(new string[0]))
+                Assert.True(main.PrtimerTerminate.Enabled);
+        }
+
         // Past the trial the landing page comes up at start with Evaluate disabled, and closing it ends the
         // program (Application.Run returns).
         [Fact]

@@ -176,9 +176,9 @@ namespace PellaNex
 				GlobalFunctions.SetAutoUpdateAfterOptionsForm(this, 0);
 
 				// The home city is asked for on the first entry (frmMain_Paint); the trial runs from
-				// the date that first entry stamps (frmMain_Activated), so before it there is none.
+				// the date that first entry stamps (frmMain_Activated), so it is checked on every later one.
 				bActivateHomeLocationForm = GlobalEntity.PrNumOfEntersToApp == 0;
-				if (GlobalEntity.PrApplicationStartDate != DateTime.MinValue)
+				if (GlobalEntity.PrNumOfEntersToApp > 0)
 				{
 					CheckTrialVerssionLifeTime();
 				}
