@@ -10,7 +10,7 @@ namespace PellaNex.Tests
     // 001 and 006 turn a report's XML into a spreadsheet file through their embedded transform.
     public class PlugInTests
     {
-        static string Report()
+        internal static string Report()
         {
             var e = new ExpenseSchemeEntity();
             var r = e.ExpenseReport.AddExpenseReportRow("R1", "Berlin", "Fair", 3, false, false, false, 1, new DateTime(2026, 5, 1));

@@ -1,0 +1,206 @@
+using System;
+using System.Collections;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using ExpenseSchemeToEntity;
+using Fenrofen.BussinessEntity;
+using Fenrofen.BussinessLogic;
+using Fenrofen.General;
+using Microsoft.Win32;
+using PellaNex.General;
+using ServerDataAccessLayer;
+using Xunit;
+
+namespace PellaNex.Tests
+{
+    // Export, print and the Outlook jobs through 013's own code, on a fresh copy of the database, with the
+    // Outlook stand-in's data folder in the test's folder and the plug-ins registered as an installer does.
+    public class ExportPrintMailTests : IDisposable
+    {
+        readonly string dir = Path.Combine(Path.GetTempPath(), "pellanex-epm-" + Guid.NewGuid().ToString("N")), cwd = Environment.CurrentDirectory;
+        static readonly string Formats = GlobalFunctions.gWorldMateDesktopRegistryString + @"\ExpenseExcelFormats";
+
+        static void NewExpenseConnection() { typeof(global::Fenrofen.DataAccessLayer.ManagerExpenseDL).GetField("InstanceFlag", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false); }
+
+        public ExportPrintMailTests()
+        {
+            Directory.CreateDirectory(dir);
+            string dat = Path.Combine(dir, "pellanex.dat");
+            File.Copy(Path.Combine(ProgramsTests.Bin, "pellanex.dat"), dat);
+            GlobalFunctions.gConnectionString = ServerExpenseDL.gConnectionString = "Provider=Microsoft.Jet.OLEDB.4.0; Data Source=" + dat + "; User ID=admin; Password=; ";
+            NewExpenseConnection();
+            new ManagerBL().GetLastOperationData();
+            new PellaNex.Fenrofen.BussinessLogic.ManagerExpenseBL().GetLastExpenseOperationData();
+            File.Copy(Path.Combine(ProgramsTests.Bin, ServerExpenseDL.schemaName), Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), ServerExpenseDL.schemaName), true);
+            GlobalEntity.PrNumOfEntersToApp = 1;
+            GlobalEntity.PrApplicationStartDate = DateTime.Now;
+            new ManagerBL().WriteConfigurationSettings();
+            Environment.SetEnvironmentVariable("PELLANEX_OUTLOOK_DIR", dir);
+            Environment.CurrentDirectory = dir;
+            // What the installer writes: each plug-in's path as a value of the formats key.
+            RegistryKey key = Registry.CurrentUser.CreateSubKey(Formats);
+            foreach (string dll in new[] { "ClassicFormat.dll", "ExcelFormat.dll" })
+                key.SetValue(dll, Path.Combine(ProgramsTests.Bin, dll));
+        }
+
+        public void Dispose()
+        {
+            // The expense data layer keeps one connection a process: the next test makes its own.
+            NewExpenseConnection();
+            Registry.CurrentUser.DeleteSubKeyTree(Formats, false);
+            Environment.SetEnvironmentVariable("PELLANEX_OUTLOOK_DIR", null);
+            Environment.CurrentDirectory = cwd;
+            Directory.Delete(dir, true);
+        }
+
+        // Runs action while a timer hands each new window to onForm (a dialog the code opens, a message box).
+        static void WithForms(Action action, Action<Form> onForm)
+        {
+            var before = Application.OpenForms.Cast<Form>().ToList();
+            using (var timer = new System.Windows.Forms.Timer { Interval = 200 })
+            {
+                timer.Tick += delegate { foreach (Form f in Application.OpenForms.Cast<Form>().Except(before).Where(f => f.Visible).ToList()) onForm(f); };
+                timer.Start();
+                action();
+            }
+        }
+
+        static string MailIn(string outbox, int n = 1)
+        {
+            string mail = Path.Combine(outbox, n.ToString(), "mail.txt");
+            for (int i = 0; i < 100 && !File.Exists(mail); i++) Thread.Sleep(100);
+            Thread.Sleep(300);
+            return File.ReadAllText(mail);
+        }
+
+        static ExpenseSchemeEntity Report()
+        {
+            var e = new ExpenseSchemeEntity();
+            e.ReadXml(new StringReader(PlugInTests.Report()));
+            return e;
+        }
+
+        static Trip TripWithFlightAndHotel(string email)
+        {
+            var trip = new Trip { PrTripId = "T1", PrTripName = "Rome" };
+            var flight = new ItemFlight { PrItemId = "F1", PrFlightNumber = "AZ 611", PrFromDate = new DateTime(2026, 6, 1, 9, 0, 0), PrToDate = new DateTime(2026, 6, 1, 12, 0, 0) };
+            // As the flight form fills them: every text set, empty where not entered.
+            flight.PrCompany.PrName = "Alitalia"; flight.PrCompany.PrCode = "AZ";
+            flight.PrFromLocation.PrCityId = "1"; flight.PrFromLocation.PrCityName = "New York";
+            flight.PrToLocation.PrCityId = "2"; flight.PrToLocation.PrCityName = "Rome";
+            flight.PrDepartureAirport.PrAirportName = "Kennedy"; flight.PrDepartureAirport.PrAirportCode = "JFK";
+            flight.PrArrivalAirport.PrAirportName = "Fiumicino"; flight.PrArrivalAirport.PrAirportCode = "FCO";
+            var hotel = new ItemHotel { PrItemId = "H1", PrFromDate = new DateTime(2026, 6, 1, 14, 0, 0), PrToDate = new DateTime(2026, 6, 4, 11, 0, 0) };
+            hotel.PrCompany.PrName = "Hotel Roma";
+            trip.PrArrItems.Add(flight);
+            trip.PrArrItems.Add(hotel);
+            trip.PrPassengersArray.Add(new Passenger { PrPassengerId = "P1", PrFirstName = "Ann", PrLastName = "Lee", PrEmailAddress = email });
+            return trip;
+        }
+
+        [Fact]
+        public void ExportListsBothRegisteredPlugInsAndWritesTheDefaultFormatsFile()
+        {
+            ExpenseSchemeEntity report = Report();
+            using (var form = new frmExpenseExportReport(report.GetXml(), frmExpenseExportReport.FormatTypes.ISEXPORTABLE, ExpenseGlobalFunctions.GetAllDatesListSorted(report)))
+            {
+                var list = (ListView)form.Controls.Find("listFormats", true)[0];
+                Assert.Equal(2, list.Items.Count);
+                FileInfo file = form.AttachedExcelDefaultFile();
+                Assert.True(file.Exists);
+                var doc = new System.Xml.XmlDocument();
+                doc.Load(file.FullName);
+                Assert.Contains("Paid by employee100", doc.DocumentElement.InnerText);
+            }
+        }
+
+        [Fact]
+        public void WithNoPlugInRegisteredTheListIsEmptyAfterTheCodesWarning()
+        {
+            Registry.CurrentUser.DeleteSubKeyTree(Formats, false);
+            string shown = null;
+            WithForms(() =>
+            {
+                using (var form = new frmExpenseExportReport(Report().GetXml(), frmExpenseExportReport.FormatTypes.ISEXPORTABLE, new ArrayList()))
+                {
+                    Assert.Empty(((ListView)form.Controls.Find("listFormats", true)[0]).Items);
+                    Assert.Null(form.AttachedExcelDefaultFile());
+                }
+            }, box => { shown = box.Text; box.Close(); });
+            Assert.Equal(GlobalFunctions.GetResourceFile().GetString("strWorldMateDesktopCompanion"), shown);
+        }
+
+        [Fact]
+        public void TheItineraryHtmlHoldsTheFlightAndTheHotel()
+        {
+            string html = null, shown = null;
+            WithForms(() => html = new PellaNex.Classes.ItineraryPrinter(TripWithFlightAndHotel("ann@x.example")).ItineraryToHtml(),
+                box => { shown = (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box); box.Close(); });
+            Assert.Null(shown);
+            Assert.Contains("Rome", html);
+            Assert.Contains("Ann Lee", html);
+            Assert.Contains("AZ 611", html);
+            Assert.Contains("Fiumicino", html);
+            Assert.Contains("Hotel Roma", html);
+        }
+
+        [Fact]
+        public void MailingTheItineraryAndTheReportPutsThemWithTheirFilesInTheOutbox()
+        {
+            Trip trip = TripWithFlightAndHotel("ann@x.example");
+            trip.PrTripPath = Path.Combine(dir, "Rome.wmi");
+            new ManagerItineraryBL().SavePassengersToDB(trip.PrPassengersArray);
+            new ManagerItineraryBL().UpdateTrip(trip, trip.PrTripPath, true);
+            ExpenseSchemeEntity report = Report();
+            new ServerExpenseDL().CreateNewExpenseFile(report, Path.Combine(dir, "Berlin.wme"), "R1", false, DateTime.Now);
+            GlobalEntity.PrLastOpenedTrip = "T1";
+            GlobalEntity.PrLastOpenedExpense = "R1";
+            new ManagerBL().WriteConfigurationSettings();
+            using (frmMain main = new frmMain(new string[0]))
+            {
+                // The reopened trip's row is selected; its selection handler (raised once the list shows) opens it.
+                main.Show();
+                Application.DoEvents();
+                main.SendMail();
+                string mail = MailIn(Path.Combine(dir, "outbox"));
+                Assert.Contains("To: ann@x.example\nSubject:", mail);
+                Assert.Contains("Attachments: Rome.wmi", mail);
+                Assert.Contains("AZ 611", mail);
+                Assert.True(File.Exists(Path.Combine(dir, "outbox", "1", "Rome.wmi")));
+                // The user opens the report: its row is selected (the list is on the hidden expense tab).
+                Assert.NotEqual(IntPtr.Zero, main.listExpenses.Handle);
+                main.listExpenses_SelectedIndexChanged(main.listExpenses, EventArgs.Empty);
+                string shown = null;
+                WithForms(main.SendExpenseMail, box => { shown = box.GetType().Name + box.Text; box.Close(); });
+                Assert.Null(shown);
+                mail = MailIn(Path.Combine(dir, "outbox"), 2);
+                Assert.Contains("Attachments: Berlin.wme; Berlin.xls", mail);
+                Assert.True(File.Exists(Path.Combine(dir, "outbox", "2", "Berlin.xls")));
+            }
+        }
+
+        [Fact]
+        public void ImportedContactsJoinTheAddressBookAndMeetingsInTheTripsDatesBecomeMeetingItems()
+        {
+            File.WriteAllText(Path.Combine(dir, "contacts.txt"), "FirstName\tLastName\tEmail1Address\nBea\tKhan\tbea@x.example\n");
+            File.WriteAllText(Path.Combine(dir, "calendar.txt"), "Subject\tStart\tEnd\tLocation\nReview\t2026-06-02 10:00\t2026-06-02 11:00\tOffice\nLater\t2026-07-01 10:00\t2026-07-01 11:00\tOffice\n");
+            using (var manage = new frmPassManagment(false))
+            {
+                WithForms(() => typeof(frmPassManagment).GetMethod("btnImport_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(manage, new object[] { null, EventArgs.Empty }),
+                    f => { var l = (ListView)f.Controls.Find("listOutlookContacts", true)[0]; l.Items[0].Checked = true; ((Button)f.Controls.Find("btnImport", true)[0]).PerformClick(); });
+            }
+            Assert.Contains(new ManagerItineraryBL().GetPassengers().Cast<Passenger>(), p => p.PrEmailAddress == "bea@x.example" && p.PrOutlookKey == "1");
+
+            using (var meetings = new frmImportMeetings { PrStartDate = new DateTime(2026, 6, 1), PrEndDate = new DateTime(2026, 6, 4) })
+            {
+                WithForms(() => Assert.Equal(DialogResult.OK, meetings.ShowDialog()),
+                    f => { var l = (ListView)f.Controls.Find("listMeetings", true)[0]; foreach (ListViewItem i in l.Items) i.Checked = true; ((Button)f.Controls.Find("btnImport", true)[0]).PerformClick(); });
+                var meeting = (ItemMeeting)Assert.Single(meetings.PrMeetingsArray);
+                Assert.Equal("Review", meeting.PrSubject);
+            }
+        }
+    }
+}
