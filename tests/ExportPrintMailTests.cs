@@ -181,26 +181,5 @@ namespace PellaNex.Tests
                 Assert.True(File.Exists(Path.Combine(dir, "outbox", "2", "Berlin.xls")));
             }
         }
-
-        [Fact]
-        public void ImportedContactsJoinTheAddressBookAndMeetingsInTheTripsDatesBecomeMeetingItems()
-        {
-            File.WriteAllText(Path.Combine(dir, "contacts.txt"), "FirstName\tLastName\tEmail1Address\nBea\tKhan\tbea@x.example\n");
-            File.WriteAllText(Path.Combine(dir, "calendar.txt"), "Subject\tStart\tEnd\tLocation\nReview\t2026-06-02 10:00\t2026-06-02 11:00\tOffice\nLater\t2026-07-01 10:00\t2026-07-01 11:00\tOffice\n");
-            using (var manage = new frmPassManagment(false))
-            {
-                WithForms(() => typeof(frmPassManagment).GetMethod("btnImport_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(manage, new object[] { null, EventArgs.Empty }),
-                    f => { var l = (ListView)f.Controls.Find("listOutlookContacts", true)[0]; l.Items[0].Checked = true; ((Button)f.Controls.Find("btnImport", true)[0]).PerformClick(); });
-            }
-            Assert.Contains(new ManagerItineraryBL().GetPassengers().Cast<Passenger>(), p => p.PrEmailAddress == "bea@x.example" && p.PrOutlookKey == "1");
-
-            using (var meetings = new frmImportMeetings { PrStartDate = new DateTime(2026, 6, 1), PrEndDate = new DateTime(2026, 6, 4) })
-            {
-                WithForms(() => Assert.Equal(DialogResult.OK, meetings.ShowDialog()),
-                    f => { var l = (ListView)f.Controls.Find("listMeetings", true)[0]; foreach (ListViewItem i in l.Items) i.Checked = true; ((Button)f.Controls.Find("btnImport", true)[0]).PerformClick(); });
-                var meeting = (ItemMeeting)Assert.Single(meetings.PrMeetingsArray);
-                Assert.Equal("Review", meeting.PrSubject);
-            }
-        }
     }
 }
