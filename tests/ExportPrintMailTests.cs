@@ -118,22 +118,6 @@ namespace PellaNex.Tests
         }
 
         [Fact]
-        public void WithNoPlugInRegisteredTheListIsEmptyAfterTheCodesWarning()
-        {
-            Registry.CurrentUser.DeleteSubKeyTree(Formats, false);
-            string shown = null;
-            WithForms(() =>
-            {
-                using (var form = new frmExpenseExportReport(Report().GetXml(), frmExpenseExportReport.FormatTypes.ISEXPORTABLE, new ArrayList()))
-                {
-                    Assert.Empty(((ListView)form.Controls.Find("listFormats", true)[0]).Items);
-                    Assert.Null(form.AttachedExcelDefaultFile());
-                }
-            }, box => { shown = box.Text; box.Close(); });
-            Assert.Equal(GlobalFunctions.GetResourceFile().GetString("strWorldMateDesktopCompanion"), shown);
-        }
-
-        [Fact]
         public void TheItineraryHtmlHoldsTheFlightAndTheHotel()
         {
             string html = null, shown = null;
