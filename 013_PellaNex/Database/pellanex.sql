@@ -92,21 +92,33 @@ INSERT INTO Airports VALUES
   ('SYD','Sydney Kingsford Smith','SYD','AU001','AU');
 
 -- Companies offered in the itinerary item forms.
-CREATE TABLE Airlines (AirlineId TEXT PRIMARY KEY, AirlineName TEXT, AirlineCode TEXT);
-CREATE TABLE Hotels (HotelName TEXT, HotelId TEXT PRIMARY KEY);
-CREATE TABLE CarRents (CarRentId TEXT PRIMARY KEY, CarRentName TEXT);
+CREATE TABLE Airlines (AirlineId TEXT PRIMARY KEY, AirlineName TEXT, AirlineCode TEXT, Website TEXT);
+CREATE TABLE Hotels (HotelName TEXT, HotelId TEXT PRIMARY KEY, Website TEXT);
+CREATE TABLE CarRents (CarRentId TEXT PRIMARY KEY, CarRentName TEXT, Website TEXT);
 CREATE TABLE Trains (TrainId TEXT PRIMARY KEY, TrainName TEXT);
 CREATE TABLE Cruises (CruiseId TEXT PRIMARY KEY, CruiseName TEXT);
-INSERT INTO Airlines VALUES ('AA','American Airlines','AA'), ('DL','Delta Air Lines','DL'), ('UA','United Airlines','UA'),
+INSERT INTO Airlines (AirlineId, AirlineName, AirlineCode) VALUES ('AA','American Airlines','AA'), ('DL','Delta Air Lines','DL'), ('UA','United Airlines','UA'),
   ('AC','Air Canada','AC'), ('AM','Aeromexico','AM'), ('BA','British Airways','BA'), ('AF','Air France','AF'),
   ('LH','Lufthansa','LH'), ('AZ','ITA Airways','AZ'), ('IB','Iberia','IB'), ('KL','KLM','KL'), ('LX','Swiss','LX'),
   ('LY','El Al','LY'), ('AI','Air India','AI'), ('JL','Japan Airlines','JL'), ('NH','All Nippon Airways','NH'),
   ('QF','Qantas','QF');
-INSERT INTO Hotels VALUES ('Hilton','H01'), ('Hyatt','H02'), ('Radisson','H03'), ('Sheraton','H04'), ('Holiday Inn','H05'),
+INSERT INTO Hotels (HotelName, HotelId) VALUES ('Hilton','H01'), ('Hyatt','H02'), ('Radisson','H03'), ('Sheraton','H04'), ('Holiday Inn','H05'),
   ('Marriott','H06'), ('Ramada','H07'), ('Best Western','H08'), ('InterContinental','H09'), ('Novotel','H10'),
   ('Westin','H11');
-INSERT INTO CarRents VALUES ('C01','Alamo'), ('C02','Avis'), ('C03','Budget'), ('C04','Hertz'), ('C05','National'),
+INSERT INTO CarRents (CarRentId, CarRentName) VALUES ('C01','Alamo'), ('C02','Avis'), ('C03','Budget'), ('C04','Hertz'), ('C05','National'),
   ('C06','Enterprise'), ('C07','Europcar'), ('C08','Sixt'), ('C09','Thrifty'), ('C10','Dollar');
+-- Their websites, the links of the travel information lists.
+UPDATE Airlines SET Website = 'http://www.' || CASE AirlineId WHEN 'AA' THEN 'aa.com' WHEN 'DL' THEN 'delta.com'
+  WHEN 'UA' THEN 'united.com' WHEN 'AC' THEN 'aircanada.com' WHEN 'AM' THEN 'aeromexico.com' WHEN 'BA' THEN 'britishairways.com'
+  WHEN 'AF' THEN 'airfrance.com' WHEN 'LH' THEN 'lufthansa.com' WHEN 'AZ' THEN 'ita-airways.com' WHEN 'IB' THEN 'iberia.com'
+  WHEN 'KL' THEN 'klm.com' WHEN 'LX' THEN 'swiss.com' WHEN 'LY' THEN 'elal.com' WHEN 'AI' THEN 'airindia.com'
+  WHEN 'JL' THEN 'jal.co.jp' WHEN 'NH' THEN 'ana.co.jp' WHEN 'QF' THEN 'qantas.com' END;
+UPDATE Hotels SET Website = 'http://www.' || CASE HotelId WHEN 'H01' THEN 'hilton.com' WHEN 'H02' THEN 'hyatt.com'
+  WHEN 'H03' THEN 'radissonhotels.com' WHEN 'H04' THEN 'sheraton.com' WHEN 'H05' THEN 'holidayinn.com' WHEN 'H06' THEN 'marriott.com'
+  WHEN 'H07' THEN 'ramada.com' WHEN 'H08' THEN 'bestwestern.com' WHEN 'H09' THEN 'ihg.com' WHEN 'H10' THEN 'novotel.com'
+  WHEN 'H11' THEN 'westin.com' END;
+UPDATE CarRents SET Website = 'http://www.' || lower(CarRentName) || '.com' WHERE CarRentId <> 'C05';
+UPDATE CarRents SET Website = 'http://www.nationalcar.com' WHERE CarRentId = 'C05';
 INSERT INTO Trains VALUES ('T01','Amtrak'), ('T02','VIA Rail'), ('T03','Eurostar'), ('T04','SNCF'), ('T05','Deutsche Bahn'),
   ('T06','Trenitalia'), ('T07','Renfe'), ('T08','SBB'), ('T09','Israel Railways'), ('T10','JR Central');
 INSERT INTO Cruises VALUES ('R01','Carnival Cruise Line'), ('R02','Royal Caribbean'), ('R03','Norwegian Cruise Line'),

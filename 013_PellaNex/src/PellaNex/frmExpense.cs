@@ -280,7 +280,6 @@ namespace PellaNex
 			// 
 			// btnOK
 			// 
-			this.btnOK.DialogResult = System.Windows.Forms.DialogResult.OK;
 			this.btnOK.Location = new System.Drawing.Point(184, 236);
 			this.btnOK.Name = "btnOK";
 			this.btnOK.Size = new System.Drawing.Size(80, 23);
@@ -330,7 +329,7 @@ namespace PellaNex
 		#endregion
 
 		/// <summary>
-		/// Each failed check sets DialogResult to None, since btnOK carries OK.
+		/// A failed check shows its message and keeps the form open; passing all of them closes it with OK.
 		/// </summary>
 		private void btnOK_Click(object sender, System.EventArgs e)
 		{
@@ -338,20 +337,19 @@ namespace PellaNex
 			if (name == "")
 			{
 				MessageBox.Show(rm.GetString("strmbPleaseEnterName"), rm.GetString("strWorldMateDesktopCompanion"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
-				DialogResult = DialogResult.None;
 				return;
 			}
 			if (mNamesUserCannotUse != null && mNamesUserCannotUse.Contains(name) && (mCheckInName || name != mOriginalName))
 			{
 				MessageBox.Show(rm.GetString("strmbNameExist"), rm.GetString("strWorldMateDesktopCompanion"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
-				DialogResult = DialogResult.None;
 				return;
 			}
 			if (!GlobalFunctions.CheckFileNameValidation(name))
 			{
 				MessageBox.Show(rm.GetString("strmbNotLegalParameter"), rm.GetString("strWorldMateDesktopCompanion"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
-				DialogResult = DialogResult.None;
+				return;
 			}
+			DialogResult = DialogResult.OK;
 		}
 	}
 }

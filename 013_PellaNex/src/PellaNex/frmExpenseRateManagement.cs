@@ -106,7 +106,6 @@ namespace PellaNex
 			// 
 			// btnOK
 			// 
-			this.btnOK.DialogResult = System.Windows.Forms.DialogResult.OK;
 			this.btnOK.Location = new System.Drawing.Point(136, 220);
 			this.btnOK.Name = "btnOK";
 			this.btnOK.Size = new System.Drawing.Size(80, 23);
@@ -161,12 +160,12 @@ namespace PellaNex
 				if (!Double.TryParse(text, out rate) || rate <= 0)
 				{
 					MessageBox.Show(rm.GetString("strmbIncorrectRateValue"), rm.GetString("strWorldMateDesktopCompanion"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
-					DialogResult = DialogResult.None;
 					return;
 				}
 				newRates[row.Cells[0].Value.ToString()] = mHomeRate / rate;
 			}
 			new ManagerExpenseBL().UpdateReportRates(mExpense, newRates);
+			DialogResult = DialogResult.OK;
 		}
 	}
 }

@@ -759,10 +759,10 @@ namespace PellaNex
 
         private void pnlRight_Resize(object sender, System.EventArgs e)
         {
-            // The details panel fills the rest of pnlRight, and the grid height ends where the
+            // The details panel fills the rest of pnlExpense, and the grid height ends where the
             // panel begins. The panel must be resized first because the grid height is derived
             // from its location.
-            pnlExpenseDetails.Size = new Size(pnlRight.Width - pnlExpenseDetails.Location.X, pnlRight.Height - pnlExpenseDetails.Location.Y);
+            pnlExpenseDetails.Size = new Size(pnlRight.Width - pnlExpenseDetails.Location.X, pnlExpense.Height - pnlExpenseDetails.Location.Y);
             dgExpenseItems.Height = pnlExpenseDetails.Location.Y - dgExpenseItems.Location.Y;
         }
 

@@ -126,7 +126,7 @@ namespace PellaNex
                         // The trip name is the file name without its folder and without ".wmi".
                         // For example, C:\Trips\Paris.wmi gives "Paris". Replace removes every
                         // ".wmi" in the name, not only the extension.
-                        newTrip.PrTripName = (path.Substring(path.LastIndexOf("\\") + 1)).Replace(".wmi", "");
+                        newTrip.PrTripName = (path.Substring(path.LastIndexOfAny(new char[] { '\\', '/' }) + 1)).Replace(".wmi", "");
                         // The new id is derived from the source trip's name plus the current time.
                         // This keeps it distinct from the original trip, whose id stays unchanged.
                         newTrip.PrTripId = GlobalFunctions.CalculateDatabaseKey(inCurrentItinerary.PrTripName + DateTime.Now.ToString());
@@ -148,7 +148,7 @@ namespace PellaNex
                     else
                     {
                         //bug 234
-                        inCurrentItinerary.PrTripName = (path.Substring(path.LastIndexOf("\\") + 1)).Replace(".wmi", "");
+                        inCurrentItinerary.PrTripName = (path.Substring(path.LastIndexOfAny(new char[] { '\\', '/' }) + 1)).Replace(".wmi", "");
                     }
 
                     // update new itinerary according to selected index

@@ -402,7 +402,7 @@ namespace PellaNex
                     if (dlg.FileName != "" && result == DialogResult.OK)
                     {
                         /// check the file name
-                        string fileName = dlg.FileName.Substring(dlg.FileName.LastIndexOf(@"\") + 1).Replace(".wme", "");
+                        string fileName = dlg.FileName.Substring(dlg.FileName.LastIndexOfAny(new char[] { '\\', '/' }) + 1).Replace(".wme", "");
                         foreach (ListViewItem item in listExpenses.Items)
                         {
                             if (fileName == item.SubItems[1].Text)
@@ -447,7 +447,7 @@ namespace PellaNex
                         else
                         {
                             path = dlg.FileName;
-                            string fileNameOnly = path.Substring(path.LastIndexOf(@"\") + 1).Replace(".wme", "");
+                            string fileNameOnly = path.Substring(path.LastIndexOfAny(new char[] { '\\', '/' }) + 1).Replace(".wme", "");
                             // File names are capped at 20 characters, for example "Quarterly Sales
                             // Trip Europe" becomes "Quarterly Sales Trip.wme".
                             if (fileNameOnly.Length > 20)
@@ -554,7 +554,7 @@ namespace PellaNex
                     if (dlg.FileName != "" && result == DialogResult.OK)
                     {
                         /// check the file name
-                        string fileName = dlg.FileName.Substring(dlg.FileName.LastIndexOf(@"\") + 1).Replace(".wmi", "");
+                        string fileName = dlg.FileName.Substring(dlg.FileName.LastIndexOfAny(new char[] { '\\', '/' }) + 1).Replace(".wmi", "");
                         foreach (ListViewItem item in listTrips.Items)
                         {
                             if (fileName == item.SubItems[1].Text)
@@ -682,13 +682,13 @@ namespace PellaNex
                                 catch { }
                             }
 
-                            LastRightClickedItineraryItemId = dtItinerary.Rows[iRows][(int)PellaNex.General.EDataTableItineraryColumns.ItemId].ToString();
+                            LastRightClickedItineraryItemId = dtItinerary.Rows[iRows][PellaNex.General.EDataTableItineraryColumns.ItemId.ToString()].ToString();
                             LastItemRightClickedRowRepresentsToDate = false;
                             // An earlier row with the same item id means this row represents the item's end date
                             for (int i = iRows - 1; i > 0; i--)
                             {
-                                if (!(dtItinerary.Rows[i][(int)EDataTableItineraryColumns.ItemId] is System.DBNull) &&
-                                    dtItinerary.Rows[i][(int)EDataTableItineraryColumns.ItemId].ToString() == LastRightClickedItineraryItemId)
+                                if (!(dtItinerary.Rows[i][EDataTableItineraryColumns.ItemId.ToString()] is System.DBNull) &&
+                                    dtItinerary.Rows[i][EDataTableItineraryColumns.ItemId.ToString()].ToString() == LastRightClickedItineraryItemId)
                                 {
                                     LastItemRightClickedRowRepresentsToDate = true;
                                 }

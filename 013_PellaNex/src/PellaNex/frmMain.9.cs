@@ -113,7 +113,7 @@ namespace PellaNex
                         {
                             return DialogResult.Cancel;
                         }
-                        ((ExpenseSchemeEntity)Expenses[_LastOpenedExpense]).ExpenseReport[0].Name = sTmpPath.Substring(sTmpPath.LastIndexOf("\\") + 1).Replace(".wme", "");
+                        ((ExpenseSchemeEntity)Expenses[_LastOpenedExpense]).ExpenseReport[0].Name = sTmpPath.Substring(sTmpPath.LastIndexOfAny(new char[] { '\\', '/' }) + 1).Replace(".wme", "");
                         ServerExpenseDL oTmpServerExpenseDL = new ServerExpenseDL();
                         PellaNex.Fenrofen.BussinessLogic.ManagerExpenseBL oTmpManagerExpenseBL = new PellaNex.Fenrofen.BussinessLogic.ManagerExpenseBL();
                         // The sync flag and update date are read before the file is created, so
@@ -204,7 +204,7 @@ namespace PellaNex
                             // caller stops. The trip keeps its changed flag.
                             if (sTmpPath != "cancel")
                             {
-                                ((global::Fenrofen.BussinessEntity.Trip)Trips[_LastOpenedTrip]).PrTripName = sTmpPath.Substring(sTmpPath.LastIndexOf("\\") + 1).Replace(".wmi", "");
+                                ((global::Fenrofen.BussinessEntity.Trip)Trips[_LastOpenedTrip]).PrTripName = sTmpPath.Substring(sTmpPath.LastIndexOfAny(new char[] { '\\', '/' }) + 1).Replace(".wmi", "");
                                 oTmpManagerItineraryDAL.UpdateTrip((global::Fenrofen.BussinessEntity.Trip)Trips[_LastOpenedTrip], sTmpPath, false);
                                 ((global::Fenrofen.BussinessEntity.Trip)Trips[_LastOpenedTrip]).PrIsChanged = false;
                             }
@@ -737,14 +737,11 @@ namespace PellaNex
                 }
 
                 // While the tray icon is in use, a close that did not come from the tray hides the
-                // window instead of exiting. The value 0 passed to ShowWindowAsync hides the
-                // window.
+                // window instead of exiting.
                 if ((!this.PrIsExitFromTray) && global::Fenrofen.BussinessEntity.GlobalEntity.PrIsTeskBarShow)
                 {
                     e.Cancel = true;
-                    Process p = System.Diagnostics.Process.GetCurrentProcess();
-                    IntPtr h = p.MainWindowHandle;
-                    ShowWindowAsync(h, 0);
+                    Hide();
                 }
             }
         }

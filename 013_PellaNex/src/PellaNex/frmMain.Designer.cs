@@ -108,6 +108,10 @@ namespace PellaNex
 				oManagerBL.GetLastOperationData();
 				oManagerBL.GetProxyInfoFromRegistry();
 				new ManagerExpenseBL().GetLastExpenseOperationData();
+				// The clock format of the item grid and the item forms' hour lists: the system's.
+				GlobalFunctions.GetHoursFormat();
+				// The category names, which items made from a trip take by their place in the list.
+				ExpenseGlobalFunctions.GetCategoryIndexFromName("");
 
 				InitializeComponent();
 				this.Text = rm.GetString("strfrmMain");

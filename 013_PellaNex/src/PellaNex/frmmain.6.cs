@@ -201,10 +201,10 @@ namespace PellaNex
                                         }
                                         appendCounter++;
                                     }
-                                    // Adding one keeps the folder and its trailing backslash. With
-                                    // no backslash, LastIndexOf gives -1 and last becomes 0, so
+                                    // Adding one keeps the folder and its trailing separator. With
+                                    // no separator, LastIndexOfAny gives -1 and last becomes 0, so
                                     // the whole path becomes just the new file name.
-                                    int last = inPath.LastIndexOf("\\") + 1;
+                                    int last = inPath.LastIndexOfAny(new char[] { '\\', '/' }) + 1;
                                     string strFileName = newName + @".wme";
                                     inPath = inPath.Substring(0, last) + strFileName;
                                     match = true;
@@ -453,7 +453,7 @@ namespace PellaNex
 									}
 									appendCounter++;
 								}
-								int last = inPath.LastIndexOf("\\") + 1;
+								int last = inPath.LastIndexOfAny(new char[] { '\\', '/' }) + 1;
 								string strFileName = newName + @".wmi";
 								inPath = inPath.Substring(0, last) + strFileName;
 								match = true;
@@ -696,7 +696,7 @@ namespace PellaNex
                         // The report name comes from the chosen file name. For example,
                         // "C:\Docs\Rome.wme" gives "Rome". Replace removes every ".wme" in the
                         // name, not only the extension.
-                        inCurrentExpense.ExpenseReport[0].Name = fileName.Substring(fileName.LastIndexOf("\\") + 1).Replace(".wme", "");
+                        inCurrentExpense.ExpenseReport[0].Name = fileName.Substring(fileName.LastIndexOfAny(new char[] { '\\', '/' }) + 1).Replace(".wme", "");
 
                         // The copy gets a fresh Id generated from the user name and the new name,
                         // so it does not collide with the original's Id.
@@ -752,7 +752,7 @@ namespace PellaNex
                     }
                     else
                     {
-                        inCurrentExpense.ExpenseReport[0].Name = fileName.Substring(fileName.LastIndexOf("\\") + 1).Replace(".wme", ""); // replaces the last indexOf in the fileName with blank and assigns it to Name.
+                        inCurrentExpense.ExpenseReport[0].Name = fileName.Substring(fileName.LastIndexOfAny(new char[] { '\\', '/' }) + 1).Replace(".wme", ""); // replaces the last indexOf in the fileName with blank and assigns it to Name.
                         // A plain save updates the name from the file name, stamps the current
                         // time and flags the report as modified before it goes to the store.
                         inCurrentExpense.ExpenseReport[0].UpdateDate = System.DateTime.Now;

@@ -401,7 +401,7 @@ namespace Fenrofen.DataAccessLayer
 
         public DataSet getAirlinesListFromDB()
         {
-            return _oDAL.ExecSQLReturnDS("SELECT AirlineName AS Airline, AirlineCode AS Code FROM Airlines ORDER BY AirlineName");
+            return _oDAL.ExecSQLReturnDS("SELECT AirlineName AS Airline, AirlineCode AS Code, Website FROM Airlines ORDER BY AirlineName");
         }
 
         /// <summary>
@@ -417,12 +417,12 @@ namespace Fenrofen.DataAccessLayer
 
         public DataSet getHotelsListFromDB()
         {
-            return _oDAL.ExecSQLReturnDS("SELECT HotelName AS Hotel FROM Hotels ORDER BY HotelName");
+            return _oDAL.ExecSQLReturnDS("SELECT HotelName AS Hotel, Website FROM Hotels ORDER BY HotelName");
         }
 
         public DataSet getCarRentalsFromDB()
         {
-            return _oDAL.ExecSQLReturnDS("SELECT CarRentName AS [Car Rental] FROM CarRents ORDER BY CarRentName");
+            return _oDAL.ExecSQLReturnDS("SELECT CarRentName AS [Car Rental], Website FROM CarRents ORDER BY CarRentName");
         }
         #endregion
 	}

@@ -1,0 +1,491 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Fenrofen.BussinessEntity;
+using Fenrofen.BussinessLogic;
+using Fenrofen.General;
+using ServerDataAccessLayer;
+using Xunit;
+
+namespace PellaNex.Tests
+{
+    // The itinerary jobs as frmMain runs them: its menu, toolbar and list handlers invoked on a main
+    // window built by its constructor over a fresh copy of the database. The windows they open are
+    // answered as a user would (fields filled, a button pressed).
+    public class ItineraryJobsTests : IDisposable
+    {
+        readonly string dir = Path.Combine(Path.GetTempPath(), "pellanex-jobs-" + Guid.NewGuid().ToString("N"));
+        frmMain main;
+
+        public ItineraryJobsTests()
+        {
+            Directory.CreateDirectory(dir);
+            string dat = Path.Combine(dir, "pellanex.dat");
+            File.Copy(Path.Combine(ProgramsTests.Bin, "pellanex.dat"), dat);
+            GlobalFunctions.gConnectionString = ServerExpenseDL.gConnectionString = "Provider=Microsoft.Jet.OLEDB.4.0; Data Source=" + dat + "; User ID=admin; Password=; ";
+            typeof(global::Fenrofen.DataAccessLayer.ManagerExpenseDL).GetField("InstanceFlag", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
+            new ManagerBL().GetLastOperationData();
+            // Entered once before, its trial started today: no home city question, no landing page.
+            GlobalEntity.PrNumOfEntersToApp = 1;
+            GlobalEntity.PrApplicationStartDate = DateTime.Now;
+            new ManagerBL().WriteConfigurationSettings();
+            Saved("Rome", "T1", Flight("F1", new DateTime(2030, 5, 2, 9, 30, 0)), Flight("F2", new DateTime(2030, 5, 1, 18, 0, 0)));
+            Saved("Oslo", "T2");
+            main = Shown(new frmMain(new string[0]));
+        }
+
+        // Shown as the program shows it, less the weather and update check the service would answer.
+        static frmMain Shown(frmMain inMain)
+        {
+            inMain.Show();
+            Application.DoEvents();
+            ((Timer)typeof(frmMain).GetField("timerWeather", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(inMain)).Stop();
+            return inMain;
+        }
+
+        public void Dispose()
+        {
+            main.Dispose();
+            GlobalEntity.PrIsTeskBarShow = false;
+            Directory.Delete(dir, true);
+        }
+
+        // File > New > Itinerary: a name, a creator and a passenger from the address book; the name of
+        // a trip already open first gets the form's message.
+        [Fact]
+        public void NewItineraryTakesItsNameCreatorAndPassengerFromTheAddressBook()
+        {
+            Passenger ada = new Passenger();
+            ada.PrPassengerId = "P1"; ada.PrFirstName = "Ada"; ada.PrLastName = "Lovelace"; ada.PrEmailAddress = "ada@example.org";
+            new ManagerItineraryBL().SavePassengerToDB(ada, true);
+            List<string> shown = Answering(() => Menu("miTrip"), f =>
+            {
+                if (f is frmNewItinerary)
+                {
+                    Type(f, "tbItineraryName", "Rome");
+                    Press(f, "OK");
+                    Type(f, "tbItineraryName", "Lisbon");
+                    Type(f, "txtCreatorName", "Grace Hopper");
+                    Find<Button>(f, "btnPassengerManegment").PerformClick();
+                    Press(f, "OK");
+                }
+                else if (f is frmPassManagment)
+                {
+                    Find<ListView>(f, "listPassDatabase").Items[0].Selected = true;
+                    Find<Button>(f, "btnAssign").PerformClick();
+                    Find<Button>(f, "btnOk").PerformClick();
+                }
+                else Agree(f);
+            });
+
+            Assert.Equal(GlobalFunctions.GetResourceFile().GetString("strmbNameExist"), shown[1]);
+            Trip lisbon = (Trip)main.Trips[main.listTrips.SelectedItems[0].Index];
+            Assert.Equal("Lisbon", lisbon.PrTripName);
+            Assert.Equal("Grace Hopper", lisbon.PrCreator.PrFirstName);
+            Assert.Equal("Lovelace", ((Passenger)Assert.Single(lisbon.PrPassengersArray)).PrLastName);
+        }
+
+        // File > Open picks a .wmi in its dialog; a path on the command line is opened at start.
+        [Fact]
+        public void ItineraryOpensFromTheMenuAndFromTheCommandLine()
+        {
+            Saved("Paris", "T3", Flight("F9", new DateTime(2030, 6, 1, 8, 0, 0)));
+            Answering(() => Menu("miOpen"), f => Agree(f, Wmi("Paris")));
+            Assert.Equal("F9", ((ItemItiniraryBase)Assert.Single(((Trip)main.Trips[main.listTrips.SelectedItems[0].Index]).PrArrItems)).PrItemId);
+
+            Saved("Nice", "T4");
+            main.Dispose();
+            main = new frmMain(new string[] { Wmi("Nice") });
+            Assert.Contains(main.Trips.Cast<Trip>(), t => t.PrTripName == "Nice" && t.PrTripPath == Wmi("Nice"));
+        }
+
+        // Selecting a trip shows its items under their days in time order; leaving a changed trip
+        // asks whether to save it.
+        [Fact]
+        public void ViewShowsItemsByDateAndLeavingAChangedTripAsksToSaveIt()
+        {
+            Trip rome = Select("Rome");
+            DataTable grid = Field<DataTable>("dtItinerary");
+            Assert.Equal(new[] { "", "F2", "", "F1" }, grid.Rows.Cast<DataRow>().Select(r => r["ItemId"].ToString()));
+            Assert.StartsWith(new DateTime(2030, 5, 1).ToString("D"), grid.Rows[0]["Description"].ToString());
+
+            rome.PrIsChanged = true;
+            List<string> shown = Answering(() => Select("Oslo"), f => Press(f, "No"));
+            Assert.Contains(" Rome ", Assert.Single(shown));
+            Assert.Equal("Oslo", ((Trip)main.Trips[Field<int>("_LastOpenedTrip")]).PrTripName);
+            Assert.False(rome.PrIsChanged);
+        }
+
+        // File > Save writes the trip's file; Save As refuses the name of an open trip, then writes
+        // the copy under the name given.
+        [Fact]
+        public void SaveWritesTheFileAndSaveAsRefusesTheNameOfAnOpenTrip()
+        {
+            Trip rome = Select("Rome");
+            rome.PrArrItems.Add(Flight("F3", new DateTime(2030, 5, 3, 7, 0, 0)));
+            Answering(() => Menu("miSave"), f => Agree(f));
+            Assert.Equal(3, new ManagerItineraryBL().GetTripByPath(Wmi("Rome")).PrArrItems.Count);
+
+            int dialogs = 0;
+            List<string> shown = Answering(() => Menu("miSaveAs"), f =>
+            {
+                if (f.GetType().Name == "DialogForm") Agree(f, Wmi(++dialogs == 1 ? "Oslo" : "Roma"));
+                else Agree(f);
+            });
+            Assert.Contains(shown, m => m.Contains("'Oslo'"));
+            Assert.Equal(3, new ManagerItineraryBL().GetTripByPath(Wmi("Roma")).PrArrItems.Count);
+            Assert.Contains(main.Trips.Cast<Trip>(), t => t.PrTripName == "Roma");
+        }
+
+        // Edit renames the trip's file; Duplicate writes a copy beside it; Close takes it off the list.
+        [Fact]
+        public void TripIsRenamedDuplicatedAndClosed()
+        {
+            Select("Rome");
+            Answering(() => Run("pbEditItinerary_Click", null, EventArgs.Empty), f => { Type(f, "tbItineraryName", "Roma"); Press(f, "OK"); });
+            Assert.True(File.Exists(Wmi("Roma")));
+            Assert.False(File.Exists(Wmi("Rome")));
+
+            Answering(() => Run("mitDuplicateItinerary_Click", null, EventArgs.Empty), f => Press(f, "OK"));
+            Assert.Equal(2, new ManagerItineraryBL().GetTripByPath(Wmi("Copy of Roma")).PrArrItems.Count);
+
+            Select("Copy of Roma");
+            Answering(() => Menu("miClose"), f => Agree(f));
+            Assert.DoesNotContain(main.Trips.Cast<Trip>(), t => t.PrTripName == "Copy of Roma");
+            Assert.Null(new ManagerItineraryBL().GetTrips().Cast<Trip>().FirstOrDefault(t => t.PrTripName == "Copy of Roma"));
+        }
+
+        // New Item > each kind: its form with the lists from the database; then an item edited again.
+        [Fact]
+        public void EachItemKindIsAddedFromItsFormAndEditedAgain()
+        {
+            Trip rome = Select("Rome");
+            Action<Form> fill = f =>
+            {
+                switch (f.GetType().Name)
+                {
+                    case "frmItineraryFlight":
+                        Pick(f, "cmbAirlines", "LY"); Type(f, "tbFlightNumber", "8");
+                        Pick(f, "cmbDepartAirport", "JFK"); Pick(f, "cmbArriveAirport", "TLV");
+                        DateTimePicker arrive = Find<DateTimePicker>(f, "dtArrive");
+                        arrive.Value = arrive.Value.AddDays(1);
+                        break;
+                    case "frmItineraryHotel": Pick(f, "cmbHotels", "H01"); Type(f, "tbConfirmation", "C-1"); break;
+                    case "frmItineraryCar": Pick(f, "cmbCarRentalCompanies", "C02"); break;
+                    case "frmItineraryMeeting": Type(f, "tbSubject", "Board"); break;
+                    case "frmItineraryCruise": Pick(f, "cmbShipCompanies", "R02"); break;
+                    case "frmItineraryTrain": Pick(f, "cmbTrainCompanies", "T03"); break;
+                    default: Agree(f); return;
+                }
+                f.AcceptButton.PerformClick();
+            };
+            foreach (string kind in new[] { "Flight", "Hotel", "Car", "Meeting", "Cruise", "Train" })
+                Answering(() => Run("pb" + kind + "_Click", null, EventArgs.Empty), fill);
+            Assert.Equal(new[] { "ItemFlight", "ItemFlight", "ItemFlight", "ItemHotel", "ItemCarRental", "ItemMeeting", "ItemCruise", "ItemTrain" },
+                rome.PrArrItems.Cast<object>().Select(i => i.GetType().Name));
+            Assert.Equal("El Al", ((ItemFlight)rome.PrArrItems[2]).PrCompany.PrName);
+            Assert.Equal("Hilton", ((ItemHotel)rome.PrArrItems[3]).PrCompany.PrName);
+            Assert.Equal("Avis", ((ItemCarRental)rome.PrArrItems[4]).PrCompany.PrName);
+            Assert.Equal("Eurostar", ((ItemTrain)rome.PrArrItems[7]).PrCompany.PrName);
+
+            DataGrid grid = Field<DataGrid>("dgItineraryItems");
+            grid.CurrentRowIndex = Field<DataTable>("dtItinerary").Rows.Cast<DataRow>().ToList().FindIndex(r => r["ItemType"].ToString() == "Hotel");
+            Answering(() => Run("dgItineraryItems_DoubleClick", null, EventArgs.Empty), f => { Type(f, "tbConfirmation", "C-42"); f.AcceptButton.PerformClick(); });
+            Assert.Equal("C-42", ((ItemHotel)rome.PrArrItems[3]).PrConfirmationNumber);
+        }
+
+        // The item grid's context menu duplicates the item right-clicked, and deletes it after asking.
+        [Fact]
+        public void ItemIsDuplicatedAndDeletedFromTheGridsMenu()
+        {
+            Trip rome = Select("Rome");
+            DataGrid grid = Field<DataGrid>("dgItineraryItems");
+            System.Drawing.Rectangle cell = grid.GetCellBounds(3, 2);
+            Run("dgItineraryItems_MouseDown", grid, new MouseEventArgs(MouseButtons.Right, 1, cell.X + 4, cell.Y + 4, 0));
+            Run("mitItineraryItemDuplicate_Click", null, EventArgs.Empty);
+            Assert.Equal(3, rome.PrArrItems.Count);
+            ItemFlight copy = (ItemFlight)rome.PrArrItems[2];
+            Assert.Equal("F1", copy.PrFlightNumber);
+            Assert.NotEqual("F1", copy.PrItemId);
+
+            List<string> shown = Answering(() => Run("mitItinerayItemDelete_Click", null, EventArgs.Empty), f => Press(f, "Yes"));
+            Assert.Equal(GlobalFunctions.GetResourceFile().GetString("strDoYouWantToDeleteItineraryItem"), Assert.Single(shown));
+            Assert.Equal(2, rome.PrArrItems.Count);
+            Assert.True(rome.PrIsChanged);
+        }
+
+        // Tools > Manage Passengers: a passenger added, edited and another deleted in the address book;
+        // the one assigned is attached to the trip.
+        [Fact]
+        public void PassengersAreKeptInTheAddressBookAndAttachedToTheTrip()
+        {
+            Trip rome = Select("Rome");
+            Queue<string> names = new Queue<string>(new[] { "Hopper", "Murray", "Temp" });
+            Answering(() => Menu("menuManagePassengers"), f =>
+            {
+                if (f is frmPassengerDetails)
+                {
+                    Type(f, "tbFirstName", "Grace"); Type(f, "tbLastName", names.Dequeue());
+                    Press(f, "OK");
+                }
+                else if (f is frmPassManagment)
+                {
+                    ListView book = Find<ListView>(f, "listPassDatabase");
+                    Action<string> choose = n =>
+                    {
+                        book.Items.Cast<ListViewItem>().First(i => i.Text.EndsWith(n)).Selected = true;
+                        f.GetType().GetMethod("listPassengersDataBase_MouseUp", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(f, new object[] { null, null });
+                    };
+                    choose("Hopper");
+                    Find<Button>(f, "btnDataBasePassDetails").PerformClick();
+                    choose("Murray");
+                    Find<Button>(f, "btnAssign").PerformClick();
+                    Find<Button>(f, "btnNew").PerformClick();
+                    choose("Temp");
+                    Find<Button>(f, "btnDelete").PerformClick();
+                    Find<Button>(f, "btnOk").PerformClick();
+                }
+                else if (f is MessageBoxOverrideSaveAsCancel) Press(f, "Create New");
+                else Agree(f);
+            });
+
+            Assert.Equal(new[] { "Grace Murray" }, new ManagerItineraryBL().GetPassengers().Cast<Passenger>().Select(GlobalFunctions.BuildName));
+            Assert.Equal("Murray", ((Passenger)Assert.Single(rome.PrPassengersArray)).PrLastName);
+        }
+
+        // A clock's city label opens the city choice; the first run asks for the home city, which
+        // the first clock then shows.
+        [Fact]
+        public void ClockShowsTheChosenCityAndTheFirstRunAsksForTheHomeCity()
+        {
+            MmDesktopClockControl clock = Field<MmDesktopClockControl>("_mmDesktopClockControl1");
+            Answering(() => Run("ClockCityLabelClicked", clock, EventArgs.Empty), f =>
+            {
+                Pick(f, "cmbCountries", "IL"); Pick(f, "cmbCities", "IL001");
+                Press(f, "OK");
+            });
+            Assert.Equal("Tel Aviv", clock.PrCityLabelText);
+            Assert.Equal(DateTime.UtcNow.AddMinutes(120).ToString("yyyyMMddHH"), ((ClockData)Field<ArrayList>("_ClocksDataArrayList")[1]).PrTargetCityDateTime.ToString("yyyyMMddHH"));
+            main.Dispose();
+            main = new frmMain(new string[0]);
+            Assert.Equal("Tel Aviv", ((ClockData)main.ReadClocksData()[1]).PrCityName);
+            main.Dispose();
+
+            GlobalEntity.PrNumOfEntersToApp = 0;
+            new ManagerBL().WriteConfigurationSettings();
+            List<string> shown = Answering(() => main = Shown(new frmMain(new string[0])), f =>
+            {
+                if (f is frmHomeLocation) { Pick(f, "cmbCountries", "FR"); Pick(f, "cmbCities", "FR001"); Press(f, "OK"); }
+                else Agree(f);
+            });
+            Assert.Contains("frmHomeLocation", shown);
+            Assert.Equal("FR001", GlobalEntity.PrHomeCityId);
+            Assert.Equal("Paris", Field<MmDesktopClockControl>("_mmDesktopClockControl").PrCityLabelText);
+        }
+
+        // View > Travel Information: each list from the database, the companies with their websites
+        // and the airports with their weather link.
+        [Fact]
+        public void TravelInformationListsShowTheirLinks()
+        {
+            DataGrid grid = Field<DataGrid>("dgLists");
+            Func<string, DataTable> list = h => { Run(h, null, null); return (DataTable)grid.DataSource; };
+            Assert.Equal("http://www.elal.com", list("AirlineListSelected").Select("Airline = 'El Al'")[0]["Website"]);
+            Assert.Equal("http://www.hilton.com", list("HotelListSelected").Select("Hotel = 'Hilton'")[0]["Website"]);
+            Assert.Equal("http://www.avis.com", list("CarRentalListSelected").Select("[Car Rental] = 'Avis'")[0]["Website"]);
+            Assert.Equal("Weather", list("AirportListSelected").Select("Code = 'TLV'")[0]["Info"]);
+            Assert.Equal("972", list("InterDialPrefixlListSelected").Select("Country = 'Israel'")[0]["Dialing Code"]);
+            Assert.Equal("New York", list("UsaDialPrefixlListSelected").Select("[Area Code] = '212'")[0]["City"]);
+        }
+
+        // Tools > Options: the general, expense and network tabs' values are kept and read back on the
+        // next start.
+        [Fact]
+        public void OptionsAreSavedAndReadBackOnTheNextStart()
+        {
+            Answering(() => Menu("menuOptions"), f =>
+            {
+                Find<CheckBox>(f, "cbxShowTrayIcon").Checked = true;
+                Type(f, "tbCreatorName", "Ada Lovelace");
+                Find<CheckBox>(f, "chkIncludeTripAllowance").Checked = true;
+                Find<CheckBox>(f, "cbxUseProxy").Checked = true;
+                Type(f, "txtHost", "127.0.0.1"); Type(f, "txtPort", "8080");
+                Press(f, "OK");
+            });
+            Assert.NotNull(Field<object>("_systemTray"));
+            main.PrIsExitFromTray = true;
+            main.Close();
+
+            GlobalEntity.PrCreatorName = GlobalEntity.PrHost = "";
+            GlobalEntity.PrIsTeskBarShow = GlobalEntity.PrUseProxy = GlobalExpenseEntity.PrIncludeTripAllowance = false;
+            main = new frmMain(new string[0]);
+            Assert.Equal(new object[] { "Ada Lovelace", true, true, "127.0.0.1", 8080, true },
+                new object[] { GlobalEntity.PrCreatorName, GlobalEntity.PrIsTeskBarShow, GlobalEntity.PrUseProxy, GlobalEntity.PrHost, GlobalEntity.PrPort, GlobalExpenseEntity.PrIncludeTripAllowance });
+            Assert.NotNull(Field<object>("_systemTray"));
+        }
+
+        // With the tray icon on, closing the window hides it; the tray's Open shows it again (with the
+        // trial's reminder), a click shows the large popup, and the tray's Exit ends the program.
+        [Fact]
+        public void TrayHidesReopensShowsItsPopupAndExits()
+        {
+            GlobalEntity.PrIsTeskBarShow = true;
+            new ManagerBL().WriteConfigurationSettings();
+            main.Dispose();
+            main = Shown(new frmMain(new string[0]));
+            object tray = Field<object>("_systemTray");
+            Action<string> menu = n => tray.GetType().GetMethod(n, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tray, new object[] { null, EventArgs.Empty });
+            main.Close();
+            Assert.False(main.Visible || main.IsDisposed);
+
+            List<string> shown = Answering(() =>
+            {
+                menu("notifyIcon1_DoubleClick");
+                for (int i = 0; i < 100 && !main.Visible; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
+            }, f => f.Close());
+            Assert.True(main.Visible);
+            Assert.Equal("frmNag", Assert.Single(shown));
+            tray.GetType().GetMethod("ShowSystemTrayDataBaloon").Invoke(tray, new object[] { true });
+            Assert.Single(Application.OpenForms.OfType<frmPopupInfoLarge>()).Close();
+
+            using (Timer exit = new Timer())
+            {
+                exit.Interval = 200;
+                exit.Tick += delegate { exit.Stop(); menu("miExit_Click"); };
+                exit.Start();
+                Application.Run(main);
+            }
+            Assert.True(main.IsDisposed);
+        }
+
+        // Help > About shows the about box.
+        [Fact]
+        public void HelpAboutShowsTheAboutBox()
+        {
+            Assert.Equal(new[] { "frmAbout" }, Answering(() => Menu("miAboutWorldMateDesktop"), f => f.Close()));
+        }
+
+        static ItemFlight Flight(string inId, DateTime inAt)
+        {
+            ItemFlight flight = new ItemFlight();
+            flight.PrItemId = inId; flight.PrFromDate = inAt; flight.PrToDate = inAt.AddHours(3);
+            flight.PrFlightNumber = inId;
+            return flight;
+        }
+
+        Trip Saved(string inName, string inId, params ItemItiniraryBase[] inItems)
+        {
+            Trip trip = new Trip();
+            trip.PrTripId = inId; trip.PrTripName = inName;
+            trip.PrArrItems.AddRange(inItems);
+            new ManagerItineraryBL().UpdateTrip(trip, Wmi(inName), true);
+            return trip;
+        }
+
+        string Wmi(string inName) { return Path.Combine(dir, inName + ".wmi"); }
+
+        object Run(string inMethod, params object[] inArgs)
+        {
+            MethodInfo method = typeof(frmMain).GetMethods(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
+                .First(m => m.Name == inMethod && m.GetParameters().Length == inArgs.Length);
+            return method.Invoke(main, inArgs);
+        }
+
+        T Field<T>(string inName)
+        {
+            return (T)typeof(frmMain).GetField(inName, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(main);
+        }
+
+        void Menu(string inItem) { main.MenuSelected(Field<MenuItem>(inItem)); }
+
+        Trip Select(string inName)
+        {
+            ListViewItem item = main.listTrips.Items.Cast<ListViewItem>().First(i => i.SubItems[1].Text == inName);
+            item.Selected = true;
+            return (Trip)main.Trips[item.Index];
+        }
+
+        // Runs inAct while the windows it opens are answered: each window shown goes once to inAnswer.
+        // Returns what was shown: a message box by its text, another window by its class.
+        static List<string> Answering(Action inAct, Action<Form> inAnswer)
+        {
+            List<Form> seen = new List<Form>();
+            List<string> shown = new List<string>();
+            using (Timer timer = new Timer())
+            {
+                timer.Interval = 50;
+                timer.Tick += delegate
+                {
+                    seen.RemoveAll(f => !f.Visible);
+                    // The newest window only: one that opens another while loading waits for it.
+                    Form form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && f.Modal);
+                    if (form != null && !seen.Contains(form))
+                    {
+                        seen.Add(form);
+                        FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+                        Control label = Find<Control>(form, "lblMessage");
+                        shown.Add(text != null ? (string)text.GetValue(form) : label != null ? label.Text : form.GetType().Name);
+                        form.BeginInvoke(new Action(() =>
+                        {
+                            try { inAnswer(form); }
+                            catch (Exception e) { shown.Add(e.Message); form.Close(); }
+                        }));
+                    }
+                };
+                timer.Start();
+                inAct();
+            }
+            return shown;
+        }
+
+        static T Find<T>(Control inIn, string inName) where T : Control
+        {
+            return inIn.Controls.Find(inName, true).OfType<T>().FirstOrDefault();
+        }
+
+        static void Type(Form inForm, string inName, string inText) { Find<Control>(inForm, inName).Text = inText; }
+
+        // Chooses a list's entry as a user does, so its "chosen" handler runs too.
+        static void Pick(Form inForm, string inName, object inValue)
+        {
+            Find<ComboBox>(inForm, inName).SelectedValue = inValue;
+            for (Type type = inForm.GetType(); type != typeof(Form); type = type.BaseType)
+            {
+                MethodInfo chosen = type.GetMethod(inName + "_SelectionChangeCommitted", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
+                if (chosen != null) { chosen.Invoke(inForm, new object[] { null, EventArgs.Empty }); return; }
+            }
+        }
+
+        // Presses the button showing inText (a message box's Yes, a dialog's OK).
+        static void Press(Form inForm, string inText)
+        {
+            AllButtons(inForm).First(b => b.Text.Replace("&", "") == inText).PerformClick();
+        }
+
+        static IEnumerable<Button> AllButtons(Control inIn)
+        {
+            foreach (Control c in inIn.Controls)
+            {
+                if (c is Button) yield return (Button)c;
+                foreach (Button b in AllButtons(c)) yield return b;
+            }
+        }
+
+        // A message box gets Yes (or OK); a file dialog gets inPath and its Save/Open button.
+        static void Agree(Form inForm, string inPath = null)
+        {
+            if (inForm.GetType().Name == "DialogForm")
+            {
+                inForm.Controls.OfType<ComboBox>().Where(c => c.GetType() == typeof(ComboBox)).OrderBy(c => c.Location.Y).First().Text = inPath;
+                AllButtons(inForm).First(b => b.Text == "Save" || b.Text == "Open").PerformClick();
+            }
+            else
+                AllButtons(inForm).First(b => b.Visible && (b.Text == "Yes" || b.Text == "OK")).PerformClick();
+        }
+    }
+}
