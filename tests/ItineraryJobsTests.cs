@@ -188,7 +188,9 @@ namespace PellaNex.Tests
                 Answering(() => Run("pb" + kind + "_Click", null, EventArgs.Empty), fill);
             Assert.Equal(new[] { "ItemFlight", "ItemFlight", "ItemFlight", "ItemHotel", "ItemCarRental", "ItemMeeting", "ItemCruise", "ItemTrain" },
                 rome.PrArrItems.Cast<object>().Select(i => i.GetType().Name));
-            Assert.Equal("El Al", ((ItemFlight)rome.PrArrItems[2]).PrCompany.PrName);
+            ItemFlight flight = (ItemFlight)rome.PrArrItems[2];
+            Assert.Equal(new object[] { "El Al", "JFK", "TLV", 1.0 }, new object[] { flight.PrCompany.PrName, flight.PrDepartureAirport.PrAirportCode,
+                flight.PrArrivalAirport.PrAirportCode, Math.Round((flight.PrToDate - flight.PrFromDate).TotalDays) });
             Assert.Equal("Hilton", ((ItemHotel)rome.PrArrItems[3]).PrCompany.PrName);
             Assert.Equal("Avis", ((ItemCarRental)rome.PrArrItems[4]).PrCompany.PrName);
             Assert.Equal("Eurostar", ((ItemTrain)rome.PrArrItems[7]).PrCompany.PrName);
