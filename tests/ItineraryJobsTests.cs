@@ -228,10 +228,11 @@ namespace PellaNex.Tests
         {
             Trip rome = Select("Rome");
             Queue<string> names = new Queue<string>(new[] { "Hopper", "Murray", "Temp" });
-            Answering(() => Menu("menuManagePassengers"), f =>
+            List<string> shown = Answering(() => Menu("menuManagePassengers"), f =>
             {
                 if (f is frmPassengerDetails)
                 {
+                    if (names.Count == 3) Press(f, "OK");
                     Type(f, "tbFirstName", "Grace"); Type(f, "tbLastName", names.Dequeue());
                     Press(f, "OK");
                 }
@@ -256,6 +257,7 @@ namespace PellaNex.Tests
                 else Agree(f);
             });
 
+            Assert.Contains(GlobalFunctions.GetResourceFile().GetString("strmbPleaseEnterName"), shown);
             Assert.Equal(new[] { "Grace Murray" }, new ManagerItineraryBL().GetPassengers().Cast<Passenger>().Select(GlobalFunctions.BuildName));
             Assert.Equal("Murray", ((Passenger)Assert.Single(rome.PrPassengersArray)).PrLastName);
         }
