@@ -126,8 +126,10 @@ namespace PellaNex.Tests
             RegistryKey key = Registry.CurrentUser.CreateSubKey(GlobalFunctions.gWorldMateDesktopRegistryString);
             bool useProxy = GlobalEntity.PrUseProxy; string host = GlobalEntity.PrHost; int port = GlobalEntity.PrPort;
             int days = GlobalEntity.PrHowMuchDaysAppCanWork;
-            // Requests go through a proxy address where nothing listens.
+            bool manual = GlobalFunctions.PrIsManualUpdate;
+            // Requests go through a proxy address where nothing listens; not from a manual update, which adds its own message.
             GlobalEntity.PrUseProxy = true; GlobalEntity.PrHost = "127.0.0.1"; GlobalEntity.PrPort = 1;
+            GlobalFunctions.PrIsManualUpdate = false;
             try
             {
                 key.SetValue("Wstate", (int)ESubscriptionStatus.TrialExpired);
@@ -164,7 +166,7 @@ namespace PellaNex.Tests
             }
             finally
             {
-                GlobalEntity.PrUseProxy = useProxy; GlobalEntity.PrHost = host; GlobalEntity.PrPort = port;
+                GlobalEntity.PrUseProxy = useProxy; GlobalEntity.PrHost = host; GlobalEntity.PrPort = port; GlobalFunctions.PrIsManualUpdate = manual;
                 foreach (string name in new string[] { "Wstate", "Username", "Password", "ActCode" }) key.DeleteValue(name, false);
             }
         }

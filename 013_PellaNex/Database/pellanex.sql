@@ -182,8 +182,9 @@ INSERT INTO Categories VALUES (1,'Transport'), (2,'Food'), (3,'Lodging'), (4,'Mi
 INSERT INTO SubCategories VALUES (1,1,'Flight'), (2,1,'Rental'), (3,1,'Public'), (4,1,'Taxi'), (5,1,'Parking'),
   (6,1,'Other'), (7,2,'Breakfast'), (8,2,'Lunch'), (9,2,'Dinner'), (10,2,'Other'), (11,3,'Hotel'), (12,3,'Other'),
   (13,4,'Private car'), (14,5,'Phone'), (15,5,'Internet'), (16,5,'Tips'), (17,5,'Entertainment'), (18,5,'Other');
--- Status per expense grid column: 0 hidden, 1 visible, 2 fixed (the first and last columns).
-INSERT INTO ExpenseColumnsStatus VALUES (0,2), (1,1), (2,1), (3,1), (4,1), (5,1), (6,2);
+-- Status per expense grid column: 0 hidden, 1 visible, 2 fixed. The column chooser leaves out the
+-- first (the icon, always shown) and the last (the report's id, kept hidden).
+INSERT INTO ExpenseColumnsStatus VALUES (0,2), (1,1), (2,1), (3,1), (4,1), (5,1), (6,0);
 
 -- Single-row settings; the code updates them with no WHERE. Column order is the code's enum order.
 CREATE TABLE ExpenseGlobals (HomeCurrencyIsoCode TEXT, MileageReimbursmentCurrencyIsoCode TEXT,
