@@ -262,6 +262,49 @@ namespace PellaNex.Tests
             Assert.Equal("Murray", ((Passenger)Assert.Single(rome.PrPassengersArray)).PrLastName);
         }
 
+        // Outlook (its stand-in reads the test's folder): Import in Manage Passengers adds the ticked contact to the
+        // address book; File > Import Meetings offers the calendar's meetings in the trip's dates and adds the ticked ones.
+        [Fact]
+        public void ContactsAndMeetingsAreImportedFromOutlook()
+        {
+            Environment.SetEnvironmentVariable("PELLANEX_OUTLOOK_DIR", dir);
+            File.WriteAllText(Path.Combine(dir, "contacts.txt"), "FirstName\tLastName\tEmail1Address\nBea\tKhan\tbea@example.org\n");
+            File.WriteAllText(Path.Combine(dir, "calendar.txt"), "Subject\tStart\tEnd\tLocation\nReview\t2030-05-01 14:00\t2030-05-01 15:00\tOffice\n"
+                + "Later\t2030-07-01 10:00\t2030-07-01 11:00\tOffice\n");
+            Passenger ada = new Passenger();
+            ada.PrPassengerId = "P1"; ada.PrFirstName = "Ada"; ada.PrLastName = "Lovelace";
+            new ManagerItineraryBL().SavePassengerToDB(ada, true);
+            try
+            {
+                Trip rome = Select("Rome");
+                Answering(() => Menu("menuManagePassengers"), f =>
+                {
+                    if (f is frmPassManagment)
+                    {
+                        Find<Button>(f, "btnImportPassengers").PerformClick();
+                        Find<Button>(f, "btnOk").PerformClick();
+                    }
+                    else if (f is frmImportPassengersFromOutlook)
+                    {
+                        Find<ListView>(f, "listOutlookContacts").Items[0].Checked = true;
+                        Find<Button>(f, "btnImport").PerformClick();
+                    }
+                    else Agree(f);
+                });
+                Assert.Contains(new ManagerItineraryBL().GetPassengers().Cast<Passenger>(), p => p.PrEmailAddress == "bea@example.org");
+
+                List<string> offered = new List<string>();
+                Answering(() => Menu("miImportMeetings"), f =>
+                {
+                    foreach (ListViewItem meeting in Find<ListView>(f, "listMeetings").Items) { offered.Add(meeting.Text); meeting.Checked = true; }
+                    Find<Button>(f, "btnImport").PerformClick();
+                });
+                Assert.Equal(new[] { "Review" }, offered);
+                Assert.Equal("Review", rome.PrArrItems.OfType<ItemMeeting>().Single().PrSubject);
+            }
+            finally { Environment.SetEnvironmentVariable("PELLANEX_OUTLOOK_DIR", null); }
+        }
+
         // A clock's city label opens the city choice; the first run asks for the home city, which
         // the first clock then shows.
         [Fact]
