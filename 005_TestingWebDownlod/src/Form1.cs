@@ -144,6 +144,8 @@ namespace TestingWebDownlod
 			this.Text = "Melterex Desktop  Companion - Auto Upgrade";
 			this.Load += new System.EventHandler(this.Form1_Load);
 			this.Activated += new System.EventHandler(this.Form1_Activated);
+			// Mono raises Activated only under a window manager that reports the active window.
+			this.Shown += new System.EventHandler(this.Form1_Activated);
 			this.ResumeLayout(false);
 
 		}

@@ -1346,7 +1346,8 @@ namespace Fenrofen.BussinessLogic
 							FileInfo file = new FileInfo( Application.ExecutablePath );
 							string workingDir = file.DirectoryName;
 
-							string firstParam = "\"" +  workingDir +  "\\DownloadAndInstall.exe \"";
+							// The program's path goes unquoted: the shell takes a FileName with spaces as it is.
+							string firstParam = workingDir +  "\\DownloadAndInstall.exe";
 
 							string secondParam = "\"" + _sPath+ "\"";
 							if( product == "WMDC" )
