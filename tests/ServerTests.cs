@@ -27,8 +27,8 @@ namespace PellaNex.Tests
             server.Dispose();
         }
 
-        // 005's download code (the Activated handler runs it on a thread, which a bare Xvfb never triggers)
-        // fetches the upgrade file the stand-in offers, saves it as <folder>\<name>UPGRADER.exe and starts it.
+        // 005, as Install Now starts it: its window fetches the upgrade file the stand-in offers, saves it as
+        // <folder>\<name>UPGRADER.exe, starts it and closes.
         [Fact]
         public void DownloaderFetchesAndStartsTheOfferedUpgrade()
         {
@@ -36,8 +36,9 @@ namespace PellaNex.Tests
             Directory.CreateDirectory(dir);
             try
             {
-                using (var form = new TestingWebDownlod.Form1(new[] { baseUrl + "desktop/download/StandInSetup.exe", "StandIn", dir }))
-                    form.GetInstallationFile();
+                using (Process downloader = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(ProgramsTests.Bin, "DownloadAndInstall.exe") + "\" \""
+                    + baseUrl + "desktop/download/StandInSetup.exe\" StandIn \"" + dir + "\"") { UseShellExecute = false }))
+                    Assert.True(downloader.WaitForExit(60000));
                 string file = Path.Combine(dir, "StandInUPGRADER.exe"), log = Path.ChangeExtension(file, ".log");
                 Assert.Equal(new FileInfo(Path.Combine(ProgramsTests.Bin, "StandInSetup.exe")).Length, new FileInfo(file).Length);
                 for (int i = 0; i < 100 && !File.Exists(log); i++) Thread.Sleep(100);
