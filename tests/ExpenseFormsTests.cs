@@ -120,6 +120,21 @@ namespace PellaNex.Tests
             new ManagerExpenseBL().CreateANewItemCurrencyRowForExpenseItem(inReport, item, inCurrency, inRate, "");
         }
 
+        // With no plug-in registered (the key an installer writes is missing) the code warns and the export list stays empty.
+        [Fact]
+        public void WithNoPlugInRegisteredTheExportListIsEmptyAfterTheWarning()
+        {
+            Registry.CurrentUser.DeleteSubKeyTree(GlobalFunctions.gWorldMateDesktopRegistryString + @"\ExpenseExcelFormats", false);
+            string xml = ExpenseGlobalFunctions.CreateInitializedExpenseReportEntity("Lima", "", false, "0", "USD", "0", "USD", "1").GetXml();
+            frmExpenseExportReport form = null;
+            int boxes = Drive(delegate { form = new frmExpenseExportReport(xml, frmExpenseExportReport.FormatTypes.ISEXPORTABLE, new ArrayList()); }, delegate(Form f) { });
+            using (form)
+            {
+                Assert.Equal(1, boxes);
+                Assert.Empty(Find<ListView>(form, "listFormats").Items);
+            }
+        }
+
         [Fact]
         public void SubscriptionDialogsWithoutServerLeaveProgramNotActivated()
         {
