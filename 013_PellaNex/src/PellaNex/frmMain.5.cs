@@ -491,6 +491,12 @@ namespace PellaNex
 
         private void UpdateForecastControls(string inCityCode)
         {
+            // Update runs on a thread of its own; the rows are shown from the window's thread.
+            if (InvokeRequired)
+            {
+                Invoke(new Action<string>(UpdateForecastControls), inCityCode);
+                return;
+            }
             try
             {
                 global::Fenrofen.BussinessLogic.ManagerBL BLWeather = new global::Fenrofen.BussinessLogic.ManagerBL();
