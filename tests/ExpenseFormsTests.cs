@@ -124,14 +124,21 @@ namespace PellaNex.Tests
         [Fact]
         public void WithNoPlugInRegisteredTheExportListIsEmptyAfterTheWarning()
         {
-            Registry.CurrentUser.DeleteSubKeyTree(GlobalFunctions.gWorldMateDesktopRegistryString + @"\ExpenseExcelFormats", false);
+            // A program key of its own, which no installer wrote (Mono's registry may still hand out a key deleted in this process).
+            string programKey = GlobalFunctions.gWorldMateDesktopRegistryString;
+            GlobalFunctions.gWorldMateDesktopRegistryString = programKey + Guid.NewGuid().ToString("N");
             string xml = ExpenseGlobalFunctions.CreateInitializedExpenseReportEntity("Lima", "", false, "0", "USD", "0", "USD", "1").GetXml();
             frmExpenseExportReport form = null;
-            int boxes = Drive(delegate { form = new frmExpenseExportReport(xml, frmExpenseExportReport.FormatTypes.ISEXPORTABLE, new ArrayList()); }, delegate(Form f) { });
-            using (form)
+            try
             {
+                int boxes = Drive(delegate { form = new frmExpenseExportReport(xml, frmExpenseExportReport.FormatTypes.ISEXPORTABLE, new ArrayList()); }, delegate(Form f) { });
                 Assert.Equal(1, boxes);
                 Assert.Empty(Find<ListView>(form, "listFormats").Items);
+            }
+            finally
+            {
+                GlobalFunctions.gWorldMateDesktopRegistryString = programKey;
+                if (form != null) form.Dispose();
             }
         }
 
