@@ -36,6 +36,8 @@ namespace PellaNex.Tests
         // The forms are disposed afterwards (their finalizers fail under Mono).
         static int Drive(Action inCall, Action<Form> inAct)
         {
+            // A quit an earlier test left on this thread (Application.Exit) is taken off first.
+            Application.DoEvents();
             int boxes = 0;
             bool acted = false, done = false;
             ArrayList seen = new ArrayList();
@@ -129,10 +131,26 @@ namespace PellaNex.Tests
             GlobalFunctions.gWorldMateDesktopRegistryString = programKey + Guid.NewGuid().ToString("N");
             string xml = ExpenseGlobalFunctions.CreateInitializedExpenseReportEntity("Lima", "", false, "0", "USD", "0", "USD", "1").GetXml();
             frmExpenseExportReport form = null;
+            ArrayList boxes = new ArrayList(), seen = new ArrayList();
             try
             {
-                int boxes = Drive(delegate { form = new frmExpenseExportReport(xml, frmExpenseExportReport.FormatTypes.ISEXPORTABLE, new ArrayList()); }, delegate(Form f) { });
-                Assert.Equal(1, boxes);
+                using (Timer closer = new Timer())
+                {
+                    closer.Interval = 50;
+                    closer.Tick += delegate
+                    {
+                        foreach (Form f in Application.OpenForms)
+                        {
+                            if (!f.Visible) continue;
+                            seen.Add(f.GetType().FullName);
+                            if (f.GetType().DeclaringType == typeof(MessageBox) && !boxes.Contains(f)) { boxes.Add(f); f.Close(); break; }
+                        }
+                    };
+                    closer.Start();
+                    Application.DoEvents();
+                    form = new frmExpenseExportReport(xml, frmExpenseExportReport.FormatTypes.ISEXPORTABLE, new ArrayList());
+                }
+                Assert.True(boxes.Count == 1, "message boxes: " + boxes.Count + "; windows seen: " + string.Join(",", (string[])seen.ToArray(typeof(string))));
                 Assert.Empty(Find<ListView>(form, "listFormats").Items);
             }
             finally

@@ -91,6 +91,8 @@ namespace PellaNex.Tests
         // left is cancelled. The forms are disposed afterwards (their finalizers fail under Mono).
         void Drive(Action inCall, params Action<Form>[] inSteps)
         {
+            // A quit an earlier test left on this thread (Application.Exit) is taken off first.
+            Application.DoEvents();
             int next = 0;
             Form last = null;
             ArrayList seen = new ArrayList();

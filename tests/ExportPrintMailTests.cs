@@ -59,6 +59,8 @@ namespace PellaNex.Tests
         // Runs action while a timer hands each new window to onForm (a dialog the code opens, a message box).
         static void WithForms(Action action, Action<Form> onForm)
         {
+            // A quit an earlier test left on this thread (Application.Exit) is taken off first.
+            Application.DoEvents();
             var before = Application.OpenForms.Cast<Form>().ToList();
             using (var timer = new System.Windows.Forms.Timer { Interval = 200 })
             {

@@ -461,6 +461,8 @@ namespace PellaNex.Tests
         // Returns what was shown: a message box by its text, another window by its class.
         static List<string> Answering(Action inAct, Action<Form> inAnswer)
         {
+            // A quit an earlier test left on this thread (Application.Exit) is taken off first.
+            Application.DoEvents();
             List<Form> seen = new List<Form>();
             List<string> shown = new List<string>();
             using (Timer timer = new Timer())
