@@ -24,9 +24,8 @@ namespace PellaNex.Tests
     public class FormsDatabase : IDisposable
     {
         readonly LayersDatabase db;
-        public FormsDatabase() { NewExpenseDL(); db = new LayersDatabase(); }
-        public void Dispose() { db.Dispose(); NewExpenseDL(); }
-        static void NewExpenseDL() { typeof(ManagerExpenseDL).GetField("InstanceFlag", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false); }
+        public FormsDatabase() { db = new LayersDatabase(); }
+        public void Dispose() { db.Dispose(); ProgramsTests.NewExpenseConnection(); }
     }
 
     public class ExpenseFormsTests : IClassFixture<FormsDatabase>
@@ -126,37 +125,14 @@ namespace PellaNex.Tests
         [Fact]
         public void WithNoPlugInRegisteredTheExportListIsEmptyAfterTheWarning()
         {
-            // A program key of its own, which no installer wrote (Mono's registry may still hand out a key deleted in this process).
-            string programKey = GlobalFunctions.gWorldMateDesktopRegistryString;
-            GlobalFunctions.gWorldMateDesktopRegistryString = programKey + Guid.NewGuid().ToString("N");
+            Registry.CurrentUser.DeleteSubKeyTree(GlobalFunctions.gWorldMateDesktopRegistryString + @"\ExpenseExcelFormats", false);
             string xml = ExpenseGlobalFunctions.CreateInitializedExpenseReportEntity("Lima", "", false, "0", "USD", "0", "USD", "1").GetXml();
             frmExpenseExportReport form = null;
-            ArrayList boxes = new ArrayList(), seen = new ArrayList();
-            try
+            int boxes = Drive(delegate { form = new frmExpenseExportReport(xml, frmExpenseExportReport.FormatTypes.ISEXPORTABLE, new ArrayList()); }, delegate(Form f) { });
+            using (form)
             {
-                using (Timer closer = new Timer())
-                {
-                    closer.Interval = 50;
-                    closer.Tick += delegate
-                    {
-                        foreach (Form f in Application.OpenForms)
-                        {
-                            if (!f.Visible) continue;
-                            seen.Add(f.GetType().FullName);
-                            if (f.GetType().DeclaringType == typeof(MessageBox) && !boxes.Contains(f)) { boxes.Add(f); f.Close(); break; }
-                        }
-                    };
-                    closer.Start();
-                    Application.DoEvents();
-                    form = new frmExpenseExportReport(xml, frmExpenseExportReport.FormatTypes.ISEXPORTABLE, new ArrayList());
-                }
-                Assert.True(boxes.Count == 1, "message boxes: " + boxes.Count + "; windows seen: " + string.Join(",", (string[])seen.ToArray(typeof(string))));
+                Assert.Equal(1, boxes);
                 Assert.Empty(Find<ListView>(form, "listFormats").Items);
-            }
-            finally
-            {
-                GlobalFunctions.gWorldMateDesktopRegistryString = programKey;
-                if (form != null) form.Dispose();
             }
         }
 

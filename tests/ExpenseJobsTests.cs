@@ -32,13 +32,9 @@ namespace PellaNex.Tests
 
         public ExpenseJobsTests()
         {
-            Directory.CreateDirectory(dir);
-            string dat = Path.Combine(dir, "pellanex.dat");
-            File.Copy(Path.Combine(ProgramsTests.Bin, "pellanex.dat"), dat);
-            GlobalFunctions.gConnectionString = ServerExpenseDL.gConnectionString = "Provider=Microsoft.Jet.OLEDB.4.0; Data Source=" + dat + "; User ID=admin; Password=; ";
+            ProgramsTests.UseDatabaseCopy(dir);
             Reset();
             // As the program leaves the settings after its first run: entered once, the trial started today.
-            new ManagerBL().GetLastOperationData();
             GlobalEntity.PrNumOfEntersToApp = 1;
             GlobalEntity.PrApplicationStartDate = DateTime.Now;
             new ManagerBL().WriteConfigurationSettings();
@@ -56,7 +52,7 @@ namespace PellaNex.Tests
         // made again for the next database.
         static void Reset()
         {
-            typeof(ManagerExpenseDL).GetField("InstanceFlag", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
+            ProgramsTests.NewExpenseConnection();
             typeof(GlobalFunctions).GetField("CurrenciesIsoToRate", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, new Hashtable());
         }
 

@@ -23,16 +23,9 @@ namespace PellaNex.Tests
         readonly string dir = Path.Combine(Path.GetTempPath(), "pellanex-epm-" + Guid.NewGuid().ToString("N")), cwd = Environment.CurrentDirectory;
         static readonly string Formats = GlobalFunctions.gWorldMateDesktopRegistryString + @"\ExpenseExcelFormats";
 
-        static void NewExpenseConnection() { typeof(global::Fenrofen.DataAccessLayer.ManagerExpenseDL).GetField("InstanceFlag", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false); }
-
         public ExportPrintMailTests()
         {
-            Directory.CreateDirectory(dir);
-            string dat = Path.Combine(dir, "pellanex.dat");
-            File.Copy(Path.Combine(ProgramsTests.Bin, "pellanex.dat"), dat);
-            GlobalFunctions.gConnectionString = ServerExpenseDL.gConnectionString = "Provider=Microsoft.Jet.OLEDB.4.0; Data Source=" + dat + "; User ID=admin; Password=; ";
-            NewExpenseConnection();
-            new ManagerBL().GetLastOperationData();
+            ProgramsTests.UseDatabaseCopy(dir);
             new PellaNex.Fenrofen.BussinessLogic.ManagerExpenseBL().GetLastExpenseOperationData();
             File.Copy(Path.Combine(ProgramsTests.Bin, ServerExpenseDL.schemaName), Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), ServerExpenseDL.schemaName), true);
             GlobalEntity.PrNumOfEntersToApp = 1;
@@ -49,7 +42,7 @@ namespace PellaNex.Tests
         public void Dispose()
         {
             // The expense data layer keeps one connection a process: the next test makes its own.
-            NewExpenseConnection();
+            ProgramsTests.NewExpenseConnection();
             Registry.CurrentUser.DeleteSubKeyTree(Formats, false);
             Environment.SetEnvironmentVariable("PELLANEX_OUTLOOK_DIR", null);
             Environment.CurrentDirectory = cwd;

@@ -24,12 +24,7 @@ namespace PellaNex.Tests
 
         public ItineraryJobsTests()
         {
-            Directory.CreateDirectory(dir);
-            string dat = Path.Combine(dir, "pellanex.dat");
-            File.Copy(Path.Combine(ProgramsTests.Bin, "pellanex.dat"), dat);
-            GlobalFunctions.gConnectionString = ServerExpenseDL.gConnectionString = "Provider=Microsoft.Jet.OLEDB.4.0; Data Source=" + dat + "; User ID=admin; Password=; ";
-            typeof(global::Fenrofen.DataAccessLayer.ManagerExpenseDL).GetField("InstanceFlag", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
-            new ManagerBL().GetLastOperationData();
+            ProgramsTests.UseDatabaseCopy(dir);
             // Entered once before, its trial started today: no home city question, no landing page.
             GlobalEntity.PrNumOfEntersToApp = 1;
             GlobalEntity.PrApplicationStartDate = DateTime.Now;

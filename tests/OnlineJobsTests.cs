@@ -27,12 +27,7 @@ namespace PellaNex.Tests
 
         public OnlineJobsTests()
         {
-            Directory.CreateDirectory(dir);
-            string dat = Path.Combine(dir, "pellanex.dat");
-            File.Copy(Path.Combine(ProgramsTests.Bin, "pellanex.dat"), dat);
-            GlobalFunctions.gConnectionString = ServerExpenseDL.gConnectionString = "Provider=Microsoft.Jet.OLEDB.4.0; Data Source=" + dat + "; User ID=admin; Password=; ";
-            typeof(global::Fenrofen.DataAccessLayer.ManagerExpenseDL).GetField("InstanceFlag", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
-            new ManagerBL().GetLastOperationData();
+            ProgramsTests.UseDatabaseCopy(dir);
             GlobalEntity.PrNumOfEntersToApp = 1;
             GlobalEntity.PrApplicationStartDate = DateTime.Now;
             GlobalFunctions.PrIsManualUpdate = false;
@@ -58,7 +53,7 @@ namespace PellaNex.Tests
             GlobalEntity.PrUseProxy = false;
             // What the other tests found: their database, its rates, no user name or password stored.
             GlobalFunctions.gConnectionString = connection; ServerExpenseDL.gConnectionString = serverConnection;
-            typeof(global::Fenrofen.DataAccessLayer.ManagerExpenseDL).GetField("InstanceFlag", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
+            ProgramsTests.NewExpenseConnection();
             ratesField.SetValue(null, new Hashtable());
             RegistryKey key = Registry.CurrentUser.CreateSubKey(GlobalFunctions.gWorldMateDesktopRegistryString);
             foreach (string name in new string[] { "Wstate", "Username", "Password" }) key.DeleteValue(name, false);

@@ -16,18 +16,15 @@ using Xunit;
 
 namespace PellaNex.Tests
 {
-    // One copy of the database the build makes; the program reaches it through
-    // GlobalFunctions.gConnectionString, which is pointed at the copy before anything opens it.
+    // One copy of the database the build makes; the program reaches it through its connection
+    // strings, which are pointed at the copy before anything opens it.
     public class LayersDatabase : IDisposable
     {
         public readonly string Dir = Path.Combine(Path.GetTempPath(), "pellanex-layers-" + Guid.NewGuid().ToString("N"));
 
         public LayersDatabase()
         {
-            Directory.CreateDirectory(Dir);
-            File.Copy(Path.Combine(ProgramsTests.Bin, "pellanex.dat"), Path.Combine(Dir, "pellanex.dat"));
-            GlobalFunctions.gConnectionString = "Provider=Microsoft.Jet.OLEDB.4.0; Data Source=" + Path.Combine(Dir, "pellanex.dat") + "; User ID=admin; Password=; ";
-            new ManagerBL().GetLastOperationData();
+            ProgramsTests.UseDatabaseCopy(Dir);
             new ManagerExpenseBL().GetLastExpenseOperationData();
         }
 

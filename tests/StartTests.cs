@@ -21,13 +21,7 @@ namespace PellaNex.Tests
 
         public StartTests()
         {
-            Directory.CreateDirectory(dir);
-            string dat = Path.Combine(dir, "pellanex.dat");
-            File.Copy(Path.Combine(ProgramsTests.Bin, "pellanex.dat"), dat);
-            GlobalFunctions.gConnectionString = ServerExpenseDL.gConnectionString = "Provider=Microsoft.Jet.OLEDB.4.0; Data Source=" + dat + "; User ID=admin; Password=; ";
-            // The expense data layer keeps one connection a process; it is made again for this copy.
-            typeof(global::Fenrofen.DataAccessLayer.ManagerExpenseDL).GetField("InstanceFlag", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
-            new ManagerBL().GetLastOperationData();
+            ProgramsTests.UseDatabaseCopy(dir);
             new PellaNex.Fenrofen.BussinessLogic.ManagerExpenseBL().GetLastExpenseOperationData();
             // The reports' schema is read beside the program that runs, here the test runner.
             File.Copy(Path.Combine(ProgramsTests.Bin, ServerExpenseDL.schemaName), Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), ServerExpenseDL.schemaName), true);
