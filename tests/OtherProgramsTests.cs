@@ -103,7 +103,7 @@ namespace PellaNex.Tests
         [Fact]
         public void DBUpdaterFrom2xCopiesTheSubscriptionStateAndProxyToTheRegistry()
         {
-            string newDb = CopyDb(Hh("new.dat")), oldDb = CopyDb(Hh("old.dat")), none = (string)typeof(DBUpdater.TablesUpdate).Assembly.GetType("DBUpdater.Cryptographer").GetMethod("Encrypt").Invoke(null, new object[] { "" });
+            string newDb = CopyDb(Hh("new.dat")), oldDb = CopyDb(Hh("old.dat")), none = DBUpdater.Cryptographer.Encrypt("");
             Db(oldDb).ExecuteSQL("DROP TABLE Weather; CREATE TABLE Weather (CityCode TEXT, LocationOnForm INT); UPDATE Global SET IsInTrial = True,"
                 + " ActivationCode = '" + none + "', ApplicationPassword = '" + none + "', ApplicationUserName = '" + none + "', Host = 'proxy.local', Port = 3128, UseProxy = True");
             Reg("CurrentUser", @"Software\FenroFen\MelteRexDesktop\Installer", "WMDC", "2.0");
