@@ -84,7 +84,7 @@ namespace PellaNex.Tests
                 + " UPDATE Global SET NumOfEntersToApp = 12, HowMuchDaysAppCanWork = 9, ApplicationStartDate = '3/1/2005';"
                 + " INSERT INTO Cities (CityName, CityId, CountryCode) VALUES ('Springfield', 'U900', 'US'); INSERT INTO Airports VALUES ('A900', 'Springfield', 'SGF', 'U900', 'US');"
                 + " DELETE FROM WorldClocks; INSERT INTO WorldClocks VALUES (0, 'U900'); INSERT INTO Trips (TripId, isSync, Path) VALUES ('T1', True, '/t/Rome.wmi')");
-            Reg("CurrentUser", @"Software\FenroFen\MelteRexDesktop\Installer", "WMDC", "1.0");
+            Reg("CurrentUser", @"Software\FenroFen\WorldMateDesktop\Installer", "WMDC", "1.0");
 
             Assert.Equal(0, Run(Path.Combine(ProgramsTests.Bin, "DBUpdater.exe"), newDb + " " + oldDb));
             DALOleDb db = Db(newDb);
@@ -98,6 +98,25 @@ namespace PellaNex.Tests
                 db.ExecSQLReturnDS("SELECT NumOfEntersToApp, HowMuchDaysAppCanWork, ApplicationStartDate, IsInTrial, IsUpgrade FROM [Global]").Tables[0].Rows[0].ItemArray);
         }
 
+        // A 3.x database (the new layout): the user's city, weather, trips, expense reports and Global move.
+        [Fact]
+        public void DBUpdaterFrom3xCarriesTheUsersRows()
+        {
+            string newDb = CopyDb(Hh("new.dat")), oldDb = CopyDb(Hh("old.dat"));
+            Db(oldDb).ExecuteSQL("UPDATE Global SET NumOfEntersToApp = 7; INSERT INTO Cities (CityName, CityId, CountryCode) VALUES ('Springfield', 'U900', 'US');"
+                + " UPDATE Weather SET WeatherID = 'X1' WHERE Index = 2; INSERT INTO Trips (TripId, isSync, Path) VALUES ('T1', True, '/t/Rome.wmi');"
+                + " INSERT INTO Expenses (ExpenseId, Path) VALUES ('E1', '/e/Rome.wme')");
+            Reg("CurrentUser", @"Software\FenroFen\WorldMateDesktop\Installer", "WMDC", "3.1");
+
+            Assert.Equal(0, Run(Path.Combine(ProgramsTests.Bin, "DBUpdater.exe"), newDb + " " + oldDb));
+            DALOleDb db = Db(newDb);
+            Assert.Equal("Springfield", db.ExecuteScalarSQL("SELECT CityName FROM Cities WHERE CityId = 'U900'"));
+            Assert.Equal("X1", db.ExecuteScalarSQL("SELECT WeatherID FROM Weather WHERE Index = 2"));
+            Assert.Equal("/t/Rome.wmi", db.ExecuteScalarSQL("SELECT Path FROM Trips WHERE TripId = 'T1'"));
+            Assert.Equal("/e/Rome.wme", db.ExecuteScalarSQL("SELECT Path FROM Expenses WHERE ExpenseId = 'E1'"));
+            Assert.Equal(7, db.ExecuteScalarSQL("SELECT NumOfEntersToApp FROM [Global]"));
+        }
+
         // A 2.x database kept the subscription (encrypted by the program's own Cryptographer) and the proxy in
         // Global; the updater moves them to the registry, where the later version reads them.
         [Fact]
@@ -106,13 +125,13 @@ namespace PellaNex.Tests
             string newDb = CopyDb(Hh("new.dat")), oldDb = CopyDb(Hh("old.dat")), none = DBUpdater.Cryptographer.Encrypt("");
             Db(oldDb).ExecuteSQL("DROP TABLE Weather; CREATE TABLE Weather (CityCode TEXT, LocationOnForm INT); UPDATE Global SET IsInTrial = True,"
                 + " ActivationCode = '" + none + "', ApplicationPassword = '" + none + "', ApplicationUserName = '" + none + "', Host = 'proxy.local', Port = 3128, UseProxy = True");
-            Reg("CurrentUser", @"Software\FenroFen\MelteRexDesktop\Installer", "WMDC", "2.0");
+            Reg("CurrentUser", @"Software\FenroFen\WorldMateDesktop\Installer", "WMDC", "2.0");
             Reg("CurrentUser", @"Software\FenroFen\Proxy");
 
             Assert.Equal(0, Run(Path.Combine(ProgramsTests.Bin, "DBUpdater.exe"), newDb + " " + oldDb));
             Func<string, string, string> value = (key, name) => XDocument.Load(Path.Combine(Home, ".mono/registry/CurrentUser/software/fenrofen", key, "values.xml"))
                 .Root.Elements("value").Single(v => (string)v.Attribute("name") == name).Value;
-            Assert.Equal("0", value("melterexdesktop", "Wstate"));
+            Assert.Equal("0", value("worldmatedesktop", "Wstate"));
             Assert.Equal(new[] { "proxy.local", "3128", "True" }, new[] { value("proxy", "Host"), value("proxy", "Port"), value("proxy", "UseProxy") });
         }
 
@@ -139,7 +158,7 @@ namespace PellaNex.Tests
         public void UpdatersFailWhenTheNewDatabaseIsMissing()
         {
             string oldDb = CopyDb(Hh("old.dat"));
-            Reg("CurrentUser", @"Software\FenroFen\MelteRexDesktop\Installer", "WMDC", "3.1");
+            Reg("CurrentUser", @"Software\FenroFen\WorldMateDesktop\Installer", "WMDC", "3.1");
             Assert.Equal(255, Run(Path.Combine(ProgramsTests.Bin, "DBUpdater.exe"), Hh("none.dat") + " " + oldDb));
             Assert.Equal(255, Run(Path.Combine(ProgramsTests.Bin, "CompareTwoTables.exe"), Hh("none.dat") + " " + oldDb));
         }

@@ -6,8 +6,8 @@ namespace DBUpdater
 {
     public class GlobalFunctions
     {
-        public static string gMelteRexDesktopAppVersion = @"Software\FenroFen\MelteRexDesktop\Installer";
-        public static string gMelteRexDesktopRegistryString = @"Software\FenroFen\MelteRexDesktop";
+        public static string gMelteRexDesktopAppVersion = @"Software\FenroFen\WorldMateDesktop\Installer";
+        public static string gMelteRexDesktopRegistryString = @"Software\FenroFen\WorldMateDesktop";
         public static string gMelteRexDesktopProxyRegistryString = @"Software\FenroFen\Proxy";
 
         public static string GetAppVersionNumberFromRegistry()
