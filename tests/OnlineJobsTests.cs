@@ -68,7 +68,8 @@ namespace PellaNex.Tests
         }
 
         // Update (frmMain.UpdateWeather): a forecast of five days for each panel's city, in the panels' order,
-        // shown in °F and, with the scale switched, in °C; with the service stopped the panels keep theirs.
+        // shown in °F and, with the scale switched, in °C; with the service stopped the panels keep theirs, and
+        // with the proxy pointing nowhere the last-update time stays unset.
         [Fact]
         public void UpdateFillsTheFivePanelsWithForecastsForTheirCitiesInOrder()
         {
@@ -76,6 +77,11 @@ namespace PellaNex.Tests
             {
                 string[] codes = new string[5], fahrenheit = new string[5];
                 for (int i = 0; i < 5; i++) codes[i] = main.GetWeatherByIndex(i).PrCityCode;
+                Label updated = (Label)typeof(frmMain).GetField("lblLastUpdatedTime", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main);
+                UseProxy();
+                GlobalEntity.PrPort = 1;
+                main.UpdateWeather();
+                Assert.Equal("", updated.Text);
                 UseProxy();
                 GlobalEntity.PrTemperatureScale = "f";
                 main.UpdateWeather();
@@ -111,7 +117,8 @@ namespace PellaNex.Tests
             Assert.Equal(noConnection, bl.GetCityCodeAndNameByfreeText("GB", "London")[0]);
         }
 
-        // Update Content: the served rates go to the CurrenciesRates table, and the converter's factor comes from them.
+        // Update Content: the served rates go to the CurrenciesRates table, and the converter's factor comes from them;
+        // with the service stopped the rates and their last-update date stay.
         [Fact]
         public void UpdateStoresTheServedRatesThatTheConverterThenUses()
         {
@@ -122,8 +129,10 @@ namespace PellaNex.Tests
             ratesField.SetValue(null, new Hashtable());
             double factor = (double)rates["GBP"] / (double)rates["USD"];
             Assert.Equal(factor, ExpenseGlobalFunctions.GetCurrenciesRelation("USD", "GBP", GlobalFunctions.GetCurrenciesHashTable()), 5);
+            DateTime updated = GlobalExpenseEntity.PrCurrenciesRateLastUpdateDate;
             StopServer();
-            GlobalFunctions.UpdateRates();
+            Assert.False(GlobalFunctions.UpdateRates());
+            Assert.Equal(updated, GlobalExpenseEntity.PrCurrenciesRateLastUpdateDate);
             Assert.Equal(factor, ExpenseGlobalFunctions.GetCurrenciesRelation("USD", "GBP", GlobalFunctions.GetCurrenciesHashTable()), 5);
         }
 

@@ -697,6 +697,7 @@ namespace PellaNex
 
             #endregion
 
+            bool updated = false;
             try
             {
 
@@ -704,7 +705,7 @@ namespace PellaNex
 
                 DisableWeatherControls();
 
-                ManagerBL.GetWeatherInfoFromSAM(this.Weathers, this);
+                updated = ManagerBL.GetWeatherInfoFromSAM(this.Weathers, this);
 
                 //update cur city code
                 mCurrentWeatherCityCode = ((global::Fenrofen.BussinessEntity.Weather)Weathers[0]).PrCityCode;
@@ -719,13 +720,14 @@ namespace PellaNex
             {
             }
 
-            // The weather controls are re-enabled and the timestamp is set even when the fetch
-            // failed, because the catch above swallows the error. lblLastUpdatedTime becoming
-            // non-empty is what the tab switching checks before it turns the weather focus events
-            // off.
+            // The weather controls are re-enabled even when the fetch failed, because the catch above
+            // swallows the error; the timestamp is set only when a forecast came. lblLastUpdatedTime
+            // becoming non-empty is what the tab switching checks before it turns the weather focus
+            // events off.
             EnableWeatherControls();
 
-            lblLastUpdatedTime.Text = System.DateTime.Now.ToShortDateString() + " " + System.DateTime.Now.ToString(GlobalFunctions.gHoursFormat);
+            if (updated)
+                lblLastUpdatedTime.Text = System.DateTime.Now.ToShortDateString() + " " + System.DateTime.Now.ToString(GlobalFunctions.gHoursFormat);
 
             if (_CurrentTab == eTabsItems.GLOBAL_WEATHER)
             {

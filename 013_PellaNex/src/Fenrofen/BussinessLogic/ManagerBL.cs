@@ -1467,7 +1467,7 @@ namespace Fenrofen.BussinessLogic
 			gResp.ParseSamResponseMessage( inWeathers, inSamResponse, main );
 		}
 
-		public void GetWeatherInfoFromSAM( ArrayList inWeathers, frmMain main )
+		public bool GetWeatherInfoFromSAM( ArrayList inWeathers, frmMain main )
 		{
 			ResourceManager resManager = GlobalFunctions.GetResourceFile();
 			try
@@ -1482,6 +1482,7 @@ namespace Fenrofen.BussinessLogic
 						if( IsSamReturnOK(  response ) )
 						{
 							ParseSamResponseMessage( inWeathers,  response,  main );
+							return true;
 						}
 						else
 						{
@@ -1504,6 +1505,7 @@ namespace Fenrofen.BussinessLogic
 					MessageBoxButtons.OK, 
 					MessageBoxIcon.Error );
 			}
+			return false;
 		}
 
 		public ItemItiniraryBase GetItineraryItemFromId( Trip selected, string Id )

@@ -707,8 +707,8 @@ namespace Fenrofen.General
         {
             //Try to get the values from the web
             string str = ReadAllCurrenciesFromWeb();
-            // ReadAllCurrenciesFromWeb returns "" on any failure, and that aborts the update.
-            if (str == "")
+            // ReadAllCurrenciesFromWeb returns "" or the no-connection message on a failure, and that aborts the update.
+            if (str == "" || str == GetResourceFile().GetString("strNoConnectionBaseRequestMessage"))
             {
                 return false;
             }
