@@ -405,11 +405,13 @@ namespace PellaNex.Tests
             Assert.True(main.IsDisposed);
         }
 
-        // Help > About shows the about box.
+        // Help > About shows the about box, with the program's version.
         [Fact]
         public void HelpAboutShowsTheAboutBox()
         {
-            Assert.Equal(new[] { "frmAbout" }, Answering(() => Menu("miAboutWorldMateDesktop"), f => f.Close()));
+            string version = null;
+            Assert.Equal(new[] { "frmAbout" }, Answering(() => Menu("miAboutWorldMateDesktop"), f => { version = Find<Label>(f, "lblVersion").Text; f.Close(); }));
+            Assert.Equal("Version 3.1.0.0", version);
         }
 
         static ItemFlight Flight(string inId, DateTime inAt)
