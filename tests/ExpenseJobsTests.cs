@@ -25,7 +25,7 @@ namespace PellaNex.Tests
     {
         const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
         readonly string dir = Path.Combine(Path.GetTempPath(), "pellanex-expense-" + Guid.NewGuid().ToString("N"));
-        // A trip name of this test only: reports made from trips go to the user's My Expenses folder.
+        // A trip name of this test only: reports made from trips go to the user's My Expense Reports folder.
         readonly string trip = "Rome " + Guid.NewGuid().ToString("N").Substring(0, 8);
         // The texts of the message boxes shown while dialogs were driven.
         readonly ArrayList boxes = new ArrayList();
@@ -243,7 +243,7 @@ namespace PellaNex.Tests
                 typeof(frmMain).GetField("CurrentItineraryItemRightClicked", Any).SetValue(main, main.listTrips.Items[0]);
                 Call(main, "GenerateExpense", true);
                 Assert.Equal(trip, ((ListViewItem)Assert.Single(main.listExpenses.Items)).SubItems[1].Text);
-                // The report, in the user's My Expenses folder, holds the trip's items and the trip knows it.
+                // The report, in the user's My Expense Reports folder, holds the trip's items and the trip knows it.
                 ExpenseSchemeEntity report = new ManagerExpenseBL().GetExpenseByPath(ExpenseGlobalFunctions.GetExpenseDocumentPath() + trip + ".wme");
                 Assert.Equal(3, report.ExpenseItem.Count);
                 Assert.Equal(report.ExpenseReport[0].Id, ((Trip)main.Trips[0]).PrExpenseReportID);

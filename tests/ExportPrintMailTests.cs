@@ -96,12 +96,17 @@ namespace PellaNex.Tests
             return trip;
         }
 
+        // The print dialog has its header; the plug-ins export into the folder that the program's generated reports
+        // go to.
         [Fact]
         public void ExportListsBothRegisteredPlugInsAndWritesTheDefaultFormatsFile()
         {
             ExpenseSchemeEntity report = Report();
+            using (var form = new frmExpenseExportReport(report.GetXml(), frmExpenseExportReport.FormatTypes.ISPRINTABLE, ExpenseGlobalFunctions.GetAllDatesListSorted(report)))
+                Assert.Equal("Print expense report", form.Controls.Find("lblHeader", true)[0].Text);
             using (var form = new frmExpenseExportReport(report.GetXml(), frmExpenseExportReport.FormatTypes.ISEXPORTABLE, ExpenseGlobalFunctions.GetAllDatesListSorted(report)))
             {
+                Assert.True(Directory.Exists(Path.Combine(ExpenseGlobalFunctions.GetExpenseDocumentPath(), "Exported Reports")));
                 var list = (ListView)form.Controls.Find("listFormats", true)[0];
                 Assert.Equal(2, list.Items.Count);
                 FileInfo file = form.AttachedExcelDefaultFile();

@@ -517,7 +517,7 @@ namespace PellaNex
                 openFileDialog.CheckFileExists = true;
                 openFileDialog.CheckPathExists = true;
 
-                //When a file is opened , whenever the application opens the open file dialog ,  the navigate to path should be My Expenses folder path(in Mydocuments folder)
+                //When a file is opened , whenever the application opens the open file dialog ,  the navigate to path should be My Expense Reports folder path(in Mydocuments folder)
                 string strFilepath;
                 // Personal is the user's Documents folder. The localized subfolder is used as the
                 // start folder only when it exists; otherwise the dialog's default applies.
