@@ -100,7 +100,7 @@ namespace PellaNex.Tests
         }
 
         // Selecting a trip shows its items under their days in time order; leaving a changed trip
-        // asks whether to save it.
+        // asks whether to save it, with the prompt's buttons whole in its window.
         [Fact]
         public void ViewShowsItemsByDateAndLeavingAChangedTripAsksToSaveIt()
         {
@@ -110,8 +110,14 @@ namespace PellaNex.Tests
             Assert.StartsWith(new DateTime(2030, 5, 1).ToString("D"), grid.Rows[0]["Description"].ToString());
 
             rome.PrIsChanged = true;
-            List<string> shown = Answering(() => Select("Oslo"), f => Press(f, "No"));
+            bool whole = false;
+            List<string> shown = Answering(() => Select("Oslo"), f =>
+            {
+                whole = AllButtons(f).Where(b => b.Visible).All(b => f.ClientRectangle.Contains(b.Bounds));
+                Press(f, "No");
+            });
             Assert.Contains(" Rome ", Assert.Single(shown));
+            Assert.True(whole);
             Assert.Equal("Oslo", ((Trip)main.Trips[Field<int>("_LastOpenedTrip")]).PrTripName);
             Assert.False(rome.PrIsChanged);
         }
@@ -137,12 +143,20 @@ namespace PellaNex.Tests
             Assert.Contains(main.Trips.Cast<Trip>(), t => t.PrTripName == "Roma");
         }
 
-        // Edit renames the trip's file; Duplicate writes a copy beside it; Close takes it off the list.
+        // Edit renames the trip's file (its window's header tall enough for its text); Duplicate
+        // writes a copy beside it; Close takes it off the list.
         [Fact]
         public void TripIsRenamedDuplicatedAndClosed()
         {
             Select("Rome");
-            Answering(() => Run("pbEditItinerary_Click", null, EventArgs.Empty), f => { Type(f, "tbItineraryName", "Roma"); Press(f, "OK"); });
+            bool headerFits = false;
+            Answering(() => Run("pbEditItinerary_Click", null, EventArgs.Empty), f =>
+            {
+                Label header = Find<Label>(f, "lblHeader");
+                headerFits = header.ClientSize.Height >= header.Font.Height;
+                Type(f, "tbItineraryName", "Roma"); Press(f, "OK");
+            });
+            Assert.True(headerFits);
             Assert.True(File.Exists(Wmi("Roma")));
             Assert.False(File.Exists(Wmi("Rome")));
 
@@ -300,8 +314,8 @@ namespace PellaNex.Tests
             finally { Environment.SetEnvironmentVariable("PELLANEX_OUTLOOK_DIR", null); }
         }
 
-        // A clock's city label opens the city choice; the first run asks for the home city, which
-        // the first clock then shows.
+        // A clock's city label opens the city choice; the first run asks for the home city (in a
+        // window under the program's name), which the first clock then shows.
         [Fact]
         public void ClockShowsTheChosenCityAndTheFirstRunAsksForTheHomeCity()
         {
@@ -320,12 +334,14 @@ namespace PellaNex.Tests
 
             GlobalEntity.PrNumOfEntersToApp = 0;
             new ManagerBL().WriteConfigurationSettings();
+            string title = null;
             List<string> shown = Answering(() => main = Shown(new frmMain(new string[0])), f =>
             {
-                if (f is frmHomeLocation) { Pick(f, "cmbCountries", "FR"); Pick(f, "cmbCities", "FR001"); Press(f, "OK"); }
+                if (f is frmHomeLocation) { title = f.Text; Pick(f, "cmbCountries", "FR"); Pick(f, "cmbCities", "FR001"); Press(f, "OK"); }
                 else Agree(f);
             });
             Assert.Contains("frmHomeLocation", shown);
+            Assert.Equal(GlobalFunctions.GetResourceFile().GetString("strWorldMateDesktopCompanion"), title);
             Assert.Equal("FR001", GlobalEntity.PrHomeCityId);
             Assert.Equal("Paris", Field<MmDesktopClockControl>("_mmDesktopClockControl").PrCityLabelText);
         }

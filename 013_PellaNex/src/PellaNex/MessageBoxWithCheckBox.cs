@@ -111,6 +111,9 @@ namespace PellaNex
                 this.StartPosition = FormStartPosition.CenterScreen;
 
             this.Text = rm.GetString("strWorldMateDesktopCompanion");
+            // Under Mono the caption that the designer's Text brings after ControlBox = false is
+            // taken from the client area, hiding the buttons' lower part; the designed size is set again.
+            this.ClientSize = new System.Drawing.Size(394, 127);
             btnCancel.Select();
 
 

@@ -18,6 +18,7 @@ namespace PellaNex
             : base()
         {
             rm = GlobalFunctions.GetResourceFile();
+            this.Text = rm.GetString("strWorldMateDesktopCompanion");
             this.lblSelectLocation.Text = rm.GetString("strlblHomeLocation");
             this.btnOK.Text = rm.GetString("strbtnOK");
             this.btnCancel.Text = rm.GetString("strbtnCancel");

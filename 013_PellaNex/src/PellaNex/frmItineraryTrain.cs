@@ -372,7 +372,7 @@ namespace PellaNex
 			// 
 			this.dtArrive.CustomFormat = "dd/MM/yyyy hh:mmtt";
 			this.dtArrive.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(177)));
-			this.dtArrive.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
+			this.dtArrive.Format = System.Windows.Forms.DateTimePickerFormat.Short;
 			this.dtArrive.Location = new System.Drawing.Point(120, 148);
 			this.dtArrive.Name = "dtArrive";
 			this.dtArrive.Size = new System.Drawing.Size(96, 21);
@@ -382,7 +382,7 @@ namespace PellaNex
 			// 
 			this.dtDepart.CustomFormat = "dd/MM/yyyy hh:mmtt";
 			this.dtDepart.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(177)));
-			this.dtDepart.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
+			this.dtDepart.Format = System.Windows.Forms.DateTimePickerFormat.Short;
 			this.dtDepart.Location = new System.Drawing.Point(120, 100);
 			this.dtDepart.Name = "dtDepart";
 			this.dtDepart.Size = new System.Drawing.Size(96, 21);
@@ -536,7 +536,7 @@ namespace PellaNex
 			this.btnSelectDepartLocation.ForeColor = System.Drawing.Color.White;
 			this.btnSelectDepartLocation.Location = new System.Drawing.Point(120, 124);
 			this.btnSelectDepartLocation.Name = "btnSelectDepartLocation";
-			this.btnSelectDepartLocation.Size = new System.Drawing.Size(56, 21);
+			this.btnSelectDepartLocation.Size = new System.Drawing.Size(56, 23);
 			this.btnSelectDepartLocation.TabIndex = 3;
 			this.btnSelectDepartLocation.Text = "strSelect";
 			this.btnSelectDepartLocation.Click += new System.EventHandler(this.btnSelectDepartLocation_Click);
@@ -548,7 +548,7 @@ namespace PellaNex
 			this.btnSelectArrivalLocation.ForeColor = System.Drawing.Color.White;
 			this.btnSelectArrivalLocation.Location = new System.Drawing.Point(120, 172);
 			this.btnSelectArrivalLocation.Name = "btnSelectArrivalLocation";
-			this.btnSelectArrivalLocation.Size = new System.Drawing.Size(56, 21);
+			this.btnSelectArrivalLocation.Size = new System.Drawing.Size(56, 23);
 			this.btnSelectArrivalLocation.TabIndex = 6;
 			this.btnSelectArrivalLocation.Text = "strSelect";
 			this.btnSelectArrivalLocation.Click += new System.EventHandler(this.btnSelectArrivalLocation_Click);

@@ -535,6 +535,7 @@ namespace PellaNex
             // frmNewItinerary
             // 
 			this.AcceptButton = this.btnOK;
+			this.AutoScale = false;
 			this.AutoScaleBaseSize = new System.Drawing.Size(5, 14);
 			this.BackColor = System.Drawing.Color.FromArgb(((System.Byte)(210)), ((System.Byte)(219)), ((System.Byte)(230)));
 			this.CancelButton = this.btnCancel;
