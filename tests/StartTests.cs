@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
@@ -27,7 +28,11 @@ namespace PellaNex.Tests
             File.Copy(Path.Combine(ProgramsTests.Bin, ServerExpenseDL.schemaName), Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), ServerExpenseDL.schemaName), true);
         }
 
-        public void Dispose() { Directory.Delete(dir, true); }
+        public void Dispose()
+        {
+            GlobalEntity.PrIsTeskBarShow = false;
+            Directory.Delete(dir, true);
+        }
 
         // As the program leaves the settings on closing: entered once, its trial started on inStart.
         static void TrialStartedOn(DateTime inStart)
@@ -87,37 +92,62 @@ namespace PellaNex.Tests
         [Fact]
         public void PastTheTrialTheLandingPageComesUpWithoutEvaluateAndClosingItEnds()
         {
-            RegistryKey key = Registry.CurrentUser.CreateSubKey(GlobalFunctions.gWorldMateDesktopRegistryString);
-            key.SetValue("Wstate", (int)ESubscriptionStatus.InTrialPeriod);
             TrialStartedOn(DateTime.Now.AddDays(-31));
-            bool? evaluate = null;
-            int ticks = 0;
+            List<bool> evaluate = new List<bool>();
             using (frmMain main = new frmMain(new string[0]))
-            using (Timer look = new Timer())
             {
                 Assert.True(main.PrtimerTerminate.Enabled);
+                Assert.True(RunClosingTheLandingPage(main, delegate { }, evaluate));
+            }
+            Assert.False(Assert.Single(evaluate));
+        }
+
+        // With the tray icon on, that close ends the program too: the window does not go to the tray.
+        [Fact]
+        public void PastTheTrialClosingTheLandingPageEndsTheProgramWithTheTrayIconOn()
+        {
+            GlobalEntity.PrIsTeskBarShow = true;
+            TrialStartedOn(DateTime.Now.AddDays(-31));
+            using (frmMain main = new frmMain(new string[0]))
+                Assert.True(RunClosingTheLandingPage(main, delegate { }, new List<bool>()));
+        }
+
+        // Runs the program as its Main does (Application.Run), in the trial's registry state, and closes each
+        // landing page that comes up, noting whether its Evaluate was enabled; inStep runs on the first look.
+        // Returns whether the program ended by itself: after 30 s the test ends it.
+        static bool RunClosingTheLandingPage(frmMain inMain, Action inStep, List<bool> outEvaluate)
+        {
+            RegistryKey key = Registry.CurrentUser.CreateSubKey(GlobalFunctions.gWorldMateDesktopRegistryString);
+            key.SetValue("Wstate", (int)ESubscriptionStatus.InTrialPeriod);
+            int ticks = 0;
+            using (Timer look = new Timer())
+            {
                 look.Interval = 200;
                 look.Tick += delegate
                 {
+                    if (ticks == 0)
+                        inStep();
                     frmNag nag = null;
                     foreach (Form open in Application.OpenForms)
                         if (open is frmNag && open.Visible) nag = (frmNag)open;
                     if (nag != null)
                     {
-                        evaluate = nag.Controls["btnEvaluate"].Enabled;
+                        outEvaluate.Add(nag.Controls["btnEvaluate"].Enabled);
                         nag.Close();
                     }
                     if (++ticks == 150)
-                        main.Close();
+                    {
+                        inMain.PrIsExitFromTray = true;
+                        inMain.Close();
+                    }
                 };
                 look.Start();
                 // A quit an earlier test left on this thread (Application.Exit) is taken off first.
                 Application.DoEvents();
-                Application.Run(main);
+                Application.Run(inMain);
             }
             key.DeleteValue("Wstate", false);
-            Assert.Equal(false, evaluate);
-            Assert.True(ticks < 150);
+            return ticks < 150;
         }
     }
 }

@@ -809,6 +809,13 @@ namespace PellaNex
             if (ret == DialogResult.Cancel)
             {
                 // The close handler is called directly so shutdown work runs before exit.
+                // The exit counts as one from the tray, so a tray icon does not keep the program;
+                // the icon is hidden first, as the tray's Exit does, so it does not outlive it.
+                PrIsExitFromTray = true;
+                if (_systemTray != null)
+                {
+                    _systemTray.HideTrayIcon();
+                }
                 frmMain_Closed(sender, e);
                 System.Windows.Forms.Application.Exit();
             }
