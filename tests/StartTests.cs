@@ -112,6 +112,28 @@ namespace PellaNex.Tests
                 Assert.True(RunClosingTheLandingPage(main, delegate { }, new List<bool>()));
         }
 
+        // Left running in the tray on the trial's last day: after the day has passed, the tray's Open shows
+        // the landing page, and closing it ends the program as at start.
+        [Fact]
+        public void PastTheTrialTheTraysOpenEndsTheProgramOnClosingItsLandingPage()
+        {
+            GlobalEntity.PrIsTeskBarShow = true;
+            TrialStartedOn(DateTime.Now.AddDays(-30));
+            List<bool> evaluate = new List<bool>();
+            using (frmMain main = ItineraryJobsTests.Shown(new frmMain(new string[0])))
+            {
+                Assert.False(main.PrtimerTerminate.Enabled);
+                Assert.True(RunClosingTheLandingPage(main, delegate
+                {
+                    main.Close();  // to the tray
+                    GlobalEntity.PrApplicationStartDate = DateTime.Now.AddDays(-31);  // the last day has passed
+                    object tray = typeof(frmMain).GetField("_systemTray", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(main);
+                    tray.GetType().GetMethod("notifyIcon1_DoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tray, new object[] { null, EventArgs.Empty });
+                }, evaluate));
+            }
+            Assert.False(Assert.Single(evaluate));
+        }
+
         // Runs the program as its Main does (Application.Run), in the trial's registry state, and closes each
         // landing page that comes up, noting whether its Evaluate was enabled; inStep runs on the first look.
         // Returns whether the program ended by itself: after 30 s the test ends it.

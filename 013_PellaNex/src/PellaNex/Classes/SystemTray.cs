@@ -459,7 +459,12 @@ namespace PellaNex.Classes
                         else
                         {
                             frmNag nag = new frmNag(1, this._theMainForm);
-                            nag.ShowDialog();
+                            // Past the trial, closing the landing page ends the program, as at start.
+                            if (nag.ShowDialog() == DialogResult.Cancel)
+                            {
+                                miExit_Click(sender, e);
+                                return;
+                            }
                         }
                     }
                     catch
