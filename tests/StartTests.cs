@@ -134,6 +134,17 @@ namespace PellaNex.Tests
             Assert.False(Assert.Single(evaluate));
         }
 
+        // An entry count below 0 in the database does not skip the trial's check.
+        [Fact]
+        public void ANegativeEntryCountDoesNotSkipTheTrial()
+        {
+            TrialStartedOn(DateTime.Now.AddDays(-31));
+            GlobalEntity.PrNumOfEntersToApp = -1;
+            new ManagerBL().WriteConfigurationSettings();
+            using (frmMain main = new frmMain(new string[0]))
+                Assert.True(main.PrtimerTerminate.Enabled);
+        }
+
         // Runs the program as its Main does (Application.Run), in the trial's registry state, and closes each
         // landing page that comes up, noting whether its Evaluate was enabled; inStep runs on the first look.
         // Returns whether the program ended by itself: after 30 s the test ends it.

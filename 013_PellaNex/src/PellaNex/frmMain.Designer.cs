@@ -182,7 +182,7 @@ namespace PellaNex
 				// The home city is asked for on the first entry (frmMain_Paint); the trial runs from
 				// the date that first entry stamps (frmMain_Activated), so it is checked on every later one.
 				bActivateHomeLocationForm = GlobalEntity.PrNumOfEntersToApp == 0;
-				if (GlobalEntity.PrNumOfEntersToApp > 0)
+				if (GlobalEntity.PrNumOfEntersToApp != 0)
 				{
 					CheckTrialVerssionLifeTime();
 				}
