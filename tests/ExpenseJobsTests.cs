@@ -219,6 +219,9 @@ namespace PellaNex.Tests
                 Assert.False(File.Exists(Path.Combine(dir, "Lima.wme")));
                 // A duplicate may not take a name in use: the form says so and stays open for another.
                 Drive(delegate { Call(main, "miDuplicateReport_Click", null, EventArgs.Empty); }, Header("Cusco"), Header("Puno"));
+                // Either file opened again is the report already open: nothing more is asked.
+                Drive(delegate { Call(main, "OpenExpenseFileFromApplication"); }, FileName(Path.Combine(dir, "Cusco.wme")));
+                Drive(delegate { Call(main, "OpenExpenseFileFromApplication"); }, FileName(Path.Combine(dir, "Puno.wme")));
                 Assert.Equal(GlobalFunctions.GetResourceFile().GetString("strmbNameExist"), Assert.Single(boxes));
                 Drive(delegate { Call(main, "SaveExpense", true, Shown(main), true, false); }, FileName(Path.Combine(dir, "Quito.wme")));
                 Assert.Equal("Quito", main.listExpenses.SelectedItems[0].SubItems[1].Text);
@@ -247,10 +250,12 @@ namespace PellaNex.Tests
                 ExpenseSchemeEntity report = new ManagerExpenseBL().GetExpenseByPath(ExpenseGlobalFunctions.GetExpenseDocumentPath() + trip + ".wme");
                 Assert.Equal(3, report.ExpenseItem.Count);
                 Assert.Equal(report.ExpenseReport[0].Id, ((Trip)main.Trips[0]).PrExpenseReportID);
-                // Once more: the program asks, and the second report takes the next free name.
+                // Once more: the program asks, and the second report takes the next free name; its file opened
+                // again is the report already open.
                 Drive(delegate { Call(main, "GenerateExpense", true); });
-                Assert.Equal(GlobalFunctions.GetResourceFile().GetString("strExpenseReportAlreadyExists"), Assert.Single(boxes));
                 Assert.Equal(trip + "(2)", main.listExpenses.Items[1].SubItems[1].Text);
+                Drive(delegate { Call(main, "OpenExpenseFileFromApplication"); }, FileName(ExpenseGlobalFunctions.GetExpenseDocumentPath() + trip + "(2).wme"));
+                Assert.Equal(GlobalFunctions.GetResourceFile().GetString("strExpenseReportAlreadyExists"), Assert.Single(boxes));
             }
         }
 

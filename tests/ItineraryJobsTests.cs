@@ -117,7 +117,7 @@ namespace PellaNex.Tests
         }
 
         // File > Save writes the trip's file; Save As refuses the name of an open trip, then writes
-        // the copy under the name given.
+        // the copy under the name given; a second copy at once gets an id of its own.
         [Fact]
         public void SaveWritesTheFileAndSaveAsRefusesTheNameOfAnOpenTrip()
         {
@@ -135,9 +135,21 @@ namespace PellaNex.Tests
             Assert.Contains(shown, m => m.Contains("'Oslo'"));
             Assert.Equal(3, new ManagerItineraryBL().GetTripByPath(Wmi("Roma")).PrArrItems.Count);
             Assert.Contains(main.Trips.Cast<Trip>(), t => t.PrTripName == "Roma");
+
+            // Two copies of a trip with a longer name, made at once, keep ids of their own.
+            Saved("Rome in the spring 2030", "T3");
+            Answering(() => Menu("miOpen"), f => Agree(f, Wmi("Rome in the spring 2030")));
+            foreach (string copy in new[] { "Rieti", "Tivoli" })
+            {
+                Select("Rome in the spring 2030");
+                Answering(() => Menu("miSaveAs"), f => Agree(f, Wmi(copy)));
+            }
+            Assert.Equal(new[] { "Oslo", "Rieti", "Roma", "Rome", "Rome in the spring 2030", "Tivoli" },
+                new ManagerItineraryBL().GetTrips().Cast<Trip>().Select(t => t.PrTripName).OrderBy(n => n));
         }
 
-        // Edit renames the trip's file; Duplicate writes a copy beside it; Close takes it off the list.
+        // Edit renames the trip's file; Duplicate writes a copy beside it, and a second copy at once
+        // gets an id of its own; opening either file again asks nothing; Close takes a copy off the list.
         [Fact]
         public void TripIsRenamedDuplicatedAndClosed()
         {
@@ -145,14 +157,18 @@ namespace PellaNex.Tests
             Answering(() => Run("pbEditItinerary_Click", null, EventArgs.Empty), f => { Type(f, "tbItineraryName", "Roma"); Press(f, "OK"); });
             Assert.True(File.Exists(Wmi("Roma")));
             Assert.False(File.Exists(Wmi("Rome")));
+            Assert.Equal(new[] { "DialogForm" }, Answering(() => Menu("miOpen"), f => Agree(f, Wmi("Roma"))));
 
             Answering(() => Run("mitDuplicateItinerary_Click", null, EventArgs.Empty), f => Press(f, "OK"));
             Assert.Equal(2, new ManagerItineraryBL().GetTripByPath(Wmi("Copy of Roma")).PrArrItems.Count);
+            Select("Roma");
+            Answering(() => Run("mitDuplicateItinerary_Click", null, EventArgs.Empty), f => { Type(f, "tbItineraryName", "Roma 2"); Press(f, "OK"); });
+            Assert.Equal(new[] { "DialogForm" }, Answering(() => Menu("miOpen"), f => Agree(f, Wmi("Roma 2"))));
 
             Select("Copy of Roma");
             Answering(() => Menu("miClose"), f => Agree(f));
             Assert.DoesNotContain(main.Trips.Cast<Trip>(), t => t.PrTripName == "Copy of Roma");
-            Assert.Null(new ManagerItineraryBL().GetTrips().Cast<Trip>().FirstOrDefault(t => t.PrTripName == "Copy of Roma"));
+            Assert.Equal(new[] { "Oslo", "Roma", "Roma 2" }, new ManagerItineraryBL().GetTrips().Cast<Trip>().Select(t => t.PrTripName).OrderBy(n => n));
         }
 
         // New Item > each kind: its form with the lists from the database; then an item edited again.

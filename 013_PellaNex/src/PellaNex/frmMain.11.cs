@@ -598,7 +598,7 @@ namespace PellaNex
 							break;
 						}
 					}
-					filePath = fi.Directory + "\\" + NewName + ".wme";
+					filePath = fi.DirectoryName + Path.DirectorySeparatorChar + NewName + ".wme";
 					fi = new FileInfo(filePath);
 					if (fi.Exists)
 						found = true;
@@ -710,7 +710,7 @@ namespace PellaNex
 					if(di.Exists)
 					myExpensesPath = di.FullName + Path.DirectorySeparatorChar + rm.GetString("strMyExpenses");
 					
-					string wmePath = myExpensesPath + @"\" + ExpenseentityDS.ExpenseReport[0].Name + ".wme";
+					string wmePath = myExpensesPath + Path.DirectorySeparatorChar + ExpenseentityDS.ExpenseReport[0].Name + ".wme";
 
 					expensedl.CreateNewExpenseFile(ExpenseentityDS, wmePath, ExpenseentityDS.ExpenseReport[0].Id, ExpenseentityDS.ExpenseReport[0].Sync, ExpenseentityDS.ExpenseReport[0].UpdateDate);
 					

@@ -305,7 +305,7 @@ namespace PellaNex
             FileInfo fi = new FileInfo(Application.ExecutablePath);
             // TempExpense sits in the executable's folder. Reading the copy back from it gives nse
             // its own rows, so edits in the duplicate form do not touch se.
-            string tempFilePath = fi.Directory  + "\\TempExpense";
+            string tempFilePath = fi.DirectoryName + Path.DirectorySeparatorChar + "TempExpense";
             se.WriteXml(tempFilePath);
             se.ExpenseReport[0].Name = tmpName;
             se.ExpenseReport[0].Id = tmpId;
@@ -341,7 +341,7 @@ namespace PellaNex
             FileInfo SrcFileInfo = new FileInfo(prevPath);
             // The new file goes in the source report's folder and is named after the report, for
             // example "Paris.wme".
-            string newPath = SrcFileInfo.Directory + "\\" + nse.ExpenseReport[0].Name + ".wme";
+            string newPath = SrcFileInfo.DirectoryName + Path.DirectorySeparatorChar + nse.ExpenseReport[0].Name + ".wme";
 
             int retVal = seManExpense.CreateNewExpenseFile(nse, newPath, nse.ExpenseReport[0].Id, eManExpense.GetReportSync(nse), nse.ExpenseReport[0].UpdateDate);
 
@@ -829,9 +829,9 @@ namespace PellaNex
             duplicatedTrip = inCurrentItinerary.Clone();
 
             duplicatedTrip.PrTripName = rm.GetString("strCopyOf") + " " + inCurrentItinerary.PrTripName + "";
-            // The new key is derived from the name plus the current time, so duplicating the same
-            // trip twice gets different ids.
-            duplicatedTrip.PrTripId = GlobalFunctions.CalculateDatabaseKey(inCurrentItinerary.PrTripName + DateTime.Now.ToString());
+            // The new key is derived from the current time down to ticks, as an item's is, so
+            // duplicating the same trip twice gets different ids.
+            duplicatedTrip.PrTripId = GlobalFunctions.CalculateDatabaseKey(DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss:fffffff"));
             ArrayList NamesUserCannotUse = GetItineraryNamesUserCannotUse(duplicatedTrip, true);
 
             frmNewItinerary frmitn = new frmNewItinerary(NamesUserCannotUse, duplicatedTrip, true);
@@ -846,7 +846,7 @@ namespace PellaNex
 
                 // The copy is placed beside the original and named after the name chosen in the
                 // form, for example "Copy of Rome.wmi".
-                duplicatedTrip.PrTripPath= origFI.Directory + "\\" + duplicatedTrip.PrTripName + ".wmi";
+                duplicatedTrip.PrTripPath= origFI.DirectoryName + Path.DirectorySeparatorChar + duplicatedTrip.PrTripName + ".wmi";
                 ManagerItineraryBL ManBL = new ManagerItineraryBL();
                
                 // The database is updated before the trip file is written; only then is the copy

@@ -127,9 +127,9 @@ namespace PellaNex
                         // For example, C:\Trips\Paris.wmi gives "Paris". Replace removes every
                         // ".wmi" in the name, not only the extension.
                         newTrip.PrTripName = (path.Substring(path.LastIndexOfAny(new char[] { '\\', '/' }) + 1)).Replace(".wmi", "");
-                        // The new id is derived from the source trip's name plus the current time.
-                        // This keeps it distinct from the original trip, whose id stays unchanged.
-                        newTrip.PrTripId = GlobalFunctions.CalculateDatabaseKey(inCurrentItinerary.PrTripName + DateTime.Now.ToString());
+                        // The new id is derived from the current time down to ticks, as an item's is.
+                        // This keeps it distinct from the original trip and from earlier copies.
+                        newTrip.PrTripId = GlobalFunctions.CalculateDatabaseKey(DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss:fffffff"));
 
                         // after trip save as - open new added trip
                         GlobalEntity.PrLastOpenedTrip = newTrip.PrTripId;

@@ -440,7 +440,7 @@ namespace PellaNex
                             // The directory comes from the chosen path, but the file name is the
                             // new report name plus ".wme". The database is pointed at that file,
                             // and the chosen path is then deleted if it exists.
-                            sTmpPath = f.Directory + @"\" + TmpEditExpenseForm.PrExpenseReportName + ".wme";
+                            sTmpPath = f.DirectoryName + Path.DirectorySeparatorChar + TmpEditExpenseForm.PrExpenseReportName + ".wme";
                             oTmpServerExpenseDAL.UpdateExpenseInDBOnly(TmpExpenseSchemeEntity.ExpenseReport[0].Id, oTmpManagerExpenseBL.GetReportSync(TmpExpenseSchemeEntity), sTmpPath, TmpExpenseSchemeEntity.ExpenseReport[0].UpdateDate);
                             oTmpServerExpenseDAL.SaveExpense(TmpExpenseSchemeEntity);
                             FileInfo fileobj = new FileInfo(sTmpNewPath);
@@ -519,7 +519,7 @@ namespace PellaNex
                             // The renamed file stays in the same folder. The trip is written to
                             // the new path first, and only then is the old file deleted, so a
                             // failed write leaves the old file in place.
-                            sNewPath = f.Directory + @"\" + TmpItinerary.PrTripName + ".wmi";
+                            sNewPath = f.DirectoryName + Path.DirectorySeparatorChar + TmpItinerary.PrTripName + ".wmi";
                             global::Fenrofen.BussinessLogic.ManagerItineraryBL oTmpManagerItineraryBAL = new global::Fenrofen.BussinessLogic.ManagerItineraryBL();
                             if (sNewPath == "cancel")
                             {
