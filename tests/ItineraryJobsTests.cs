@@ -51,7 +51,7 @@ namespace PellaNex.Tests
         }
 
         // File > New > Itinerary: a name, a creator and a passenger from the address book; the name of
-        // a trip already open first gets the form's message.
+        // a trip already open first gets the form's message, and the form stays open.
         [Fact]
         public void NewItineraryTakesItsNameCreatorAndPassengerFromTheAddressBook()
         {
@@ -64,10 +64,14 @@ namespace PellaNex.Tests
                 {
                     Type(f, "tbItineraryName", "Rome");
                     Press(f, "OK");
-                    Type(f, "tbItineraryName", "Lisbon");
-                    Type(f, "txtCreatorName", "Grace Hopper");
-                    Find<Button>(f, "btnPassengerManegment").PerformClick();
-                    Press(f, "OK");
+                    // Once the message is answered the form is still open for another name.
+                    f.BeginInvoke(new Action(() =>
+                    {
+                        Type(f, "tbItineraryName", "Lisbon");
+                        Type(f, "txtCreatorName", "Grace Hopper");
+                        Find<Button>(f, "btnPassengerManegment").PerformClick();
+                        Press(f, "OK");
+                    }));
                 }
                 else if (f is frmPassManagment)
                 {
@@ -212,7 +216,8 @@ namespace PellaNex.Tests
             Assert.Equal("C-42", ((ItemHotel)rome.PrArrItems[3]).PrConfirmationNumber);
         }
 
-        // The item grid's context menu duplicates the item right-clicked, and deletes it after asking.
+        // The item grid's context menu duplicates the item right-clicked, and deletes it after asking;
+        // the item clicked leaves no edit box over the grid to catch the next clicks.
         [Fact]
         public void ItemIsDuplicatedAndDeletedFromTheGridsMenu()
         {
@@ -226,10 +231,13 @@ namespace PellaNex.Tests
             Assert.Equal("F1", copy.PrFlightNumber);
             Assert.NotEqual("F1", copy.PrItemId);
 
+            // A click on an item makes its cell the current one.
+            grid.CurrentCell = new DataGridCell(3, 2);
             List<string> shown = Answering(() => Run("mitItinerayItemDelete_Click", null, EventArgs.Empty), f => Press(f, "Yes"));
             Assert.Equal(GlobalFunctions.GetResourceFile().GetString("strDoYouWantToDeleteItineraryItem"), Assert.Single(shown));
             Assert.Equal(2, rome.PrArrItems.Count);
             Assert.True(rome.PrIsChanged);
+            Assert.Null(grid.GetChildAtPoint(new System.Drawing.Point(cell.X + 4, cell.Y + 4)));
         }
 
         // Tools > Manage Passengers: a passenger added, edited and another deleted in the address book;

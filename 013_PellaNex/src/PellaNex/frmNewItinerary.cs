@@ -328,7 +328,6 @@ namespace PellaNex
 			// btnOK
 			// 
 			this.btnOK.BackColor = System.Drawing.Color.FromArgb(((System.Byte)(110)), ((System.Byte)(127)), ((System.Byte)(168)));
-			this.btnOK.DialogResult = System.Windows.Forms.DialogResult.OK;
 			this.btnOK.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.World, ((System.Byte)(177)));
 			this.btnOK.ForeColor = System.Drawing.Color.White;
 			this.btnOK.Location = new System.Drawing.Point(208, 432);
@@ -584,13 +583,12 @@ namespace PellaNex
 		//handle buttons
 		private void btnOK_Click(object sender, System.EventArgs e)
 		{
-			// Each failed check sets DialogResult to None. btnOK carries DialogResult.OK, and
-			// without this the dialog would close on invalid input.
+			// A failed check shows its message and keeps the form open; passing all of them
+			// closes it with OK.
 			string tmpItineraryName = tbItineraryName.Text;
 			if(tmpItineraryName == "")
 			{
 				MessageBox.Show(rm.GetString("strmbPleaseEnterName"), rm.GetString("strWorldMateDesktopCompanion"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
-				this.DialogResult = DialogResult.None;
 				return;
 			}
 			bool tmpIsTripNameExist = false;
@@ -613,7 +611,6 @@ namespace PellaNex
 			if(tmpIsTripNameExist == true)
 			{
 				MessageBox.Show(rm.GetString("strmbNameExist"), rm.GetString("strWorldMateDesktopCompanion"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
-				this.DialogResult = DialogResult.None;
 				lbPassengers_MouseUp(null, null);
 				return;
 			}
@@ -622,7 +619,6 @@ namespace PellaNex
 			if(tmpTmpGoodString != true)
 			{
 				MessageBox.Show(rm.GetString("strmbNotLegalParameter"), rm.GetString("strWorldMateDesktopCompanion"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
-				this.DialogResult = DialogResult.None;
 				return;
 			}
 			
@@ -672,6 +668,7 @@ namespace PellaNex
                 _IsNameChanged = true;
             }
             lbPassengers_MouseUp(null, null);
+			this.DialogResult = DialogResult.OK;
 		}
 
 		

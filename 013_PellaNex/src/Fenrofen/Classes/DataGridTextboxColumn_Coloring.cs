@@ -134,6 +134,11 @@ namespace Fenrofen.Classes
                 }
             }
         }
+
+        // The cell is never edited: no edit box is shown over the grid.
+        protected override void Edit(CurrencyManager source, int rowNum, Rectangle bounds, bool readOnly, string instantText, bool cellIsVisible)
+        {
+        }
     }
 
     //************************************************************************************
