@@ -356,6 +356,44 @@ namespace PellaNex.Tests
             }
         }
 
+        // A click on a column's header sorts the grid; each row keeps its colours, which its payment type gives.
+        [Fact]
+        public void RowsKeepTheirColoursWhenTheGridIsSorted()
+        {
+            using (frmMain main = Start())
+            {
+                NewReport(main, "Oslo");
+                NewItem(main, 1, Item("50", Nothing));
+                NewItem(main, 2, Item("80", delegate(Form f) { Find<ComboBox>(f, "cmbPaymentMethod").SelectedIndex = 1; }));
+                NewItem(main, 4, Item("20", delegate(Form f) { Find<RadioButton>(f, "rbtPersonal").Checked = true; }));
+                DataGrid grid = Get<DataGrid>(main, "dgExpenseItems");
+                // Each row's category and amount with its icon cell's and text cell's colours as drawn.
+                Func<ArrayList> colours = delegate
+                {
+                    Application.DoEvents();
+                    ArrayList byRow = new ArrayList();
+                    using (Bitmap shot = new Bitmap(grid.Width, grid.Height))
+                    {
+                        grid.DrawToBitmap(shot, new Rectangle(Point.Empty, grid.Size));
+                        for (int i = 0; i < 4; i++)
+                        {
+                            Rectangle icon = grid.GetCellBounds(i, 0), text = grid.GetCellBounds(i, 2);
+                            byRow.Add(grid[i, 1] + " " + grid[i, 4] + ": " + shot.GetPixel(icon.X + 1, icon.Y + 1) + " " + shot.GetPixel(text.Right - 3, text.Y + 3));
+                        }
+                    }
+                    byRow.Sort();
+                    return byRow;
+                };
+                ArrayList before = colours();
+                Rectangle amount = grid.GetCellBounds(0, 4);
+                MouseEventArgs header = new MouseEventArgs(MouseButtons.Left, 1, amount.X + 5, amount.Y - 5, 0);
+                Call(grid, "OnMouseDown", header);
+                Call(grid, "OnMouseUp", header);
+                Assert.Equal("Other", grid[1, 1]);
+                Assert.Equal(before, colours());
+            }
+        }
+
         // The column menu of the grid's header: Description unticked is hidden now and at the next start.
         [Fact]
         public void ChosenGridColumnsAreKeptForTheNextStart()

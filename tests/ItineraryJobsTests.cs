@@ -354,13 +354,19 @@ namespace PellaNex.Tests
             Assert.Equal("Paris", Field<MmDesktopClockControl>("_mmDesktopClockControl").PrCityLabelText);
         }
 
-        // View > Travel Information: each list from the database, the companies with their websites
-        // and the airports with their weather link.
+        // View > Travel Information: each list from the database in its own columns, the companies
+        // with their websites and the airports with their weather link.
         [Fact]
         public void TravelInformationListsShowTheirLinks()
         {
             DataGrid grid = Field<DataGrid>("dgLists");
-            Func<string, DataTable> list = h => { Run(h, null, null); return (DataTable)grid.DataSource; };
+            Func<string, DataTable> list = h =>
+            {
+                Run(h, null, null);
+                DataTable shown = (DataTable)grid.DataSource;
+                Assert.Equal(shown.Rows[0].ItemArray, shown.Columns.Cast<DataColumn>().Select(c => grid[0, c.Ordinal]));
+                return shown;
+            };
             Assert.Equal("http://www.elal.com", list("AirlineListSelected").Select("Airline = 'El Al'")[0]["Website"]);
             Assert.Equal("http://www.hilton.com", list("HotelListSelected").Select("Hotel = 'Hilton'")[0]["Website"]);
             Assert.Equal("http://www.avis.com", list("CarRentalListSelected").Select("[Car Rental] = 'Avis'")[0]["Website"]);

@@ -667,10 +667,9 @@ namespace PellaNex
 				{
                     DataTable dt = (DataTable)dgLists.DataSource;
 
-					// The data source is detached while the table style is rebuilt and set again
-					// at the end, so the grid picks up the new column styles. If an exception
-					// occurs in between, the catch leaves the grid with no data.
-					dgLists.DataSource = null;
+					// The table style is replaced while the grid stays bound, so the grid takes the
+					// new column styles: every list's table has the same name, and Mono's grid,
+					// detached and bound again to a table of that name, keeps the style it had.
 					if (_currentList== ListType.AIRPORT_CODE)
 					{
                         dgLists.CaptionText = rm.GetString("strAirportInfo");

@@ -618,9 +618,9 @@ namespace PellaNex
         {
             // Day header rows get icon 5; all other rows store their icon index as text in the
             // first column.
-            if ((dtExpense.Rows[row][0].ToString()) != ((int)ExpenseItemsCategory.Day).ToString())
+            if ((dtExpense.DefaultView[row][0].ToString()) != ((int)ExpenseItemsCategory.Day).ToString())
             {
-                return Convert.ToInt32(dtExpense.Rows[row][0]);
+                return Convert.ToInt32(dtExpense.DefaultView[row][0]);
             }
             return 5;//Empty icon !
         }

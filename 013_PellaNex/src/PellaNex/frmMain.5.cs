@@ -43,9 +43,9 @@ namespace PellaNex
             // Header rows are recognised from the first cell. Every other row is coloured by its
             // "Type" column, and any type not matched below falls through to white, which is used
             // for the total row.
-            if (dtExpense.Rows[row][0].ToString() != ((int)PellaNex.General.ExpenseCellSource.Header).ToString())
+            if (dtExpense.DefaultView[row][0].ToString() != ((int)PellaNex.General.ExpenseCellSource.Header).ToString())
             {
-                int type = Convert.ToInt32(dtExpense.Rows[row]["Type"]);
+                int type = Convert.ToInt32(dtExpense.DefaultView[row]["Type"]);
                 switch (type)
                 {
                     case (int)PellaNex.General.ExpenseCellSource.Vat:
@@ -78,7 +78,7 @@ namespace PellaNex
         /// </summary>
         public bool ExpenseGridHeaderRow(int row)
         {
-            if (dtExpense.Rows[row][0].ToString() == ((int)PellaNex.General.ExpenseCellSource.Header).ToString())
+            if (dtExpense.DefaultView[row][0].ToString() == ((int)PellaNex.General.ExpenseCellSource.Header).ToString())
                 return true;
             else return false;
 

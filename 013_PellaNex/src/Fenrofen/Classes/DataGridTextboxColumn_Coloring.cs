@@ -44,7 +44,7 @@ namespace Fenrofen.Classes
 
                 try
                 {
-                    currRowValue = Convert.ToString(rowView.DataView.Table.Rows[rowNum][columnName]);
+                    currRowValue = Convert.ToString(rowView.DataView[rowNum][columnName]);
                 }
                 catch
                 {
@@ -54,7 +54,7 @@ namespace Fenrofen.Classes
                         int iCellToSearch = 5;
                         columnValue = iCellToSearch.ToString();
 
-                        currRowValue = Convert.ToString(rowView.DataView.Table.Rows[rowNum][columnName]);
+                        currRowValue = Convert.ToString(rowView.DataView[rowNum][columnName]);
                     }
                     catch { }
                 }
@@ -101,7 +101,7 @@ namespace Fenrofen.Classes
 
                 try
                 {
-                    currRowValue = Convert.ToString(rowView.DataView.Table.Rows[rowNum]["Time"]);
+                    currRowValue = Convert.ToString(rowView.DataView[rowNum]["Time"]);
                 }
                 catch { }
 
@@ -173,7 +173,7 @@ namespace Fenrofen.Classes
                     int iCellToSearch = 5;
                     columnValue = iCellToSearch.ToString();
 
-                    currRowValue = Convert.ToString(rowView.DataView.Table.Rows[rowNum][columnName]);
+                    currRowValue = Convert.ToString(rowView.DataView[rowNum][columnName]);
                 }
                 catch { }
 
@@ -203,7 +203,7 @@ namespace Fenrofen.Classes
                         }
                         else
                         {
-                            int paymentMethodType = Convert.ToInt32(rowView.DataView.Table.Rows[rowNum]["Type"]);
+                            int paymentMethodType = Convert.ToInt32(rowView.DataView[rowNum]["Type"]);
 
                             switch (paymentMethodType)
                             {
