@@ -219,6 +219,9 @@ namespace PellaNex.Tests
                 Assert.False(File.Exists(Path.Combine(dir, "Lima.wme")));
                 // A duplicate may not take a name in use: the form says so and stays open for another.
                 Drive(delegate { Call(main, "miDuplicateReport_Click", null, EventArgs.Empty); }, Header("Cusco"), Header("Puno"));
+                // Either file opened again is the report already open: nothing more is asked.
+                Drive(delegate { Call(main, "OpenExpenseFileFromApplication"); }, FileName(Path.Combine(dir, "Cusco.wme")));
+                Drive(delegate { Call(main, "OpenExpenseFileFromApplication"); }, FileName(Path.Combine(dir, "Puno.wme")));
                 Assert.Equal(GlobalFunctions.GetResourceFile().GetString("strmbNameExist"), Assert.Single(boxes));
                 Drive(delegate { Call(main, "SaveExpense", true, Shown(main), true, false); }, FileName(Path.Combine(dir, "Quito.wme")));
                 Assert.Equal("Quito", main.listExpenses.SelectedItems[0].SubItems[1].Text);
@@ -247,10 +250,12 @@ namespace PellaNex.Tests
                 ExpenseSchemeEntity report = new ManagerExpenseBL().GetExpenseByPath(ExpenseGlobalFunctions.GetExpenseDocumentPath() + trip + ".wme");
                 Assert.Equal(3, report.ExpenseItem.Count);
                 Assert.Equal(report.ExpenseReport[0].Id, ((Trip)main.Trips[0]).PrExpenseReportID);
-                // Once more: the program asks, and the second report takes the next free name.
+                // Once more: the program asks, and the second report takes the next free name; its file opened
+                // again is the report already open.
                 Drive(delegate { Call(main, "GenerateExpense", true); });
-                Assert.Equal(GlobalFunctions.GetResourceFile().GetString("strExpenseReportAlreadyExists"), Assert.Single(boxes));
                 Assert.Equal(trip + "(2)", main.listExpenses.Items[1].SubItems[1].Text);
+                Drive(delegate { Call(main, "OpenExpenseFileFromApplication"); }, FileName(ExpenseGlobalFunctions.GetExpenseDocumentPath() + trip + "(2).wme"));
+                Assert.Equal(GlobalFunctions.GetResourceFile().GetString("strExpenseReportAlreadyExists"), Assert.Single(boxes));
             }
         }
 
@@ -348,6 +353,44 @@ namespace PellaNex.Tests
                 Drive(delegate { Call(main, "dgExpenseItems_KeyDown", grid, new KeyEventArgs(Keys.Delete)); });
                 Assert.Equal(2, report.ExpenseItem.Count);
                 Assert.Equal(new string[] { "", "100", "", "", "0" }, Lines(types));
+            }
+        }
+
+        // A click on a column's header sorts the grid; each row keeps its colours, which its payment type gives.
+        [Fact]
+        public void RowsKeepTheirColoursWhenTheGridIsSorted()
+        {
+            using (frmMain main = Start())
+            {
+                NewReport(main, "Oslo");
+                NewItem(main, 1, Item("50", Nothing));
+                NewItem(main, 2, Item("80", delegate(Form f) { Find<ComboBox>(f, "cmbPaymentMethod").SelectedIndex = 1; }));
+                NewItem(main, 4, Item("20", delegate(Form f) { Find<RadioButton>(f, "rbtPersonal").Checked = true; }));
+                DataGrid grid = Get<DataGrid>(main, "dgExpenseItems");
+                // Each row's category and amount with its icon cell's and text cell's colours as drawn.
+                Func<ArrayList> colours = delegate
+                {
+                    Application.DoEvents();
+                    ArrayList byRow = new ArrayList();
+                    using (Bitmap shot = new Bitmap(grid.Width, grid.Height))
+                    {
+                        grid.DrawToBitmap(shot, new Rectangle(Point.Empty, grid.Size));
+                        for (int i = 0; i < 4; i++)
+                        {
+                            Rectangle icon = grid.GetCellBounds(i, 0), text = grid.GetCellBounds(i, 2);
+                            byRow.Add(grid[i, 1] + " " + grid[i, 4] + ": " + shot.GetPixel(icon.X + 1, icon.Y + 1) + " " + shot.GetPixel(text.Right - 3, text.Y + 3));
+                        }
+                    }
+                    byRow.Sort();
+                    return byRow;
+                };
+                ArrayList before = colours();
+                Rectangle amount = grid.GetCellBounds(0, 4);
+                MouseEventArgs header = new MouseEventArgs(MouseButtons.Left, 1, amount.X + 5, amount.Y - 5, 0);
+                Call(grid, "OnMouseDown", header);
+                Call(grid, "OnMouseUp", header);
+                Assert.Equal("Other", grid[1, 1]);
+                Assert.Equal(before, colours());
             }
         }
 

@@ -51,7 +51,7 @@ namespace PellaNex.Tests
         }
 
         // File > New > Itinerary: a name, a creator and a passenger from the address book; the name of
-        // a trip already open first gets the form's message.
+        // a trip already open first gets the form's message, and the form stays open.
         [Fact]
         public void NewItineraryTakesItsNameCreatorAndPassengerFromTheAddressBook()
         {
@@ -64,10 +64,14 @@ namespace PellaNex.Tests
                 {
                     Type(f, "tbItineraryName", "Rome");
                     Press(f, "OK");
-                    Type(f, "tbItineraryName", "Lisbon");
-                    Type(f, "txtCreatorName", "Grace Hopper");
-                    Find<Button>(f, "btnPassengerManegment").PerformClick();
-                    Press(f, "OK");
+                    // Once the message is answered the form is still open for another name.
+                    f.BeginInvoke(new Action(() =>
+                    {
+                        Type(f, "tbItineraryName", "Lisbon");
+                        Type(f, "txtCreatorName", "Grace Hopper");
+                        Find<Button>(f, "btnPassengerManegment").PerformClick();
+                        Press(f, "OK");
+                    }));
                 }
                 else if (f is frmPassManagment)
                 {
@@ -123,7 +127,7 @@ namespace PellaNex.Tests
         }
 
         // File > Save writes the trip's file; Save As refuses the name of an open trip, then writes
-        // the copy under the name given.
+        // the copy under the name given; a second copy at once gets an id of its own.
         [Fact]
         public void SaveWritesTheFileAndSaveAsRefusesTheNameOfAnOpenTrip()
         {
@@ -141,10 +145,22 @@ namespace PellaNex.Tests
             Assert.Contains(shown, m => m.Contains("'Oslo'"));
             Assert.Equal(3, new ManagerItineraryBL().GetTripByPath(Wmi("Roma")).PrArrItems.Count);
             Assert.Contains(main.Trips.Cast<Trip>(), t => t.PrTripName == "Roma");
+
+            // Two copies of a trip with a longer name, made at once, keep ids of their own.
+            Saved("Rome in the spring 2030", "T3");
+            Answering(() => Menu("miOpen"), f => Agree(f, Wmi("Rome in the spring 2030")));
+            foreach (string copy in new[] { "Rieti", "Tivoli" })
+            {
+                Select("Rome in the spring 2030");
+                Answering(() => Menu("miSaveAs"), f => Agree(f, Wmi(copy)));
+            }
+            Assert.Equal(new[] { "Oslo", "Rieti", "Roma", "Rome", "Rome in the spring 2030", "Tivoli" },
+                new ManagerItineraryBL().GetTrips().Cast<Trip>().Select(t => t.PrTripName).OrderBy(n => n));
         }
 
         // Edit renames the trip's file (its window's header tall enough for its text); Duplicate
-        // writes a copy beside it; Close takes it off the list.
+        // writes a copy beside it, and a second copy at once gets an id of its own; opening either
+        // file again asks nothing; Close takes a copy off the list.
         [Fact]
         public void TripIsRenamedDuplicatedAndClosed()
         {
@@ -159,14 +175,18 @@ namespace PellaNex.Tests
             Assert.True(headerFits);
             Assert.True(File.Exists(Wmi("Roma")));
             Assert.False(File.Exists(Wmi("Rome")));
+            Assert.Equal(new[] { "DialogForm" }, Answering(() => Menu("miOpen"), f => Agree(f, Wmi("Roma"))));
 
             Answering(() => Run("mitDuplicateItinerary_Click", null, EventArgs.Empty), f => Press(f, "OK"));
             Assert.Equal(2, new ManagerItineraryBL().GetTripByPath(Wmi("Copy of Roma")).PrArrItems.Count);
+            Select("Roma");
+            Answering(() => Run("mitDuplicateItinerary_Click", null, EventArgs.Empty), f => { Type(f, "tbItineraryName", "Roma 2"); Press(f, "OK"); });
+            Assert.Equal(new[] { "DialogForm" }, Answering(() => Menu("miOpen"), f => Agree(f, Wmi("Roma 2"))));
 
             Select("Copy of Roma");
             Answering(() => Menu("miClose"), f => Agree(f));
             Assert.DoesNotContain(main.Trips.Cast<Trip>(), t => t.PrTripName == "Copy of Roma");
-            Assert.Null(new ManagerItineraryBL().GetTrips().Cast<Trip>().FirstOrDefault(t => t.PrTripName == "Copy of Roma"));
+            Assert.Equal(new[] { "Oslo", "Roma", "Roma 2" }, new ManagerItineraryBL().GetTrips().Cast<Trip>().Select(t => t.PrTripName).OrderBy(n => n));
         }
 
         // New Item > each kind: its form with the lists from the database; then an item edited again.
@@ -210,7 +230,8 @@ namespace PellaNex.Tests
             Assert.Equal("C-42", ((ItemHotel)rome.PrArrItems[3]).PrConfirmationNumber);
         }
 
-        // The item grid's context menu duplicates the item right-clicked, and deletes it after asking.
+        // The item grid's context menu duplicates the item right-clicked, and deletes it after asking;
+        // the item clicked leaves no edit box over the grid to catch the next clicks.
         [Fact]
         public void ItemIsDuplicatedAndDeletedFromTheGridsMenu()
         {
@@ -224,10 +245,13 @@ namespace PellaNex.Tests
             Assert.Equal("F1", copy.PrFlightNumber);
             Assert.NotEqual("F1", copy.PrItemId);
 
+            // A click on an item makes its cell the current one.
+            grid.CurrentCell = new DataGridCell(3, 2);
             List<string> shown = Answering(() => Run("mitItinerayItemDelete_Click", null, EventArgs.Empty), f => Press(f, "Yes"));
             Assert.Equal(GlobalFunctions.GetResourceFile().GetString("strDoYouWantToDeleteItineraryItem"), Assert.Single(shown));
             Assert.Equal(2, rome.PrArrItems.Count);
             Assert.True(rome.PrIsChanged);
+            Assert.Null(grid.GetChildAtPoint(new System.Drawing.Point(cell.X + 4, cell.Y + 4)));
         }
 
         // Tools > Manage Passengers: a passenger added, edited and another deleted in the address book;
@@ -346,13 +370,19 @@ namespace PellaNex.Tests
             Assert.Equal("Paris", Field<MmDesktopClockControl>("_mmDesktopClockControl").PrCityLabelText);
         }
 
-        // View > Travel Information: each list from the database, the companies with their websites
-        // and the airports with their weather link.
+        // View > Travel Information: each list from the database in its own columns, the companies
+        // with their websites and the airports with their weather link.
         [Fact]
         public void TravelInformationListsShowTheirLinks()
         {
             DataGrid grid = Field<DataGrid>("dgLists");
-            Func<string, DataTable> list = h => { Run(h, null, null); return (DataTable)grid.DataSource; };
+            Func<string, DataTable> list = h =>
+            {
+                Run(h, null, null);
+                DataTable shown = (DataTable)grid.DataSource;
+                Assert.Equal(shown.Rows[0].ItemArray, shown.Columns.Cast<DataColumn>().Select(c => grid[0, c.Ordinal]));
+                return shown;
+            };
             Assert.Equal("http://www.elal.com", list("AirlineListSelected").Select("Airline = 'El Al'")[0]["Website"]);
             Assert.Equal("http://www.hilton.com", list("HotelListSelected").Select("Hotel = 'Hilton'")[0]["Website"]);
             Assert.Equal("http://www.avis.com", list("CarRentalListSelected").Select("[Car Rental] = 'Avis'")[0]["Website"]);
