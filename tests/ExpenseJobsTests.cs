@@ -223,13 +223,16 @@ namespace PellaNex.Tests
                 Drive(delegate { Call(main, "OpenExpenseFileFromApplication"); }, FileName(Path.Combine(dir, "Cusco.wme")));
                 Drive(delegate { Call(main, "OpenExpenseFileFromApplication"); }, FileName(Path.Combine(dir, "Puno.wme")));
                 Assert.Equal(GlobalFunctions.GetResourceFile().GetString("strmbNameExist"), Assert.Single(boxes));
-                Drive(delegate { Call(main, "SaveExpense", true, Shown(main), true, false); }, FileName(Path.Combine(dir, "Quito.wme")));
-                Assert.Equal("Quito", main.listExpenses.SelectedItems[0].SubItems[1].Text);
+                // Saved as a name of over 20 characters: the file takes the first 20, and opened again asks nothing.
+                Drive(delegate { Call(main, "SaveExpense", true, Shown(main), true, false); }, FileName(Path.Combine(dir, "QuitoGuayaquilCuenca2030.wme")));
+                Assert.Equal("QuitoGuayaquilCuenca", main.listExpenses.SelectedItems[0].SubItems[1].Text);
+                Drive(delegate { Call(main, "OpenExpenseFileFromApplication"); }, FileName(Path.Combine(dir, "QuitoGuayaquilCuenca.wme")));
+                Assert.Single(boxes);
                 Call(main, "CloseExpense", Shown(main), false);
                 ArrayList names = new ArrayList();
                 foreach (ListViewItem item in main.listExpenses.Items) names.Add(item.SubItems[1].Text);
                 Assert.Equal(new object[] { "Cusco", "Puno" }, names.ToArray());
-                Assert.True(File.Exists(Path.Combine(dir, "Quito.wme")));
+                Assert.True(File.Exists(Path.Combine(dir, "QuitoGuayaquilCuenca.wme")));
                 // Removed (with the new trip it belonged to): its row and its file go.
                 Call(main, "RemoveExpense", ((ExpenseSchemeEntity)main.Expenses[1]).ExpenseReport[0].Id);
                 Assert.Single(main.Expenses);

@@ -454,7 +454,7 @@ namespace PellaNex
                             {
                                 fileNameOnly = fileNameOnly.Substring(0, 20);
                                 FileInfo fi1 = new FileInfo(path);
-                                path = fi1.Directory + @"\" + fileNameOnly + ".wme";
+                                path = fi1.DirectoryName + Path.DirectorySeparatorChar + fileNameOnly + ".wme";
                             }
                         }
                     }
