@@ -102,6 +102,22 @@ namespace PellaNex.Tests
             Assert.False(Assert.Single(evaluate));
         }
 
+        // The landing page's Buy Now and More Info hand their pages to the shell, which opens nothing here; the page
+        // stays up.
+        [Fact]
+        public void TheLandingPagesLinksLeaveItUp()
+        {
+            TrialStartedOn(DateTime.Now.AddDays(-31));
+            using (frmMain main = new frmMain(new string[0]))
+            using (frmNag nag = new frmNag(1, main))
+            {
+                nag.Show();
+                foreach (string link in new[] { "linkBuyNow_LinkClicked", "linkMoreInfo_LinkClicked" })
+                    typeof(frmNag).GetMethod(link, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(nag, new object[] { null, null });
+                Assert.True(nag.Visible);
+            }
+        }
+
         // With the tray icon on, that close ends the program too: the window does not go to the tray.
         [Fact]
         public void PastTheTrialClosingTheLandingPageEndsTheProgramWithTheTrayIconOn()

@@ -882,7 +882,12 @@ namespace PellaNex
                 string Url = URL.urlTWCWeather;
                 Url+=mCurrentWeatherCityCode ;
                 Url+=URL.urlTWCWeatherPostfix;
-                Process.Start(Url);
+                try
+                {
+                    Process.Start(Url);
+                }
+                catch
+                {}
             }
         }
 

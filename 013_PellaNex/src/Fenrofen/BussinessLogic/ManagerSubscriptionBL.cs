@@ -457,7 +457,14 @@ namespace Fenrofen.BussinessLogic{
                     break;
                 default:
                     string purchaseUrl = URL.urlPurchase;
-                    System.Diagnostics.Process.Start(purchaseUrl);
+                    try
+                    {
+                        System.Diagnostics.Process.Start(purchaseUrl);
+                    }
+                    catch
+                    {
+                        //do nothing..
+                    }
                     break;
             }
         }
@@ -465,13 +472,27 @@ namespace Fenrofen.BussinessLogic{
         public static void MoreInfo()
         {
             string moreInfoUrl = URL.urlMoreInfo;
-            System.Diagnostics.Process.Start(moreInfoUrl);
+            try
+            {
+                System.Diagnostics.Process.Start(moreInfoUrl);
+            }
+            catch
+            {
+                //do nothing..
+            }
         }
 
         public static void Renew()
         {
             string renewUrl = URL.urlRenew;
-            System.Diagnostics.Process.Start(renewUrl);
+            try
+            {
+                System.Diagnostics.Process.Start(renewUrl);
+            }
+            catch
+            {
+                //do nothing..
+            }
 
         }
 

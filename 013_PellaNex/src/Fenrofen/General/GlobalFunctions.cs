@@ -175,7 +175,14 @@ namespace Fenrofen.General
         {
             ResourceManager rm = GlobalFunctions.GetResourceFile();
             string parameters = @"mailto:&bcc=" + rm.GetString("strSupportEmail");
-            System.Diagnostics.Process.Start(parameters);
+            try
+            {
+                System.Diagnostics.Process.Start(parameters);
+            }
+            catch
+            {
+                //do nothing..
+            }
         }
         /// <summary>
         /// These fields hand the message to the worker thread. They are written before the thread
