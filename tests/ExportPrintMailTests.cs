@@ -112,14 +112,46 @@ namespace PellaNex.Tests
             }
         }
 
+        // Export through each plug-in: the file goes where the save dialog points (opening it then is the shell's, which
+        // opens nothing here), and the program goes on.
         [Fact]
-        public void TheItineraryHtmlHoldsTheFlightAndTheHotel()
+        public void ExportThroughEachPlugInWritesTheChosenFile()
         {
-            string html = null, shown = null;
-            WithForms(() => html = new PellaNex.Classes.ItineraryPrinter(TripWithFlightAndHotel("ann@x.example")).ItineraryToHtml(),
+            ExpenseSchemeEntity report = Report();
+            for (int i = 0; i < 2; i++)
+            {
+                string file = Path.Combine(dir, "report" + i + ".xls");
+                using (var form = new frmExpenseExportReport(report.GetXml(), frmExpenseExportReport.FormatTypes.ISEXPORTABLE, ExpenseGlobalFunctions.GetAllDatesListSorted(report)))
+                    ItineraryJobsTests.Answering(() => form.ShowDialog(), f =>
+                    {
+                        if (f != form) ItineraryJobsTests.Agree(f, file);
+                        else
+                        {
+                            ((ListView)form.Controls.Find("listFormats", true)[0]).Items[i].Selected = true;
+                            ItineraryJobsTests.Press(form, "OK");
+                        }
+                    });
+                var doc = new System.Xml.XmlDocument();
+                doc.Load(file);
+                Assert.Contains("Paid by employee100", doc.DocumentElement.InnerText);
+            }
+        }
+
+        // File > Print writes the itinerary to a temporary .html and hands it to the shell, which opens nothing here.
+        [Fact]
+        public void PrintWritesTheItineraryHtmlWithTheFlightAndTheHotel()
+        {
+            string shown = null;
+            Trip trip = TripWithFlightAndHotel("ann@x.example");
+            trip.PrTripName = Path.GetFileName(dir);
+            DateTime start = DateTime.Now.AddSeconds(-1);
+            WithForms(() => new PellaNex.Classes.ItineraryPrinter(trip).PrintItinerary(),
                 box => { shown = (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box); box.Close(); });
             Assert.Null(shown);
-            Assert.Contains("Rome", html);
+            string page = Directory.GetFiles(Path.GetTempPath(), "*.html").Single(f => File.GetLastWriteTime(f) >= start && File.ReadAllText(f).Contains(trip.PrTripName));
+            string html = File.ReadAllText(page);
+            File.Delete(page);
+            File.Delete(Path.ChangeExtension(page, null));
             Assert.Contains("Ann Lee", html);
             Assert.Contains("AZ 611", html);
             Assert.Contains("Fiumicino", html);

@@ -412,6 +412,14 @@ namespace PellaNex.Tests
             Assert.Equal(new[] { "frmAbout" }, Answering(() => Menu("miAboutWorldMateDesktop"), f => f.Close()));
         }
 
+        // Help > Contents hands the manual's address to the shell, which opens nothing here (Mono); the window stays.
+        [Fact]
+        public void HelpContentsLeavesTheWindowOpen()
+        {
+            Assert.Empty(Answering(() => Menu("miContents"), f => f.Close()));
+            Assert.True(main.Visible);
+        }
+
         static ItemFlight Flight(string inId, DateTime inAt)
         {
             ItemFlight flight = new ItemFlight();
@@ -454,7 +462,7 @@ namespace PellaNex.Tests
 
         // Runs inAct while the windows it opens are answered: each window shown goes once to inAnswer.
         // Returns what was shown: a message box by its text, another window by its class.
-        static List<string> Answering(Action inAct, Action<Form> inAnswer)
+        internal static List<string> Answering(Action inAct, Action<Form> inAnswer)
         {
             // A quit an earlier test left on this thread (Application.Exit) is taken off first.
             Application.DoEvents();
@@ -506,7 +514,7 @@ namespace PellaNex.Tests
         }
 
         // Presses the button showing inText (a message box's Yes, a dialog's OK).
-        static void Press(Form inForm, string inText)
+        internal static void Press(Form inForm, string inText)
         {
             AllButtons(inForm).First(b => b.Text.Replace("&", "") == inText).PerformClick();
         }
@@ -521,7 +529,7 @@ namespace PellaNex.Tests
         }
 
         // A message box gets Yes (or OK); a file dialog gets inPath and its Save/Open button.
-        static void Agree(Form inForm, string inPath = null)
+        internal static void Agree(Form inForm, string inPath = null)
         {
             if (inForm.GetType().Name == "DialogForm")
             {

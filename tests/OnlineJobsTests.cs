@@ -127,7 +127,9 @@ namespace PellaNex.Tests
             Assert.Equal(factor, ExpenseGlobalFunctions.GetCurrenciesRelation("USD", "GBP", GlobalFunctions.GetCurrenciesHashTable()), 5);
         }
 
-        // Check for Updates: the installed version is the Installer key's WMDC value, which the installer writes.
+        // Check for Updates: the installed version is the Installer key's WMDC value, which the installer writes. Its
+        // dialog's Learn More hands the page to the shell on a thread of its own (it opens nothing here), and the dialog
+        // comes back until Later.
         [Fact]
         public void TheUpdateCheckOffersTheNewerVersion()
         {
@@ -140,12 +142,18 @@ namespace PellaNex.Tests
                 double installed = bl.GetCurrentVersion(bl.GetVersionFromRegistry("WMDC"));
                 Assert.Equal(3.1, installed);
                 Assert.True(bl.GetNewVersionFromXML(bl.GetUpdateXMLFromSAM(), "WMDC") > installed);
+                ItineraryJobsTests.Answering(() => GlobalFunctions.CheckForUpdates(null), f =>
+                {
+                    f.VisibleChanged += delegate { if (f.Visible) f.BeginInvoke(new Action(() => ItineraryJobsTests.Press(f, "Later"))); };
+                    ItineraryJobsTests.Press(f, "Learn More");
+                });
                 StopServer();
                 Assert.Null(bl.GetUpdateXMLFromSAM());
             }
             finally
             {
                 key.DeleteValue("WMDC", false);
+                key.DeleteValue("WMDCRemindMeLaterLastDate", false);
                 if (key.ValueCount == 0) Registry.CurrentUser.DeleteSubKey(installer, false);
             }
         }

@@ -91,7 +91,14 @@ namespace ClassicFormat
 
 		private void OpenExcelFile()
 		{
-			System.Diagnostics.Process.Start(this.PathLocation);
+			try
+			{
+				System.Diagnostics.Process.Start(this.PathLocation);
+			}
+			catch
+			{
+				//do nothing..
+			}
 		}
 
 		public bool ActivateEngine(string inExpenseReportXml, ArrayList ValuesFromMainApp)

@@ -99,7 +99,14 @@ namespace ExcelFormat
         /// </summary>
         private void OpenExcelFile()
         {
-            System.Diagnostics.Process.Start(PathLocation);
+            try
+            {
+                System.Diagnostics.Process.Start(PathLocation);
+            }
+            catch
+            {
+                //do nothing..
+            }
         }
 
 

@@ -777,7 +777,14 @@ namespace PellaNex {
 		/// </summary>
 		private void Contents()
 		{
-			System.Diagnostics.Process.Start(URL.urlMenuManual);
+			try
+			{
+				System.Diagnostics.Process.Start(URL.urlMenuManual);
+			}
+			catch
+			{
+				//do nothing..
+			}
 		}
 		/// <summary>
 		/// //handle About WorldMate Desktop menu item

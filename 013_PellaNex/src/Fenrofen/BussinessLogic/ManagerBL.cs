@@ -1411,7 +1411,14 @@ namespace Fenrofen.BussinessLogic
 		{
 			if (url.Length > 0)
 			{
-				Process proc= Process.Start(url);
+				try
+				{
+					Process proc= Process.Start(url);
+				}
+				catch
+				{
+					//do nothing..
+				}
 			}
 		}
 	

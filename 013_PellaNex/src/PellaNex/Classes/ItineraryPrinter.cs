@@ -578,9 +578,16 @@ namespace PellaNex.Classes
             ProcessStartInfo info = new ProcessStartInfo(tempFile);
             info.Verb = "Print";
             info.UseShellExecute = true;
-            // Shell execute is needed for a verb to apply; it fails if no program registers
-            // "Print" for .html files.
-            Process.Start(info);
+            // Shell execute is needed for a verb to apply; where no program registers "Print"
+            // for .html files (and under Mono) nothing opens and the page stays in the temp file.
+            try
+            {
+                Process.Start(info);
+            }
+            catch
+            {
+                //do nothing..
+            }
         
         }
 
