@@ -216,6 +216,17 @@ namespace PellaNex.Tests
             Assert.True(rome.PrIsChanged);
         }
 
+        // A click in the item grid of a new trip, which has no items yet, gives the grid the focus.
+        [Fact]
+        public void AClickInTheGridOfATripWithNoItemsFocusesIt()
+        {
+            Answering(() => Menu("miTrip"), f => { Type(f, "tbItineraryName", "Lisbon"); Press(f, "OK"); });
+            main.listTrips.Focus();
+            DataGrid grid = Field<DataGrid>("dgItineraryItems");
+            Run("dgItineraryItems_Click", grid, EventArgs.Empty);
+            Assert.True(grid.Focused);
+        }
+
         // Tools > Manage Passengers: a passenger added, edited and another deleted in the address book;
         // the one assigned is attached to the trip.
         [Fact]

@@ -603,6 +603,9 @@ namespace PellaNex
 
             dgItineraryItems.TableStyles.Clear();
             dgItineraryItems.TableStyles.Add(dataGridTableStyle);
+            // The grid adds no rows. Under Mono a grid that allows one starts editing it when an
+            // empty trip's grid gets the focus, and fails.
+            dtItinerary.DefaultView.AllowNew = false;
             dgItineraryItems.DataSource = dtItinerary;
         }
         public int MyGetImageIndexForRow(int row)//Icon
