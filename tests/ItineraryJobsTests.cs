@@ -35,7 +35,7 @@ namespace PellaNex.Tests
         }
 
         // Shown as the program shows it, less the weather and update check the service would answer.
-        static frmMain Shown(frmMain inMain)
+        internal static frmMain Shown(frmMain inMain)
         {
             inMain.Show();
             Application.DoEvents();

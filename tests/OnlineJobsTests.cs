@@ -67,18 +67,28 @@ namespace PellaNex.Tests
             server.WaitForExit();
         }
 
-        // Update (frmMain.UpdateWeather): a forecast of five days for each panel's city, in the panels' order,
-        // shown in °F and, with the scale switched, in °C; with the service stopped the panels keep theirs.
+        // Update (frmMain.UpdateWeather, which the Update button runs on a thread of its own; here with the check a
+        // debugger turns on, so a control set from that thread throws): a forecast of five days for each panel's city,
+        // in the panels' order, shown in °F and, with the scale switched, in °C; with the service stopped the panels
+        // keep theirs.
         [Fact]
         public void UpdateFillsTheFivePanelsWithForecastsForTheirCitiesInOrder()
         {
-            using (frmMain main = new frmMain(new string[0]))
+            new ManagerBL().WriteConfigurationSettings();
+            using (frmMain main = ItineraryJobsTests.Shown(new frmMain(new string[0])))
             {
                 string[] codes = new string[5], fahrenheit = new string[5];
                 for (int i = 0; i < 5; i++) codes[i] = main.GetWeatherByIndex(i).PrCityCode;
                 UseProxy();
                 GlobalEntity.PrTemperatureScale = "f";
-                main.UpdateWeather();
+                Control stamp = (Control)typeof(frmMain).GetField("lblLastUpdatedTime", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(main);
+                Control.CheckForIllegalCrossThreadCalls = true;
+                try
+                {
+                    main.pbUpdate_Click(null, EventArgs.Empty);
+                    for (int i = 0; i < 500 && stamp.Text == ""; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
+                }
+                finally { Control.CheckForIllegalCrossThreadCalls = GlobalFunctions.PrIsManualUpdate = false; }
                 for (int i = 0; i < 5; i++)
                 {
                     Weather w = main.GetWeatherByIndex(i);

@@ -675,6 +675,26 @@ namespace PellaNex
         }//DisableWeatherControls		
 
         //*************************************************
+        // Update runs on a thread of its own: the controls are set from the window's thread, without
+        // waiting for it (disposing the window waits for the update's lock on the form), and are left
+        // as they are once the window is gone.
+        private void SetFromWindowThread(MethodInvoker inSet)
+        {
+            if (!InvokeRequired)
+            {
+                inSet();
+                return;
+            }
+            try
+            {
+                BeginInvoke(inSet);
+            }
+            catch
+            {
+            }
+        }//SetFromWindowThread
+
+        //*************************************************
         //done
         public void UpdateWeather()
         {
@@ -702,17 +722,17 @@ namespace PellaNex
 
                 global::Fenrofen.BussinessLogic.ManagerBL ManagerBL = new global::Fenrofen.BussinessLogic.ManagerBL();
 
-                DisableWeatherControls();
+                SetFromWindowThread(DisableWeatherControls);
 
                 ManagerBL.GetWeatherInfoFromSAM(this.Weathers, this);
 
                 //update cur city code
                 mCurrentWeatherCityCode = ((global::Fenrofen.BussinessEntity.Weather)Weathers[0]).PrCityCode;
 
-                UpdateCityControls();
+                SetFromWindowThread(UpdateCityControls);
 
                 ctWeatherperCity temp = GetWeatherControlByIndex(PrLastIndexHandled);
-                CityControlEnterFocus(temp);
+                SetFromWindowThread(delegate { CityControlEnterFocus(temp); });
 
             }
             catch
@@ -723,14 +743,14 @@ namespace PellaNex
             // failed, because the catch above swallows the error. lblLastUpdatedTime becoming
             // non-empty is what the tab switching checks before it turns the weather focus events
             // off.
-            EnableWeatherControls();
+            SetFromWindowThread(EnableWeatherControls);
 
-            lblLastUpdatedTime.Text = System.DateTime.Now.ToShortDateString() + " " + System.DateTime.Now.ToString(GlobalFunctions.gHoursFormat);
+            SetFromWindowThread(delegate { lblLastUpdatedTime.Text = System.DateTime.Now.ToShortDateString() + " " + System.DateTime.Now.ToString(GlobalFunctions.gHoursFormat); });
 
             if (_CurrentTab == eTabsItems.GLOBAL_WEATHER)
             {
                 //update status bar
-                UpdateStatusBarPanel(frmMain.eTabsItems.GLOBAL_WEATHER);
+                SetFromWindowThread(delegate { UpdateStatusBarPanel(frmMain.eTabsItems.GLOBAL_WEATHER); });
             }
 
 
