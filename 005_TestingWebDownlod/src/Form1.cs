@@ -201,7 +201,8 @@ namespace TestingWebDownlod
 			try
 			{
 				_length=_webResponse.ContentLength;
-				progressBar1.Maximum = (int)_length;
+				// This runs on the download thread; the controls are set from the window's thread.
+				Invoke(new MethodInvoker(delegate { progressBar1.Maximum = (int)_length; }));
 				
 				FileStream _localInstallationFile;
 				FileInfo _fi = new FileInfo(_InstallationFileName);
@@ -222,8 +223,7 @@ namespace TestingWebDownlod
 				
 				while (_intBytesRead > 0)
 				{
-					progressBar1.PerformStep();
-					lblHeader.Refresh();
+					Invoke(new MethodInvoker(delegate { progressBar1.PerformStep(); lblHeader.Refresh(); }));
 
 					_byteBuffer = new byte[256];
 					_intBytesRead = _httpResponseStream.Read(_byteBuffer,0,256);
@@ -237,15 +237,14 @@ namespace TestingWebDownlod
 					string totalbytes = _length.ToString("N", numberFormatInfo);
 					index = totalbytes.IndexOf(".",0);
 					totalbytes = totalbytes.Substring(0,index);
-					lblProgress.Text = "Downloaded " + currentbytes + " bytes out of " + totalbytes;
-					lblProgress.Refresh();
+					Invoke(new MethodInvoker(delegate { lblProgress.Text = "Downloaded " + currentbytes + " bytes out of " + totalbytes; lblProgress.Refresh(); }));
 
 				}
 				_webResponse.Close();
 				_localInstallationFile.Close();
 				Thread.Sleep(2);
 				Process.Start(_ExeFileName);
-				this.Close();
+				Invoke(new MethodInvoker(Close));
 			}
 			catch (Exception ex)
 			{
