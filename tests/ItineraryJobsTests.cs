@@ -254,6 +254,17 @@ namespace PellaNex.Tests
             Assert.Null(grid.GetChildAtPoint(new System.Drawing.Point(cell.X + 4, cell.Y + 4)));
         }
 
+        // A click in the item grid of a new trip, which has no items yet, gives the grid the focus.
+        [Fact]
+        public void AClickInTheGridOfATripWithNoItemsFocusesIt()
+        {
+            Answering(() => Menu("miTrip"), f => { Type(f, "tbItineraryName", "Lisbon"); Press(f, "OK"); });
+            main.listTrips.Focus();
+            DataGrid grid = Field<DataGrid>("dgItineraryItems");
+            Run("dgItineraryItems_Click", grid, EventArgs.Empty);
+            Assert.True(grid.Focused);
+        }
+
         // Tools > Manage Passengers: a passenger added, edited and another deleted in the address book;
         // the one assigned is attached to the trip.
         [Fact]
@@ -460,6 +471,14 @@ namespace PellaNex.Tests
             Assert.Equal("Version 3.1.0.0", version);
         }
 
+        // Help > Contents hands the manual's address to the shell, which opens nothing here (Mono); the window stays.
+        [Fact]
+        public void HelpContentsLeavesTheWindowOpen()
+        {
+            Assert.Empty(Answering(() => Menu("miContents"), f => f.Close()));
+            Assert.True(main.Visible);
+        }
+
         static ItemFlight Flight(string inId, DateTime inAt)
         {
             ItemFlight flight = new ItemFlight();
@@ -502,7 +521,7 @@ namespace PellaNex.Tests
 
         // Runs inAct while the windows it opens are answered: each window shown goes once to inAnswer.
         // Returns what was shown: a message box by its text, another window by its class.
-        static List<string> Answering(Action inAct, Action<Form> inAnswer)
+        internal static List<string> Answering(Action inAct, Action<Form> inAnswer)
         {
             // A quit an earlier test left on this thread (Application.Exit) is taken off first.
             Application.DoEvents();
@@ -554,7 +573,7 @@ namespace PellaNex.Tests
         }
 
         // Presses the button showing inText (a message box's Yes, a dialog's OK).
-        static void Press(Form inForm, string inText)
+        internal static void Press(Form inForm, string inText)
         {
             AllButtons(inForm).First(b => b.Text.Replace("&", "") == inText).PerformClick();
         }
@@ -569,7 +588,7 @@ namespace PellaNex.Tests
         }
 
         // A message box gets Yes (or OK); a file dialog gets inPath and its Save/Open button.
-        static void Agree(Form inForm, string inPath = null)
+        internal static void Agree(Form inForm, string inPath = null)
         {
             if (inForm.GetType().Name == "DialogForm")
             {

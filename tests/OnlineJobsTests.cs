@@ -67,13 +67,15 @@ namespace PellaNex.Tests
             server.WaitForExit();
         }
 
-        // Update (frmMain.UpdateWeather): a forecast of five days for each panel's city, in the panels' order,
-        // shown in °F and, with the scale switched, in °C; with the service stopped the panels keep theirs, and
-        // with the proxy pointing nowhere the last-update time stays unset.
+        // Update (frmMain.UpdateWeather, which the Update button runs on a thread of its own; here with the check a
+        // debugger turns on, so a control set from that thread throws): a forecast of five days for each panel's city,
+        // in the panels' order, shown in °F and, with the scale switched, in °C; with the service stopped the panels
+        // keep theirs, and with the proxy pointing nowhere the last-update time stays unset.
         [Fact]
         public void UpdateFillsTheFivePanelsWithForecastsForTheirCitiesInOrder()
         {
-            using (frmMain main = new frmMain(new string[0]))
+            new ManagerBL().WriteConfigurationSettings();
+            using (frmMain main = ItineraryJobsTests.Shown(new frmMain(new string[0])))
             {
                 string[] codes = new string[5], fahrenheit = new string[5];
                 for (int i = 0; i < 5; i++) codes[i] = main.GetWeatherByIndex(i).PrCityCode;
@@ -84,7 +86,13 @@ namespace PellaNex.Tests
                 Assert.Equal("", updated.Text);
                 UseProxy();
                 GlobalEntity.PrTemperatureScale = "f";
-                main.UpdateWeather();
+                Control.CheckForIllegalCrossThreadCalls = true;
+                try
+                {
+                    main.pbUpdate_Click(null, EventArgs.Empty);
+                    for (int i = 0; i < 500 && updated.Text == ""; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
+                }
+                finally { Control.CheckForIllegalCrossThreadCalls = GlobalFunctions.PrIsManualUpdate = false; }
                 for (int i = 0; i < 5; i++)
                 {
                     Weather w = main.GetWeatherByIndex(i);
@@ -136,7 +144,9 @@ namespace PellaNex.Tests
             Assert.Equal(factor, ExpenseGlobalFunctions.GetCurrenciesRelation("USD", "GBP", GlobalFunctions.GetCurrenciesHashTable()), 5);
         }
 
-        // Check for Updates: the installed version is the Installer key's WMDC value, which the installer writes.
+        // Check for Updates: the installed version is the Installer key's WMDC value, which the installer writes. Its
+        // dialog's Learn More hands the page to the shell on a thread of its own (it opens nothing here), and the dialog
+        // comes back until Later.
         [Fact]
         public void TheUpdateCheckOffersTheNewerVersion()
         {
@@ -149,12 +159,18 @@ namespace PellaNex.Tests
                 double installed = bl.GetCurrentVersion(bl.GetVersionFromRegistry("WMDC"));
                 Assert.Equal(3.1, installed);
                 Assert.True(bl.GetNewVersionFromXML(bl.GetUpdateXMLFromSAM(), "WMDC") > installed);
+                ItineraryJobsTests.Answering(() => GlobalFunctions.CheckForUpdates(null), f =>
+                {
+                    f.VisibleChanged += delegate { if (f.Visible) f.BeginInvoke(new Action(() => ItineraryJobsTests.Press(f, "Later"))); };
+                    ItineraryJobsTests.Press(f, "Learn More");
+                });
                 StopServer();
                 Assert.Null(bl.GetUpdateXMLFromSAM());
             }
             finally
             {
                 key.DeleteValue("WMDC", false);
+                key.DeleteValue("WMDCRemindMeLaterLastDate", false);
                 if (key.ValueCount == 0) Registry.CurrentUser.DeleteSubKey(installer, false);
             }
         }
