@@ -320,6 +320,11 @@ namespace PellaNex.Tests
             using (frmMain main = Start())
             {
                 NewReport(main, "Bern");
+                // The grid of the report with no items yet takes the focus of a click.
+                Shown(main);
+                DataGrid grid = Get<DataGrid>(main, "dgExpenseItems");
+                main.listExpenses.Focus();
+                Assert.True(grid.Focus());
                 // A taxi of 46 euros, the last currency used: a cleared exchange rate gets the code's message,
                 // the rate put back is taken, and at 0.92 euros a dollar the taxi makes 50 dollars.
                 GlobalExpenseEntity.PrLastExpenseItemCurrencyIsoCode = "EUR";
@@ -335,7 +340,6 @@ namespace PellaNex.Tests
                 Assert.Equal(new string[] { "", "50", "", "20", "0" }, Lines(types));
 
                 ExpenseSchemeEntity report = Shown(main);
-                DataGrid grid = Get<DataGrid>(main, "dgExpenseItems");
                 Func<int, int> row = delegate(int inItem)
                 {
                     DataTable shown = Get<DataTable>(main, "dtExpense");

@@ -460,6 +460,8 @@ namespace PellaNex
             dgExpenseItems.TableStyles.Clear();
             dataGridTableStyle.AllowSorting = false;
             dgExpenseItems.TableStyles.Add(dataGridTableStyle);
+            // As in the item grid: no new row, which Mono's grid starts editing in an empty report and fails.
+            dt.DefaultView.AllowNew = false;
             dgExpenseItems.DataSource = dt;
         }
 
