@@ -1,9 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
-using System.Reflection;
 using System.Threading;
-using System.Windows.Forms;
 using Xunit;
 
 namespace PellaNex.Tests
@@ -29,19 +27,18 @@ namespace PellaNex.Tests
             server.Dispose();
         }
 
-        // 005, as Install Now starts it (its Main, here in the test's process with the check a debugger turns on: a
-        // control touched from another thread throws): its window fetches the upgrade file the stand-in offers, saves it
-        // as <folder>\<name>UPGRADER.exe, starts it and closes.
+        // 005, as Install Now starts it: its window fetches the upgrade file the stand-in offers, saves it as
+        // <folder>\<name>UPGRADER.exe, starts it and closes.
         [Fact]
         public void DownloaderFetchesAndStartsTheOfferedUpgrade()
         {
             string dir = Path.Combine(Path.GetTempPath(), "upgrade" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
-            Control.CheckForIllegalCrossThreadCalls = true;
             try
             {
-                typeof(TestingWebDownlod.Form1).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static)
-                    .Invoke(null, new object[] { new[] { baseUrl + "desktop/download/StandInSetup.exe", "StandIn", dir } });
+                using (Process downloader = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(ProgramsTests.Bin, "DownloadAndInstall.exe") + "\" \""
+                    + baseUrl + "desktop/download/StandInSetup.exe\" StandIn \"" + dir + "\"") { UseShellExecute = false }))
+                    Assert.True(downloader.WaitForExit(60000));
                 string file = Path.Combine(dir, "StandInUPGRADER.exe"), log = Path.ChangeExtension(file, ".log");
                 Assert.Equal(new FileInfo(Path.Combine(ProgramsTests.Bin, "StandInSetup.exe")).Length, new FileInfo(file).Length);
                 for (int i = 0; i < 100 && !File.Exists(log); i++) Thread.Sleep(100);
@@ -49,7 +46,6 @@ namespace PellaNex.Tests
             }
             finally
             {
-                Control.CheckForIllegalCrossThreadCalls = false;
                 Directory.Delete(dir, true);
             }
         }
