@@ -325,6 +325,9 @@ namespace PellaNex.Tests
                 DataGrid grid = Get<DataGrid>(main, "dgExpenseItems");
                 main.listExpenses.Focus();
                 Assert.True(grid.Focus());
+                // Keys that move the current cell do nothing there.
+                Assert.True(PressKey(grid, Keys.Tab));
+                Assert.True(PressKey(grid, Keys.Right));
                 // A taxi of 46 euros, the last currency used: a cleared exchange rate gets the code's message,
                 // the rate put back is taken, and at 0.92 euros a dollar the taxi makes 50 dollars.
                 GlobalExpenseEntity.PrLastExpenseItemCurrencyIsoCode = "EUR";
@@ -363,42 +366,35 @@ namespace PellaNex.Tests
             }
         }
 
-        // A click on a column's header sorts the grid; each row keeps its colours, which its payment type gives.
+        // A click on a column's header leaves the rows in their order, so Delete removes the item clicked.
         [Fact]
-        public void RowsKeepTheirColoursWhenTheGridIsSorted()
+        public void AHeaderClickKeepsTheOrderAndDeleteRemovesTheItemClicked()
         {
             using (frmMain main = Start())
             {
                 NewReport(main, "Oslo");
                 NewItem(main, 1, Item("50", Nothing));
-                NewItem(main, 2, Item("80", delegate(Form f) { Find<ComboBox>(f, "cmbPaymentMethod").SelectedIndex = 1; }));
-                NewItem(main, 4, Item("20", delegate(Form f) { Find<RadioButton>(f, "rbtPersonal").Checked = true; }));
+                NewItem(main, 2, Item("80", Nothing));
+                NewItem(main, 4, Item("20", Nothing));
                 DataGrid grid = Get<DataGrid>(main, "dgExpenseItems");
-                // Each row's category and amount with its icon cell's and text cell's colours as drawn.
-                Func<ArrayList> colours = delegate
-                {
-                    Application.DoEvents();
-                    ArrayList byRow = new ArrayList();
-                    using (Bitmap shot = new Bitmap(grid.Width, grid.Height))
-                    {
-                        grid.DrawToBitmap(shot, new Rectangle(Point.Empty, grid.Size));
-                        for (int i = 0; i < 4; i++)
-                        {
-                            Rectangle icon = grid.GetCellBounds(i, 0), text = grid.GetCellBounds(i, 2);
-                            byRow.Add(grid[i, 1] + " " + grid[i, 4] + ": " + shot.GetPixel(icon.X + 1, icon.Y + 1) + " " + shot.GetPixel(text.Right - 3, text.Y + 3));
-                        }
-                    }
-                    byRow.Sort();
-                    return byRow;
-                };
-                ArrayList before = colours();
                 Rectangle amount = grid.GetCellBounds(0, 4);
                 MouseEventArgs header = new MouseEventArgs(MouseButtons.Left, 1, amount.X + 5, amount.Y - 5, 0);
                 Call(grid, "OnMouseDown", header);
                 Call(grid, "OnMouseUp", header);
-                Assert.Equal("Other", grid[1, 1]);
-                Assert.Equal(before, colours());
+                Assert.Equal("Other", grid[3, 1]);
+                grid.CurrentRowIndex = 3;
+                Drive(delegate { Call(main, "dgExpenseItems_KeyDown", grid, new KeyEventArgs(Keys.Delete)); });
+                ArrayList left = new ArrayList();
+                foreach (ExpenseSchemeEntity.ExpenseItemRow row in Shown(main).ExpenseItem.Rows) left.Add(row.Cat);
+                Assert.Equal(new object[] { "Food", "Lodging" }, left.ToArray());
             }
+        }
+
+        // A key pressed in inControl as the message loop hands it on: true when something took it.
+        internal static bool PressKey(Control inControl, Keys inKey)
+        {
+            Message key = Message.Create(inControl.Handle, 0x100, (IntPtr)inKey, IntPtr.Zero);
+            return inControl.PreProcessMessage(ref key);
         }
 
         // The column menu of the grid's header: Description unticked is hidden now and at the next start.

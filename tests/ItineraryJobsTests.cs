@@ -89,6 +89,19 @@ namespace PellaNex.Tests
             Assert.Equal("Lovelace", ((Passenger)Assert.Single(lisbon.PrPassengersArray)).PrLastName);
         }
 
+        // Two new trips whose names differ only after their 25th character get ids of their own.
+        [Fact]
+        public void NewTripsWhoseNamesShareTheirFirst25CharactersGetIdsOfTheirOwn()
+        {
+            List<string> ids = new List<string>();
+            foreach (string name in new[] { "Conference in Barcelona 2026", "Conference in Barcelona 2027" })
+            {
+                Answering(() => Menu("miTrip"), f => { if (f is frmNewItinerary) { Type(f, "tbItineraryName", name); Press(f, "OK"); } else Press(f, "No"); });
+                ids.Add(((Trip)main.Trips[main.listTrips.SelectedItems[0].Index]).PrTripId);
+            }
+            Assert.NotEqual(ids[0], ids[1]);
+        }
+
         // File > Open picks a .wmi in its dialog; a path on the command line is opened at start.
         [Fact]
         public void ItineraryOpensFromTheMenuAndFromTheCommandLine()
@@ -183,8 +196,11 @@ namespace PellaNex.Tests
             Answering(() => Run("mitDuplicateItinerary_Click", null, EventArgs.Empty), f => { Type(f, "tbItineraryName", "Roma 2"); Press(f, "OK"); });
             Assert.Equal(new[] { "DialogForm" }, Answering(() => Menu("miOpen"), f => Agree(f, Wmi("Roma 2"))));
 
+            // Closed while its item grid has the focus: the focus can go elsewhere afterwards.
             Select("Copy of Roma");
+            Assert.True(Field<DataGrid>("dgItineraryItems").Focus());
             Answering(() => Menu("miClose"), f => Agree(f));
+            Assert.True(main.listTrips.Focus());
             Assert.DoesNotContain(main.Trips.Cast<Trip>(), t => t.PrTripName == "Copy of Roma");
             Assert.Equal(new[] { "Oslo", "Roma", "Roma 2" }, new ManagerItineraryBL().GetTrips().Cast<Trip>().Select(t => t.PrTripName).OrderBy(n => n));
         }
@@ -228,6 +244,9 @@ namespace PellaNex.Tests
             grid.CurrentRowIndex = Field<DataTable>("dtItinerary").Rows.Cast<DataRow>().ToList().FindIndex(r => r["ItemType"].ToString() == "Hotel");
             Answering(() => Run("dgItineraryItems_DoubleClick", null, EventArgs.Empty), f => { Type(f, "tbConfirmation", "C-42"); f.AcceptButton.PerformClick(); });
             Assert.Equal("C-42", ((ItemHotel)rome.PrArrItems[3]).PrConfirmationNumber);
+            // A double-click on a date header row opens nothing.
+            grid.CurrentRowIndex = 0;
+            Assert.Empty(Answering(() => Run("dgItineraryItems_DoubleClick", null, EventArgs.Empty), f => f.Close()));
         }
 
         // The item grid's context menu duplicates the item right-clicked, and deletes it after asking;
@@ -263,6 +282,29 @@ namespace PellaNex.Tests
             DataGrid grid = Field<DataGrid>("dgItineraryItems");
             Run("dgItineraryItems_Click", grid, EventArgs.Empty);
             Assert.True(grid.Focused);
+            Assert.True(ExpenseJobsTests.PressKey(grid, Keys.Tab));
+        }
+
+        // A click on the Time header sorts the item grid (the date rows, which have no time, first); the icon,
+        // Notes and Alarm columns and the shading follow the rows shown.
+        [Fact]
+        public void TheItemGridsIconsFollowItsRowsWhenSorted()
+        {
+            Select("Rome");
+            DataGrid grid = Field<DataGrid>("dgItineraryItems");
+            System.Drawing.Rectangle time = grid.GetCellBounds(0, 1);
+            MouseEventArgs header = new MouseEventArgs(MouseButtons.Left, 1, time.X + 5, time.Y - 5, 0);
+            typeof(DataGrid).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { header });
+            typeof(DataGrid).GetMethod("OnMouseUp", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { header });
+            Assert.Equal(new[] { "", "", "F1", "F2" }, Enumerable.Range(0, 4).Select(i => Convert.ToString(grid[i, 5])));
+            for (int i = 0; i < 4; i++)
+            {
+                bool dateRow = i < 2;
+                Assert.Equal(dateRow, (bool)Run("ItineraryGridHeaderRow", i));
+                Assert.Equal(dateRow, (int)Run("MyGetImageIndexForRow", i) == 9);
+                Assert.Equal(dateRow ? 9 : -1, (int)Run("MyGetNoteImageIndexForRow", i));
+                Assert.Equal(dateRow ? 9 : -1, (int)Run("MyGetAlarmImageIndexForRow", i));
+            }
         }
 
         // Tools > Manage Passengers: a passenger added, edited and another deleted in the address book;

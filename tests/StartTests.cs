@@ -118,6 +118,49 @@ namespace PellaNex.Tests
             }
         }
 
+        // With a user name and password stored (as 004 leaves them), Subscribe shows the subscription form;
+        // cancelled there, the landing page stays up and the stored account stays.
+        [Fact]
+        public void SubscribeShowsTheSubscriptionFormAndItsCancelLeavesTheLandingPageUp()
+        {
+            TrialStartedOn(DateTime.Now.AddDays(-31));
+            bool asked = false, clicked = false, answered = false;
+            DialogResult result;
+            try
+            {
+                using (frmMain main = new frmMain(new string[0]))
+                using (frmNag nag = new frmNag(1, main))
+                using (Timer look = new Timer())
+                {
+                    main.PrtimerTerminate.Enabled = false;  // the landing page is this test's own
+                    ManagerSubscriptionBL.SetUsername("ada@example.org"); ManagerSubscriptionBL.SetPassword("secret1");
+                    look.Interval = 100;
+                    look.Tick += delegate
+                    {
+                        foreach (Form open in Application.OpenForms)
+                            if (open is frmSubscriptionAfterTrial && open.Visible) { asked = true; open.Close(); return; }
+                        // Still up once Subscribe has returned: the test closes it.
+                        if (answered) nag.DialogResult = DialogResult.Abort;
+                        else if (nag.Visible && !clicked)
+                        {
+                            clicked = true;
+                            nag.BeginInvoke(new MethodInvoker(delegate { ((Button)nag.Controls["btnSubscribe"]).PerformClick(); answered = true; }));
+                        }
+                    };
+                    look.Start();
+                    Application.DoEvents();
+                    result = nag.ShowDialog();
+                }
+                Assert.True(asked);
+                Assert.Equal(DialogResult.Abort, result);
+                Assert.Equal("ada@example.org", ManagerSubscriptionBL.GetUsername());
+            }
+            finally
+            {
+                ManagerSubscriptionBL.SetUsername(""); ManagerSubscriptionBL.SetPassword("");
+            }
+        }
+
         // With the tray icon on, that close ends the program too: the window does not go to the tray.
         [Fact]
         public void PastTheTrialClosingTheLandingPageEndsTheProgramWithTheTrayIconOn()

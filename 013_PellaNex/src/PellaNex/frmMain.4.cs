@@ -459,6 +459,9 @@ namespace PellaNex
             // could still be read from the old style.
             dgExpenseItems.TableStyles.Clear();
             dataGridTableStyle.AllowSorting = false;
+            // Mono ignores the table style's AllowSorting; the grid's own keeps the rows in the
+            // table's order, which the item handlers read.
+            dgExpenseItems.AllowSorting = false;
             dgExpenseItems.TableStyles.Add(dataGridTableStyle);
             // As in the item grid: no new row, which Mono's grid starts editing in an empty report and fails.
             dt.DefaultView.AllowNew = false;
@@ -613,9 +616,9 @@ namespace PellaNex
         public int MyGetImageIndexForRow(int row)//Icon
         {
             // An empty icon cell, as on date header rows, gets icon 9.
-            if ((dtItinerary.Rows[row][0].ToString()) != "")
+            if ((dtItinerary.DefaultView[row][0].ToString()) != "")
             {
-                return Convert.ToInt32(dtItinerary.Rows[row][0]);
+                return Convert.ToInt32(dtItinerary.DefaultView[row][0]);
             }
             return 9;//Empty icon !
         }
@@ -633,11 +636,11 @@ namespace PellaNex
         {
             // A note shows icon 7; an item row without a note returns -1 for no image, while a
             // date header, whose time is empty, gets icon 9.
-            if ((dtItinerary.Rows[row][3].ToString()) != "")
+            if ((dtItinerary.DefaultView[row][3].ToString()) != "")
             {
                 return 7;
             }
-            if ((dtItinerary.Rows[row][1].ToString()) != "")
+            if ((dtItinerary.DefaultView[row][1].ToString()) != "")
             {
                 return -1;
             }
@@ -647,11 +650,11 @@ namespace PellaNex
         {
             // Same rule as notes: alarm icon 8, -1 for item rows without an alarm, 9 for date
             // headers.
-            if ((dtItinerary.Rows[row][4].ToString()) != "")
+            if ((dtItinerary.DefaultView[row][4].ToString()) != "")
             {
                 return 8;
             }
-            if ((dtItinerary.Rows[row][1].ToString()) != "")
+            if ((dtItinerary.DefaultView[row][1].ToString()) != "")
             {
                 return -1;
             }

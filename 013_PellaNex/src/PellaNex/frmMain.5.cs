@@ -28,7 +28,7 @@ namespace PellaNex
         {
             Color cWihtItems = Color.FromArgb(179, 192, 208);
             Color cNoItems = Color.FromArgb(236, 240, 243);
-            if (dtItinerary.Rows[row][0].ToString() != "")
+            if (dtItinerary.DefaultView[row][0].ToString() != "")
                 return cNoItems;
             else return cWihtItems;
         }
@@ -66,7 +66,7 @@ namespace PellaNex
 
         public bool ItineraryGridHeaderRow(int row)
         {
-            if (dtItinerary.Rows[row][0].ToString() == "")
+            if (dtItinerary.DefaultView[row][0].ToString() == "")
                 return true;
             else return false;
 
@@ -82,6 +82,20 @@ namespace PellaNex
                 return true;
             else return false;
 
+        }
+
+        /// <summary>
+        /// Under Mono a grid with no rows fails on a key that moves its current cell (Tab, the
+        /// arrows, Home, End, the page keys): in an empty report's or trip's grid they do nothing.
+        /// </summary>
+        protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+        {
+            DataGrid grid = dgExpenseItems.Focused ? dgExpenseItems : dgItineraryItems.Focused ? dgItineraryItems : null;
+            Keys key = keyData & Keys.KeyCode;
+            if (grid != null && (grid.DataSource == null || ((DataTable)grid.DataSource).DefaultView.Count == 0)
+                && (key == Keys.Tab || (key >= Keys.PageUp && key <= Keys.Down)))
+                return true;
+            return base.ProcessCmdKey(ref msg, keyData);
         }
 
         private void pbNewFile_Click(object sender, System.EventArgs e)
@@ -205,6 +219,9 @@ namespace PellaNex
                 }
                 this._LastOpenedTrip = -1;
                 global::Fenrofen.BussinessEntity.GlobalEntity.PrLastOpenedTrip = null;
+                // The focus leaves the grid while it is still bound: Mono's grid fails on leaving
+                // once it has no data source.
+                this.listTrips.Focus();
                 dgItineraryItems.DataSource = null;
                 dgItineraryItems.CaptionText = "";
                 EnableNewItems(false);
@@ -355,7 +372,8 @@ namespace PellaNex
 
             // Column 6 holds the item type name and column 5 its id. The case strings have to
             // match those type names exactly.
-            switch (type = ((string)dgItineraryItems[dgItineraryItems.CurrentRowIndex, 6]))
+            // Date header rows have no type, and nothing opens for them.
+            switch (type = (dgItineraryItems[dgItineraryItems.CurrentRowIndex, 6] as string))
             {
                 case "Flight":
                     frm = new frmItineraryFlight(this, false);

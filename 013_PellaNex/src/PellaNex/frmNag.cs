@@ -142,7 +142,6 @@ namespace PellaNex
             // btnSubscribe
             // 
             this.btnSubscribe.BackColor = System.Drawing.Color.FromArgb(((System.Byte)(187)), ((System.Byte)(83)), ((System.Byte)(83)));
-            this.btnSubscribe.DialogResult = System.Windows.Forms.DialogResult.Cancel;
             this.btnSubscribe.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(177)));
             this.btnSubscribe.ForeColor = System.Drawing.Color.White;
             this.btnSubscribe.Location = new System.Drawing.Point(48, 308);
@@ -226,14 +225,11 @@ namespace PellaNex
 		{
             try
             {
-                // The button's own DialogResult is Cancel, which WinForms applies before this
-                // handler runs. This handler replaces it with OK on activation, or None on failure
-                // so the modal dialog stays open.
+                // Only an activation closes the page, with OK; on failure it stays open.
                 if (ManagerSubscriptionBL.ActivateProductFromSubscriptionManagement())
                 {
                     this.DialogResult = DialogResult.OK;
                 }
-                else this.DialogResult = DialogResult.None;
             }
             catch (Exception ex)
             {

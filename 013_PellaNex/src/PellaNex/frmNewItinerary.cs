@@ -625,11 +625,11 @@ namespace PellaNex
 			
 
 			PrItinerary.PrTripName = tmpItineraryName;
-			// The id is derived only when none exists, from the new name followed by the
-			// last-update date text. Renaming an existing trip keeps its id.
+			// The id is derived only when none exists, from the current time down to ticks, as
+			// Duplicate's and Save As's are. Renaming an existing trip keeps its id.
 			if(PrItinerary.PrTripId == null)
 			{
-				string tmpTripID = GlobalFunctions.CalculateDatabaseKey(PrItinerary.PrTripName+PrItinerary.PrLastUpdateDate.ToString());
+				string tmpTripID = GlobalFunctions.CalculateDatabaseKey(DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss:fffffff"));
 				PrItinerary.PrTripId = tmpTripID;
 			}
 

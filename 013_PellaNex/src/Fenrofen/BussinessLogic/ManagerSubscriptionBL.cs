@@ -288,7 +288,7 @@ namespace Fenrofen.BussinessLogic{
         public static bool ActivateProductFromSubscriptionManagement()
         {
             ResourceManager ThisResourceManager = GlobalFunctions.GetResourceFile();
-            if (GetUsername()!="" && GetPassword()!="" && GlobalEntity.PrNotApprovedActivationCode != "")
+            if (GetUsername()!="" && GetPassword()!="" && !string.IsNullOrEmpty(GlobalEntity.PrNotApprovedActivationCode))
             {
                 ManagerBL ThisBL = new ManagerBL();
                 string OnlineActivationRequest = ThisBL.BuildOnlineActivationRequest(GetUsername(), GetPassword(), GlobalEntity.PrNotApprovedActivationCode, GlobalEntity.PrDeviceID, false);

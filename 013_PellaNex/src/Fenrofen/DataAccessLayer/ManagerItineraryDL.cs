@@ -1048,12 +1048,12 @@ namespace Fenrofen.DataAccessLayer
                 
                 trip.PrIsSync = true;
 
-                // A file with no TripId gets a key derived from its name plus its local
-                // last-update time as text. The key is then written back into the same file, so
+                // A file with no TripId gets a key derived from the current time down to ticks, as
+                // a new trip's is. The key is then written back into the same file, so
                 // later loads read the stored value instead of deriving it again.
                 if (itinerary.Trip.Rows[0][kTableTripId].ToString() == "")
                 {
-                    trip.PrTripId = GlobalFunctions.CalculateDatabaseKey(trip.PrTripName+trip.PrLastUpdateDate.ToString());
+                    trip.PrTripId = GlobalFunctions.CalculateDatabaseKey(DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss:fffffff"));
                     itinerary.Trip.Rows[0][kTableTripId] = trip.PrTripId;
                     // This rewrite uses the dataset parsed from the date-fixed text. The dates
                     // saved back to the file are therefore the normalised ones.
