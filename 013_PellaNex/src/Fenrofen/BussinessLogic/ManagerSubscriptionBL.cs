@@ -320,6 +320,8 @@ namespace Fenrofen.BussinessLogic{
 
                 frmSubscriptionAfterTrial ThisFrmSubscriptionAfterTrial = new frmSubscriptionAfterTrial();
                 DialogResult ThisDialogResult = ThisFrmSubscriptionAfterTrial.ShowDialog();
+                // Disposed here: under Mono its finalizer fails on the landing page it was shown over.
+                ThisFrmSubscriptionAfterTrial.Dispose();
                 if (ThisDialogResult == DialogResult.Cancel)
                 {
                     return false;
