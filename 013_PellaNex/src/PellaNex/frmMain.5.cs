@@ -90,9 +90,9 @@ namespace PellaNex
         /// </summary>
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
-            DataGrid grid = dgExpenseItems.Focused ? dgExpenseItems : dgItineraryItems.Focused ? dgItineraryItems : null;
+            DataGrid grid = Control.FromHandle(msg.HWnd) as DataGrid;
             Keys key = keyData & Keys.KeyCode;
-            if (grid != null && (grid.DataSource == null || ((DataTable)grid.DataSource).DefaultView.Count == 0)
+            if ((grid == dgExpenseItems || grid == dgItineraryItems) && (grid.DataSource == null || ((DataTable)grid.DataSource).DefaultView.Count == 0)
                 && (key == Keys.Tab || (key >= Keys.PageUp && key <= Keys.Down)))
                 return true;
             return base.ProcessCmdKey(ref msg, keyData);
