@@ -377,10 +377,7 @@ namespace PellaNex.Tests
                 NewItem(main, 2, Item("80", Nothing));
                 NewItem(main, 4, Item("20", Nothing));
                 DataGrid grid = Get<DataGrid>(main, "dgExpenseItems");
-                Rectangle amount = grid.GetCellBounds(0, 4);
-                MouseEventArgs header = new MouseEventArgs(MouseButtons.Left, 1, amount.X + 5, amount.Y - 5, 0);
-                Call(grid, "OnMouseDown", header);
-                Call(grid, "OnMouseUp", header);
+                ClickHeader(grid, 4);
                 Assert.Equal("Other", grid[3, 1]);
                 grid.CurrentRowIndex = 3;
                 Drive(delegate { Call(main, "dgExpenseItems_KeyDown", grid, new KeyEventArgs(Keys.Delete)); });
@@ -388,6 +385,15 @@ namespace PellaNex.Tests
                 foreach (ExpenseSchemeEntity.ExpenseItemRow row in Shown(main).ExpenseItem.Rows) left.Add(row.Cat);
                 Assert.Equal(new object[] { "Food", "Lodging" }, left.ToArray());
             }
+        }
+
+        // A left click on the header of inGrid's column inColumn, as the grid gets it from the mouse.
+        internal static void ClickHeader(DataGrid inGrid, int inColumn)
+        {
+            Rectangle cell = inGrid.GetCellBounds(0, inColumn);
+            MouseEventArgs header = new MouseEventArgs(MouseButtons.Left, 1, cell.X + 5, cell.Y - 5, 0);
+            Call(inGrid, "OnMouseDown", header);
+            Call(inGrid, "OnMouseUp", header);
         }
 
         // A key pressed in inControl as the message loop hands it on: true when something took it.

@@ -292,10 +292,7 @@ namespace PellaNex.Tests
         {
             Select("Rome");
             DataGrid grid = Field<DataGrid>("dgItineraryItems");
-            System.Drawing.Rectangle time = grid.GetCellBounds(0, 1);
-            MouseEventArgs header = new MouseEventArgs(MouseButtons.Left, 1, time.X + 5, time.Y - 5, 0);
-            typeof(DataGrid).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { header });
-            typeof(DataGrid).GetMethod("OnMouseUp", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { header });
+            ExpenseJobsTests.ClickHeader(grid, 1);
             Assert.Equal(new[] { "", "", "F1", "F2" }, Enumerable.Range(0, 4).Select(i => Convert.ToString(grid[i, 5])));
             for (int i = 0; i < 4; i++)
             {
