@@ -97,7 +97,8 @@ namespace PellaNex.Tests
             timer.Tick += delegate
             {
                 Form top = null;
-                foreach (Form f in Application.OpenForms) if (f.Visible) top = f;
+                // Dialogs only: the main window, the top one again once a dialog has closed, is not answered or disposed.
+                foreach (Form f in Application.OpenForms) if (f.Visible && f.Modal) top = f;
                 if (top == null || top == last) return;
                 last = top;
                 if (!seen.Contains(top)) seen.Add(top);
@@ -366,7 +367,8 @@ namespace PellaNex.Tests
             }
         }
 
-        // A click on a column's header leaves the rows in their order, so Delete removes the item clicked.
+        // A click on a column's header leaves the rows in their order, so Delete removes the item clicked; the
+        // deleted row's selection is not kept, so a click on another row goes on, and leaves no edit box over it.
         [Fact]
         public void AHeaderClickKeepsTheOrderAndDeleteRemovesTheItemClicked()
         {
@@ -377,23 +379,26 @@ namespace PellaNex.Tests
                 NewItem(main, 2, Item("80", Nothing));
                 NewItem(main, 4, Item("20", Nothing));
                 DataGrid grid = Get<DataGrid>(main, "dgExpenseItems");
-                ClickHeader(grid, 4);
+                ClickCell(grid, -1, 4);
                 Assert.Equal("Other", grid[3, 1]);
                 grid.CurrentRowIndex = 3;
                 Drive(delegate { Call(main, "dgExpenseItems_KeyDown", grid, new KeyEventArgs(Keys.Delete)); });
                 ArrayList left = new ArrayList();
                 foreach (ExpenseSchemeEntity.ExpenseItemRow row in Shown(main).ExpenseItem.Rows) left.Add(row.Cat);
                 Assert.Equal(new object[] { "Food", "Lodging" }, left.ToArray());
+                Assert.Null(grid.GetChildAtPoint(ClickCell(grid, 1, 2)));
             }
         }
 
-        // A left click on the header of inGrid's column inColumn, as the grid gets it from the mouse.
-        internal static void ClickHeader(DataGrid inGrid, int inColumn)
+        // A left click on inGrid's cell in row inRow (-1: the header) and column inColumn, as the grid gets it
+        // from the mouse; returns the point clicked.
+        internal static Point ClickCell(DataGrid inGrid, int inRow, int inColumn)
         {
-            Rectangle cell = inGrid.GetCellBounds(0, inColumn);
-            MouseEventArgs header = new MouseEventArgs(MouseButtons.Left, 1, cell.X + 5, cell.Y - 5, 0);
-            Call(inGrid, "OnMouseDown", header);
-            Call(inGrid, "OnMouseUp", header);
+            Rectangle cell = inGrid.GetCellBounds(Math.Max(inRow, 0), inColumn);
+            MouseEventArgs click = new MouseEventArgs(MouseButtons.Left, 1, cell.X + 5, inRow < 0 ? cell.Y - 5 : cell.Y + 5, 0);
+            Call(inGrid, "OnMouseDown", click);
+            Call(inGrid, "OnMouseUp", click);
+            return click.Location;
         }
 
         // A key pressed in inControl as the message loop hands it on: true when something took it.

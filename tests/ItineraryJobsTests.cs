@@ -196,10 +196,12 @@ namespace PellaNex.Tests
             Answering(() => Run("mitDuplicateItinerary_Click", null, EventArgs.Empty), f => { Type(f, "tbItineraryName", "Roma 2"); Press(f, "OK"); });
             Assert.Equal(new[] { "DialogForm" }, Answering(() => Menu("miOpen"), f => Agree(f, Wmi("Roma 2"))));
 
-            // Closed while its item grid has the focus: the focus can go elsewhere afterwards.
+            // Closed while its item grid has the focus: the focus can go elsewhere afterwards, to the grid and away.
             Select("Copy of Roma");
             Assert.True(Field<DataGrid>("dgItineraryItems").Focus());
             Answering(() => Menu("miClose"), f => Agree(f));
+            Assert.True(main.listTrips.Focus());
+            Assert.True(Field<DataGrid>("dgItineraryItems").Focus());
             Assert.True(main.listTrips.Focus());
             Assert.DoesNotContain(main.Trips.Cast<Trip>(), t => t.PrTripName == "Copy of Roma");
             Assert.Equal(new[] { "Oslo", "Roma", "Roma 2" }, new ManagerItineraryBL().GetTrips().Cast<Trip>().Select(t => t.PrTripName).OrderBy(n => n));
@@ -285,14 +287,29 @@ namespace PellaNex.Tests
             Assert.True(ExpenseJobsTests.PressKey(grid, Keys.Tab));
         }
 
-        // A click on the Time header sorts the item grid (the date rows, which have no time, first); the icon,
-        // Notes and Alarm columns and the shading follow the rows shown.
+        // A low row of a longer trip clicked, then a new trip of one item: a click on its item goes on (the
+        // grid keeps no selection of the other trip).
         [Fact]
-        public void TheItemGridsIconsFollowItsRowsWhenSorted()
+        public void AClickInANewTripsGridAfterALowRowOfALongerTrip()
         {
             Select("Rome");
             DataGrid grid = Field<DataGrid>("dgItineraryItems");
-            ExpenseJobsTests.ClickHeader(grid, 1);
+            grid.CurrentCell = new DataGridCell(3, 2);
+            Answering(() => Menu("miTrip"), f => { Type(f, "tbItineraryName", "Lisbon"); Press(f, "OK"); });
+            Answering(() => Run("pbMeeting_Click", null, EventArgs.Empty), f => { Type(f, "tbSubject", "Board"); f.AcceptButton.PerformClick(); });
+            ExpenseJobsTests.ClickCell(grid, 1, 2);
+            Assert.True(grid.IsSelected(1));
+        }
+
+        // A click on the Time header sorts the item grid (the date rows, which have no time, first); the icon,
+        // Notes and Alarm columns and the shading follow the rows shown, and so do the item menu, its
+        // Duplicate and the toolbar's Delete.
+        [Fact]
+        public void TheItemGridsIconsMenuAndDeleteFollowItsRowsWhenSorted()
+        {
+            Trip rome = Select("Rome");
+            DataGrid grid = Field<DataGrid>("dgItineraryItems");
+            ExpenseJobsTests.ClickCell(grid, -1, 1);
             Assert.Equal(new[] { "", "", "F1", "F2" }, Enumerable.Range(0, 4).Select(i => Convert.ToString(grid[i, 5])));
             for (int i = 0; i < 4; i++)
             {
@@ -302,6 +319,25 @@ namespace PellaNex.Tests
                 Assert.Equal(dateRow ? 9 : -1, (int)Run("MyGetNoteImageIndexForRow", i));
                 Assert.Equal(dateRow ? 9 : -1, (int)Run("MyGetAlarmImageIndexForRow", i));
             }
+
+            // A date row's menu offers no item; an item's menu duplicates the item right-clicked.
+            MenuItem duplicate = Field<MenuItem>("mitItineraryItemDuplicate");
+            Func<int, bool> rightClick = row =>
+            {
+                System.Drawing.Rectangle cell = grid.GetCellBounds(row, 2);
+                Run("dgItineraryItems_MouseDown", grid, new MouseEventArgs(MouseButtons.Right, 1, cell.X + 4, cell.Y + 4, 0));
+                return duplicate.Enabled;
+            };
+            Assert.False(rightClick(1));
+            Assert.True(rightClick(2));
+            Run("mitItineraryItemDuplicate_Click", null, EventArgs.Empty);
+            Assert.Equal(new[] { "F1", "F1", "F2" }, rome.PrArrItems.Cast<ItemFlight>().Select(f => f.PrFlightNumber).OrderBy(n => n));
+            // Sorted again, the toolbar's Delete removes the item selected once it is confirmed; the trip stays open.
+            ExpenseJobsTests.ClickCell(grid, -1, 1);
+            grid.CurrentCell = new DataGridCell(2, 2);
+            Answering(() => Run("ToolBarButtonClick", null, new ToolBarButtonClickEventArgs(Field<ToolBarButton>("tbDeleteFile"))), f => Press(f, "Yes"));
+            Assert.Equal(new[] { "F1", "F2" }, rome.PrArrItems.Cast<ItemFlight>().Select(f => f.PrFlightNumber).OrderBy(n => n));
+            Assert.Equal(rome, main.Trips[Field<int>("_LastOpenedTrip")]);
         }
 
         // Tools > Manage Passengers: a passenger added, edited and another deleted in the address book;

@@ -584,7 +584,7 @@ namespace PellaNex
                 }
                 if (inDataGrid == dgItineraryItems)
                 {
-                    if (Convert.ToInt16(dtItinerary.Rows[SelectedRow][EDataTableItineraryColumns.IconIndex.ToString()]) == (int)eItineraryIconsImageListIndexes.BlankBlueIcon)
+                    if (Convert.ToInt16(dtItinerary.DefaultView[SelectedRow][EDataTableItineraryColumns.IconIndex.ToString()]) == (int)eItineraryIconsImageListIndexes.BlankBlueIcon)
                         return -1;
                 }
 

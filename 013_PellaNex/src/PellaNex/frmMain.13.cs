@@ -159,7 +159,7 @@ namespace PellaNex
                     // The item is looked up by the id column of the data table row, not by its
                     // grid position, so the lookup still works if the table rows do not line up
                     // with the trip's item order.
-                    System.String guid = dtItinerary.Rows[rowIndex][General.EDataTableItineraryColumns.ItemId.ToString()].ToString();
+                    System.String guid = dtItinerary.DefaultView[rowIndex][General.EDataTableItineraryColumns.ItemId.ToString()].ToString();
                     global::Fenrofen.BussinessLogic.ManagerBL man = new global::Fenrofen.BussinessLogic.ManagerBL();
 
                     return man.GetItineraryItemFromId(t, guid);

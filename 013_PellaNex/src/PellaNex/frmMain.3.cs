@@ -329,10 +329,9 @@ namespace PellaNex
 						this.lblNoItineraryItemsTop.Refresh();
 						this.lblNoItineraryItemsBottom.Refresh();
 
-						// A trip with no items leaves the grid with no style and no data source.
-						// The SizeChanged handler then skips rebinding it.
-						dgItineraryItems.TableStyles.Clear();
-						dgItineraryItems.DataSource = null;
+						// A trip with no items shows its empty table, as a new trip does (under Mono a
+						// grid with no data source fails when it gets or loses the focus).
+						this.ShowItinerary(Trip);
 
                         handlePrintItineraryButton(Trip);
                         

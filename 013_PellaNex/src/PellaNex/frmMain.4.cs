@@ -465,7 +465,16 @@ namespace PellaNex
             dgExpenseItems.TableStyles.Add(dataGridTableStyle);
             // As in the item grid: no new row, which Mono's grid starts editing in an empty report and fails.
             dt.DefaultView.AllowNew = false;
+            UnSelectGridRows(dgExpenseItems);
             dgExpenseItems.DataSource = dt;
+        }
+
+        // Under Mono a grid keeps its selected rows when it is given another table, and the next click
+        // fails on a row that table lacks: they are unselected while the old table is still shown.
+        void UnSelectGridRows(DataGrid inGrid)
+        {
+            for (int i = 0; inGrid.DataSource != null && i < ((DataTable)inGrid.DataSource).DefaultView.Count; i++)
+                inGrid.UnSelect(i);
         }
 
 
@@ -611,6 +620,7 @@ namespace PellaNex
             // The grid adds no rows. Under Mono a grid that allows one starts editing it when an
             // empty trip's grid gets the focus, and fails.
             dtItinerary.DefaultView.AllowNew = false;
+            UnSelectGridRows(dgItineraryItems);
             dgItineraryItems.DataSource = dtItinerary;
         }
         public int MyGetImageIndexForRow(int row)//Icon

@@ -219,10 +219,7 @@ namespace PellaNex
                 }
                 this._LastOpenedTrip = -1;
                 global::Fenrofen.BussinessEntity.GlobalEntity.PrLastOpenedTrip = null;
-                // The focus leaves the grid while it is still bound: Mono's grid fails on leaving
-                // once it has no data source.
-                this.listTrips.Focus();
-                dgItineraryItems.DataSource = null;
+                ShowItinerary(new global::Fenrofen.BussinessEntity.Trip());
                 dgItineraryItems.CaptionText = "";
                 EnableNewItems(false);
                 // After RemoveAt there is usually no selection left, so the "no items" labels are

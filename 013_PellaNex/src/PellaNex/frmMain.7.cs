@@ -106,7 +106,6 @@ namespace PellaNex
             #endregion
 
             bool retV = true;
-            statusBarPanelTrips.Text = rm.GetString("strstatusBarPanelTripsSaveTrip");
 
             try
             {
@@ -157,6 +156,7 @@ namespace PellaNex
 
                     // update manager
                     ManagerItineraryBL.UpdateTrip(((global::Fenrofen.BussinessEntity.Trip)Trips[listTrips.SelectedItems[0].Index]), path, inSaveAs);
+                    statusBarPanelTrips.Text = rm.GetString("strstatusBarPanelTripsSaveTrip");
 
                     // update list view items
                     ((global::Fenrofen.BussinessEntity.Trip)Trips[listTrips.SelectedItems[0].Index]).PrIsChanged = false;

@@ -669,7 +669,7 @@ namespace PellaNex
                     {
                         // Rows with a null first column or a type value of 9 are not items and do
                         // not enable the item menu.
-                        if (dgItineraryItems.GetCellBounds(iRows, iCols).Contains(new System.Drawing.Point(e.X, e.Y)) && dtItinerary.Rows[iRows][0].GetType() != typeof(System.DBNull) && Convert.ToInt32(dtItinerary.Rows[iRows][0]) != 9)
+                        if (dgItineraryItems.GetCellBounds(iRows, iCols).Contains(new System.Drawing.Point(e.X, e.Y)) && dtItinerary.DefaultView[iRows][0].GetType() != typeof(System.DBNull) && Convert.ToInt32(dtItinerary.DefaultView[iRows][0]) != 9)
                         {
                             for (int index = 0; index < dtItinerary.Rows.Count; index++)
                             {
@@ -682,10 +682,11 @@ namespace PellaNex
                                 catch { }
                             }
 
-                            LastRightClickedItineraryItemId = dtItinerary.Rows[iRows][PellaNex.General.EDataTableItineraryColumns.ItemId.ToString()].ToString();
+                            LastRightClickedItineraryItemId = dtItinerary.DefaultView[iRows][PellaNex.General.EDataTableItineraryColumns.ItemId.ToString()].ToString();
                             LastItemRightClickedRowRepresentsToDate = false;
-                            // An earlier row with the same item id means this row represents the item's end date
-                            for (int i = iRows - 1; i > 0; i--)
+                            // An earlier row with the same item id, in the table's date order whatever
+                            // the grid is sorted by, means this row represents the item's end date
+                            for (int i = dtItinerary.Rows.IndexOf(dtItinerary.DefaultView[iRows].Row) - 1; i > 0; i--)
                             {
                                 if (!(dtItinerary.Rows[i][EDataTableItineraryColumns.ItemId.ToString()] is System.DBNull) &&
                                     dtItinerary.Rows[i][EDataTableItineraryColumns.ItemId.ToString()].ToString() == LastRightClickedItineraryItemId)
@@ -996,7 +997,9 @@ namespace PellaNex
             {
                 statusBarPanelTrips.Text = "";
                 dgItineraryItems.CaptionText = "";
-                dgItineraryItems.DataSource = null;
+                // With no trip the grid shows an empty table: under Mono a grid with no data source
+                // fails when it gets or loses the focus.
+                ShowItinerary(new Trip());
                 dgItineraryItems.Refresh();
                 UpdateNoItiniraryLabel();
             }
@@ -1136,7 +1139,7 @@ namespace PellaNex
             listTrips.Items[this._LastOpenedTrip].Selected = false;
             this._LastOpenedTrip = -1;
             GlobalEntity.PrLastOpenedTrip = null;
-            dgItineraryItems.DataSource = null;
+            ShowItinerary(new Trip());
             dgItineraryItems.CaptionText = "";
             EnableNewItems(false);
             lblNoItineraryItemsTop.Visible = true;

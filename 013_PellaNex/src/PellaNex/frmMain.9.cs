@@ -198,7 +198,6 @@ namespace PellaNex
                         try
                         {
                             global::Fenrofen.BussinessLogic.ManagerItineraryBL oTmpManagerItineraryDAL = new global::Fenrofen.BussinessLogic.ManagerItineraryBL();
-                            statusBarPanelTrips.Text = rm.GetString("strstatusBarPanelTripsSaveTrip");
                             string sTmpPath = GetPath((global::Fenrofen.BussinessEntity.Trip)Trips[_LastOpenedTrip], false);
                             // If the path dialog is cancelled, the result becomes Cancel so the
                             // caller stops. The trip keeps its changed flag.
@@ -207,6 +206,7 @@ namespace PellaNex
                                 ((global::Fenrofen.BussinessEntity.Trip)Trips[_LastOpenedTrip]).PrTripName = sTmpPath.Substring(sTmpPath.LastIndexOfAny(new char[] { '\\', '/' }) + 1).Replace(".wmi", "");
                                 oTmpManagerItineraryDAL.UpdateTrip((global::Fenrofen.BussinessEntity.Trip)Trips[_LastOpenedTrip], sTmpPath, false);
                                 ((global::Fenrofen.BussinessEntity.Trip)Trips[_LastOpenedTrip]).PrIsChanged = false;
+                                statusBarPanelTrips.Text = rm.GetString("strstatusBarPanelTripsSaveTrip");
                             }
                             else
                             {
@@ -704,7 +704,7 @@ namespace PellaNex
                                 PopulateListTrips();
                                 if (_LastOpenedTrip == -1)
                                 {
-                                    dgItineraryItems.DataSource = null;
+                                    ShowItinerary(new global::Fenrofen.BussinessEntity.Trip());
                                     dgItineraryItems.CaptionText = "";
                                     EnableNewItems(false);
                                     if (listTrips.SelectedItems.Count == 0)

@@ -76,6 +76,12 @@ namespace Fenrofen.Classes
                 base.Paint(g, bounds, source, rowNum, backBrush, foreBrush, alignToRight);
             }
         }
+
+        // The cell is never edited: no edit box is shown over the grid (under Mono the boxes of a
+        // grid's dropped column styles stayed over its rows and caught its clicks).
+        protected override void Edit(CurrencyManager source, int rowNum, Rectangle bounds, bool readOnly, string instantText, bool cellIsVisible)
+        {
+        }
     }
 
     //************************************************************************************
@@ -133,11 +139,6 @@ namespace Fenrofen.Classes
                     }
                 }
             }
-        }
-
-        // The cell is never edited: no edit box is shown over the grid.
-        protected override void Edit(CurrencyManager source, int rowNum, Rectangle bounds, bool readOnly, string instantText, bool cellIsVisible)
-        {
         }
     }
 
