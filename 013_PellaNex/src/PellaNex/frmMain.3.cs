@@ -332,9 +332,6 @@ namespace PellaNex
 						// A trip with no items shows its empty table, as a new trip does (under Mono a
 						// grid with no data source fails when it gets or loses the focus).
 						this.ShowItinerary(Trip);
-
-                        handlePrintItineraryButton(Trip);
-                        
 					}
 					RefreshdgItineraryItemsAndItineraryDetails(Trip);
                     UpdateNoItiniraryLabel();
