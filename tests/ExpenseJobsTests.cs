@@ -206,6 +206,26 @@ namespace PellaNex.Tests
             }
         }
 
+        // A new report's header left with no name gets its message, then is cancelled: the header the program
+        // leaves behind is collected without ending the program (under Mono its finalizer failed).
+        [Fact]
+        public void AHeaderCancelledAfterItsMessageIsCollectedSafely()
+        {
+            using (frmMain main = Start())
+            {
+                for (int i = 0; i < 8; i++)
+                    ItineraryJobsTests.Answering(delegate { Call(main, "pbNewExpense_Click", null, EventArgs.Empty); }, delegate(Form f)
+                    {
+                        if (!(f is frmExpense)) { ItineraryJobsTests.Agree(f); return; }
+                        Click(f, "btnOK");
+                        Click(f, "btnCancel");
+                    });
+                GC.Collect();
+                GC.WaitForPendingFinalizers();
+                Assert.Empty(main.listExpenses.Items);
+            }
+        }
+
         [Fact]
         public void OpenedReportIsRenamedDuplicatedSavedAsClosedAndRemoved()
         {
@@ -320,10 +340,13 @@ namespace PellaNex.Tests
         {
             using (frmMain main = Start())
             {
+                // With no report open the grid takes the focus and gives it back.
+                DataGrid grid = Get<DataGrid>(main, "dgExpenseItems");
+                Assert.True(grid.Focus());
+                Assert.True(main.listExpenses.Focus());
                 NewReport(main, "Bern");
                 // The grid of the report with no items yet takes the focus of a click.
                 Shown(main);
-                DataGrid grid = Get<DataGrid>(main, "dgExpenseItems");
                 main.listExpenses.Focus();
                 Assert.True(grid.Focus());
                 // Keys that move the current cell do nothing there.

@@ -340,6 +340,29 @@ namespace PellaNex.Tests
             Assert.Equal(rome, main.Trips[Field<int>("_LastOpenedTrip")]);
         }
 
+        // The item edited stays the row selected when it moves to an earlier day and the grid gets shorter; the
+        // item selected in the sorted grid before another is added stays selected, and the toolbar's Delete removes it.
+        [Fact]
+        public void TheItemSelectedStaysSelectedAfterAnEditOrAnAdd()
+        {
+            Trip rome = Select("Rome");
+            DataGrid grid = Field<DataGrid>("dgItineraryItems");
+            grid.CurrentCell = new DataGridCell(3, 2);
+            Answering(() => Run("dgItineraryItems_DoubleClick", null, EventArgs.Empty), f =>
+            {
+                foreach (string picker in new[] { "dtDepart", "dtArrive" }) Find<DateTimePicker>(f, picker).Value = new DateTime(2030, 5, 1);
+                f.AcceptButton.PerformClick();
+            });
+            Assert.Equal(new[] { "", "F1", "F2" }, Field<DataTable>("dtItinerary").Rows.Cast<DataRow>().Select(r => r["ItemId"].ToString()));
+            Assert.Equal("F1", ((ItemFlight)Run("GetSelectedItineraryItem")).PrItemId);
+
+            ExpenseJobsTests.ClickCell(grid, -1, 1);
+            grid.CurrentCell = new DataGridCell(2, 2);
+            Answering(() => Run("pbMeeting_Click", null, EventArgs.Empty), f => { Type(f, "tbSubject", "Board"); f.AcceptButton.PerformClick(); });
+            Answering(() => Run("ToolBarButtonClick", null, new ToolBarButtonClickEventArgs(Field<ToolBarButton>("tbDeleteFile"))), f => Press(f, "Yes"));
+            Assert.Equal(new[] { "F1", "ItemMeeting" }, rome.PrArrItems.Cast<ItemItiniraryBase>().Select(i => i is ItemFlight ? i.PrItemId : i.GetType().Name));
+        }
+
         // Tools > Manage Passengers: a passenger added, edited and another deleted in the address book;
         // the one assigned is attached to the trip.
         [Fact]

@@ -909,6 +909,7 @@ namespace PellaNex
 			{
 				// Do nothing
 			}
+			frmLocation.Dispose();
 		}
 
 		/// <summary>

@@ -198,6 +198,7 @@ namespace PellaNex
                         this.RefreshAllPanels();
                     }
                 }
+                frmImportMeetingsObject.Dispose();
             }
             this.lblNoItineraryItemsTop.Visible = false;
             this.lblNoItineraryItemsBottom.Visible = false;

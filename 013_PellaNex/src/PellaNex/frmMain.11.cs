@@ -248,7 +248,10 @@ namespace PellaNex
 			// The panels are refreshed even when the dialog is cancelled, because saving or
 			// discarding above may already have changed the list.
 			if (res2 != DialogResult.OK) 
+			{
+				frm.Dispose();
 				return;
+			}
 
 			// Sub-item 1 holds the report name. Duplicate names are rejected with an exact,
 			// case-sensitive match.
@@ -256,11 +259,14 @@ namespace PellaNex
 			{
 				if (frm.PrExpenseReportName == item.SubItems[1].Text)
 				{
+					frm.Dispose();
 					MessageBox.Show(this.rm.GetString("strmbNameExist"), this.rm.GetString("strWorldMateDesktopCompanion"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
 					return;
 				}
 			}
 			ExpenseSchemeEntity entity = ExpenseGlobalFunctions.CreateInitializedExpenseReportEntity(frm.PrExpenseReportName, frm.PrExpenseReportPurposeOfTrip, frm.PrIsSync, frm.PrBudgerCurrencyTextBox, frm.PrBudgerCurrencyCombo, frm.PrCashInAdvanceTextBox, frm.PrCashInAdvanceCombo, frm.PrDaysOfTripTextBox);
+			// Disposed once read: under Mono the finalizer of a dialog that showed a message ends the program.
+			frm.Dispose();
 
             try
             {

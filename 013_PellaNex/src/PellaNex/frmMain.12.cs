@@ -268,6 +268,7 @@ namespace PellaNex
                 FrmExpenseItem ei = new FrmExpenseItem((ExpenseSchemeEntity)Expenses[listExpenses.SelectedItems[0].Index], (int)eExpenseCategories.NO_CATEGORY, ((ExpenseSchemeEntity)Expenses[listExpenses.SelectedItems[0].Index]).ExpenseReport[0]["ExpenseReport_Id"].ToString(), isDTotSet, selDateInGrid );
                 DialogResult dr = ei.ShowDialog();
                 RefreshAllPanels();
+                ei.Dispose();
                 if (dr == DialogResult.OK)
                 {
                     _IsLastOpenedExpenseChanged = true;
@@ -325,6 +326,7 @@ namespace PellaNex
 
             if (dr == DialogResult.Cancel)
             {
+                frmSubmit.Dispose();
                 return;
             }
 
@@ -337,6 +339,7 @@ namespace PellaNex
                 , frmSubmit.PrCashInAdvanceTextBox
                 , frmSubmit.PrCashInAdvanceCombo
                 , frmSubmit.PrDaysOfTripTextBox);
+            frmSubmit.Dispose();
 
             FileInfo SrcFileInfo = new FileInfo(prevPath);
             // The new file goes in the source report's folder and is named after the report, for
@@ -749,6 +752,7 @@ namespace PellaNex
                 FrmExpenseItem ei = new FrmExpenseItem((ExpenseSchemeEntity)Expenses[listExpenses.SelectedItems[0].Index], CategoryIndex, ((ExpenseSchemeEntity)Expenses[listExpenses.SelectedItems[0].Index]).ExpenseReport[0]["ExpenseReport_Id"].ToString() , isDTotSet, selDateInGrid );
                 DialogResult dr = ei.ShowDialog();
                 RefreshAllPanels();
+                ei.Dispose();
                 if (dr == DialogResult.OK)
                 {
                     _IsLastOpenedExpenseChanged = true;
@@ -838,6 +842,7 @@ namespace PellaNex
 
              DialogResult res = frmitn.ShowDialog();
             RefreshAllPanels();
+            frmitn.Dispose();
             if (res == DialogResult.OK)
             {
                 #region Update GlobalEntity, View, Managers
@@ -929,6 +934,7 @@ namespace PellaNex
                         RefreshAllPanels();
                         ShowExpense(seTemp);
                     }
+                    dlg.Dispose();
                 }
             }
         }

@@ -292,6 +292,7 @@ namespace PellaNex {
 						oPassManagementForm.ShowDialog (this);	
 						this.RefreshAllPanels();
 					}
+					oPassManagementForm.Dispose();
 				}
 			}
 			else if (e.Button == this.tbExportExpenseReport)
@@ -322,6 +323,7 @@ namespace PellaNex {
 				frmExpenseExportReport oFrmExport = new frmExpenseExportReport(oExpenseToExport.GetXml(), frmExpenseExportReport.FormatTypes.ISEXPORTABLE, oExpenseItemsDates);
 				oFrmExport.ShowDialog();
 				RefreshAllPanels();
+				oFrmExport.Dispose();
 			}
 		}
 
@@ -333,6 +335,7 @@ namespace PellaNex {
 		{			
 			frmCurrency oCurrencyInfo = new frmCurrency();
 			oCurrencyInfo.ShowDialog();	
+			oCurrencyInfo.Dispose();
 		}
 		/// <summary>
 		/// handle new itinerary item menu item - new itinerary item  - Flight
@@ -737,6 +740,7 @@ namespace PellaNex {
 				FrmExpenseItem oFrmNewItem = new FrmExpenseItem((ExpenseSchemeEntity)this.Expenses[listExpenses.SelectedItems[0].Index], iCatIndex, ((ExpenseSchemeEntity)this.Expenses[listExpenses.SelectedItems[0].Index]).ExpenseReport[0]["ExpenseReport_Id"].ToString(), bDateSelectedOfExpenseFound, dateSelectedOfExpense );
 				DialogResult dlgRes = oFrmNewItem.ShowDialog( );
 				this.RefreshAllPanels();
+				oFrmNewItem.Dispose();
 				if (dlgRes == DialogResult.OK)
 				{
 					// The report is marked as changed and shown again only on OK; a cancelled form
@@ -842,6 +846,7 @@ namespace PellaNex {
                         _frmLocation.ShowDialog((IWin32Window)sender);
                         //if city weather information has changed, refresh form- information is updated within city info form
                         this.RefreshAllPanels();
+                        _frmLocation.Dispose();
                         sender = oCtWeatherPerCity;	//return sender value
                         frmLocation.status = 1;
                     }
@@ -1123,18 +1128,23 @@ namespace PellaNex {
 				this.lblNoItineraryItemsBottom.Refresh();
 				this.SetNoItineraryItemsLabelText();
 				
-                // The grid selection is saved before the itinerary is rebuilt and set back
-                // afterwards, because rebuilding resets the current row.
+                // The item of the current row is kept before the itinerary is rebuilt and its row
+                // selected afterwards, because rebuilding resets the current row and can move the item.
                 if (((Trip)Trips[listTrips.SelectedItems[0].Index]).PrArrItems.Count >0)
 				{				
 					int OldRowInDataGrid= this.dgItineraryItems.CurrentRowIndex;
+					string OldItemId = OldRowInDataGrid > -1 && OldRowInDataGrid < dtItinerary.DefaultView.Count ? dtItinerary.DefaultView[OldRowInDataGrid][General.EDataTableItineraryColumns.ItemId.ToString()].ToString() : "";
 					this.ShowItinerary ((Trip)Trips[listTrips.SelectedItems[0].Index]);					
 					this.RefreshdgItineraryItemsAndItineraryDetails((Trip)Trips[listTrips.SelectedItems[0].Index]);
-					//if there was already an existing row in data grid - return grid to its selected row
-					if (OldRowInDataGrid > -1)
+					//if an item was in the current row - return grid to the row it is in now, found by its id
+					for (int i = 0; OldItemId != "" && i < dtItinerary.DefaultView.Count; i++)
 					{
-						//select the proper row
-						this.dgItineraryItems.Select(OldRowInDataGrid);
+						if (dtItinerary.DefaultView[i][General.EDataTableItineraryColumns.ItemId.ToString()].ToString() == OldItemId)
+						{
+							//select the proper row
+							this.dgItineraryItems.Select(i);
+							break;
+						}
 					}
 				}
 				

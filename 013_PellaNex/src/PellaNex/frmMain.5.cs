@@ -346,6 +346,7 @@ namespace PellaNex
             FrmExpenseItem frmExpenseItem = new FrmExpenseItem(((ExpenseSchemeToEntity.ExpenseSchemeEntity)Expenses[ExpenseIndex]), ref itemrow, ref ReceiptItem, ref ChangedCurrencyItem, ((ExpenseSchemeToEntity.ExpenseSchemeEntity)Expenses[ExpenseIndex]).Receipt);
             DialogResult result = frmExpenseItem.ShowDialog();
             RefreshAllPanels();
+            frmExpenseItem.Dispose();
 
             // The report is marked as changed and redrawn only when the user confirmed with OK.
             if (result == DialogResult.OK)
@@ -422,6 +423,7 @@ namespace PellaNex
                 {
                     frm.ShowDialog();
                     RefreshAllPanels();
+                    frm.Dispose();
                 }
                 else
                     HandleFormDialogResult(frm, false);

@@ -73,6 +73,7 @@ namespace PellaNex
                 // The dialog is modal, so the panels are refreshed only after the user closes it.
                 _clockLocation.ShowDialog(sender as IWin32Window);
                 RefreshAllPanels();
+                _clockLocation.Dispose();
                 sender = clockControl;
                 timerWorldMateSystemTimer_Tick(null, null);
             }
@@ -161,6 +162,7 @@ namespace PellaNex
 
             frmHomeLocation frmHomeLoc = new frmHomeLocation();
             frmHomeLoc.ShowDialog();
+            frmHomeLoc.Dispose();
 
             RefreshAllPanels();
         }    

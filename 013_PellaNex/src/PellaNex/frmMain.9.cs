@@ -33,6 +33,7 @@ namespace PellaNex
             frmOptions2 FormOptions = new frmOptions2();
             FormOptions.ShowDialog();
             RefreshAllPanels();
+            FormOptions.Dispose();
             // The expense view is rebuilt from the stored index after the dialog. Any failure is
             // swallowed, so a stale index leaves the panel as it was instead of throwing.
             if ((_CurrentTab == eTabsItems.EXPENSE) && (_LastOpenedExpense != -1))
@@ -325,6 +326,7 @@ namespace PellaNex
                 TmpfrmPassManagment.ShowDialog(this);
                 RefreshAllPanels();
             }
+            TmpfrmPassManagment.Dispose();
         }
 
         /// <summary>
@@ -409,6 +411,7 @@ namespace PellaNex
 
                 if (dTmpdiagRes != DialogResult.OK)
                 {
+                    TmpEditExpenseForm.Dispose();
                     return;
                 }
 
@@ -433,6 +436,7 @@ namespace PellaNex
                             if (sTmpPath == "cancel")
                             {
                                 TmpExpenseSchemeEntity.ExpenseReport[0].Name = sTmpRollBackName;
+                                TmpEditExpenseForm.Dispose();
                                 return;
                             }
                             string sTmpNewPath = sTmpPath;
@@ -527,6 +531,7 @@ namespace PellaNex
                                 TmpItinerary.PrTripPath = sOldPath;
                                 TmpItinerary.PrNameChanged = false;
                                 TmpItinerary.PrIsChanged = false;
+                                TmpEditItinerary.Dispose();
                                 return;
 
                             }
@@ -587,6 +592,7 @@ namespace PellaNex
                         System.Collections.ArrayList TmpExpenseIds = global::Fenrofen.General.ExpenseGlobalFunctions.GetAllDatesListSorted(TmpExpenseSchemeEntity);
                         frmExpenseExportReport frmExpenseExportReport = new frmExpenseExportReport(TmpExpenseSchemeEntity.GetXml(), frmExpenseExportReport.FormatTypes.ISPRINTABLE, TmpExpenseIds);
                         frmExpenseExportReport.ShowDialog();
+                        frmExpenseExportReport.Dispose();
                     }
                 }
         }

@@ -153,6 +153,12 @@ namespace PellaNex
 					meLoad = true;
 					listExpenses.Items[_LastOpenedExpense].Selected = true;
 				}
+				else
+				{
+					// With no report the grid shows the empty table: under Mono a grid with no data
+					// source fails when it gets or loses the focus.
+					RefreshExpenseDataGrid(null);
+				}
 
 				// "Automatic" is the start-up run from the tray; anything else is a file to open.
 				if (args.Length > 0)

@@ -580,6 +580,7 @@ namespace PellaNex
 		{
 			frmPassengerManagement myfrmPassengerManagement=new frmPassengerManagement();
 			myfrmPassengerManagement.ShowDialog();
+			myfrmPassengerManagement.Dispose();
 			// The left list is reloaded so that changes made in the management dialog appear. Rows
 			// already in the right list keep the Tag objects they were given.
 			PopulatelistOutlookContacts();
@@ -738,6 +739,7 @@ namespace PellaNex
 				{
 					frmPassengerManagement myfrmPassengerManagement=new frmPassengerManagement();
 					myfrmPassengerManagement.ShowDialog();
+					myfrmPassengerManagement.Dispose();
 					PopulatelistOutlookContacts();
 					fixAddRemoveButtonsStatus();
 

@@ -219,6 +219,7 @@ namespace PellaNex
                 ioLocation.PrCityName = locationForm.PrCityName;
                 ioLocation.PrAddress = locationForm.PrAddress;
             }
+            locationForm.Dispose();
 
             return retVal;
         }

@@ -244,6 +244,7 @@ namespace Fenrofen.BussinessLogic{
         {
             frmEvaluationExtension ThisFrmEvaluation = new frmEvaluationExtension();
             DialogResult ThisDialogResult = ThisFrmEvaluation.ShowDialog();
+            ThisFrmEvaluation.Dispose();
             if (ThisDialogResult == DialogResult.Cancel)
             {
                 return false;

@@ -349,6 +349,7 @@ namespace PellaNex.Classes
                 optionsFormOpen = true;
 
                 fr.ShowDialog();
+                fr.Dispose();
                 optionsFormOpen = false;
 
                 //after form close - change automatic updats accordingly
@@ -455,12 +456,15 @@ namespace PellaNex.Classes
                         {
                             frmNag nag = new frmNag(0, this._theMainForm);
                             nag.ShowDialog();
+                            nag.Dispose();
                         }
                         else
                         {
                             frmNag nag = new frmNag(1, this._theMainForm);
                             // Past the trial, closing the landing page ends the program, as at start.
-                            if (nag.ShowDialog() == DialogResult.Cancel)
+                            DialogResult answer = nag.ShowDialog();
+                            nag.Dispose();
+                            if (answer == DialogResult.Cancel)
                             {
                                 miExit_Click(sender, e);
                                 return;
