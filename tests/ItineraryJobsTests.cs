@@ -363,6 +363,24 @@ namespace PellaNex.Tests
             Assert.Equal(new[] { "F1", "ItemMeeting" }, rome.PrArrItems.Cast<ItemItiniraryBase>().Select(i => i is ItemFlight ? i.PrItemId : i.GetType().Name));
         }
 
+        // In a trip of more rows than the grid has room for, its last item selected: the toolbar's Delete says it
+        // deletes an item, then removes that item alone, and the trip stays open.
+        [Fact]
+        public void TheToolbarsDeleteRemovesTheLastItemOfATripLongerThanItsGrid()
+        {
+            Saved("Tour", "T9", Enumerable.Range(1, 30).Select(d => Flight("L" + d, new DateTime(2030, 6, d, 8, 0, 0))).ToArray());
+            Answering(() => Menu("miOpen"), f => Agree(f, Wmi("Tour")));
+            Trip tour = (Trip)main.Trips[main.listTrips.SelectedItems[0].Index];
+            DataGrid grid = Field<DataGrid>("dgItineraryItems");
+            Assert.True(grid.VisibleRowCount < 59);
+            grid.CurrentCell = new DataGridCell(59, 2);
+            Run("toolBar_MouseEnter", null, EventArgs.Empty);
+            Assert.Equal(GlobalFunctions.GetResourceFile().GetString("strDeleteItemToolTip"), Field<ToolBarButton>("tbDeleteFile").ToolTipText);
+            Answering(() => Run("ToolBarButtonClick", null, new ToolBarButtonClickEventArgs(Field<ToolBarButton>("tbDeleteFile"))), f => Press(f, "Yes"));
+            Assert.Equal(Enumerable.Range(1, 29).Select(d => "L" + d), tour.PrArrItems.Cast<ItemFlight>().Select(f => f.PrItemId));
+            Assert.Equal(tour, main.Trips[Field<int>("_LastOpenedTrip")]);
+        }
+
         // Tools > Manage Passengers: a passenger added, edited and another deleted in the address book;
         // the one assigned is attached to the trip.
         [Fact]

@@ -551,7 +551,7 @@ namespace PellaNex
 
 
         /// <summary>
-        /// This returns the index of the last selected visible row, or -1 when the grid is hidden,
+        /// This returns the index of the last selected row, or -1 when the grid is hidden,
         /// has no source, has no selection, or the selection is a date header row. Any exception
         /// also gives -1.
         /// </summary>
@@ -565,7 +565,8 @@ namespace PellaNex
                     return SelectedRow;
                 }
 
-                for (int i = 0; i < inDataGrid.VisibleRowCount; i++)
+                // Every row the grid shows, not only those that fit on its screen (VisibleRowCount).
+                for (int i = 0; i < inDataGrid.BindingContext[inDataGrid.DataSource, inDataGrid.DataMember].Count; i++)
                 {
                     if (inDataGrid.IsSelected(i))
                     {
