@@ -146,12 +146,14 @@ namespace PellaNex.Tests
         void NewReport(frmMain inMain, string inName) { Drive(delegate { Call(inMain, "pbNewExpense_Click", null, EventArgs.Empty); }, Header(inName)); }
         void NewItem(frmMain inMain, int inCategory, params Action<Form>[] inSteps) { Drive(delegate { Call(inMain, "HandleNewExpenseItemButtonClicked", inCategory); }, inSteps); }
 
-        // A report the program wrote and opens at its start, as the last one open.
-        static ExpenseSchemeEntity SavedReport(string inPath)
+        // A report the program wrote and opens at its start, as the last one open; inMore items of 1, 2, ...
+        // dollars follow its two.
+        static ExpenseSchemeEntity SavedReport(string inPath, int inMore = 0)
         {
             ExpenseSchemeEntity report = ExpenseGlobalFunctions.CreateInitializedExpenseReportEntity(Path.GetFileNameWithoutExtension(inPath), "", false, "0", "USD", "0", "USD", "2");
             ExpenseFormsTests.AddItem(report, "46", "EUR", 0.92);
             ExpenseFormsTests.AddItem(report, "50", "USD", 1);
+            for (int i = 1; i <= inMore; i++) ExpenseFormsTests.AddItem(report, i.ToString(), "USD", 1);
             new ServerExpenseDL().CreateNewExpenseFile(report, inPath, report.ExpenseReport[0].Id, false, DateTime.Now);
             GlobalEntity.PrLastOpenedExpense = report.ExpenseReport[0].Id;
             new ManagerBL().WriteConfigurationSettings();
@@ -387,6 +389,21 @@ namespace PellaNex.Tests
                 Drive(delegate { Call(main, "dgExpenseItems_KeyDown", grid, new KeyEventArgs(Keys.Delete)); });
                 Assert.Equal(2, report.ExpenseItem.Count);
                 Assert.Equal(new string[] { "", "100", "", "", "0" }, Lines(types));
+            }
+        }
+
+        // A new item presets the date of the item selected, also of the last one of a report longer than its grid.
+        [Fact]
+        public void ANewItemTakesTheDateOfTheLastItemOfAReportLongerThanItsGrid()
+        {
+            SavedReport(Path.Combine(dir, "Lyon.wme"), 30);
+            using (frmMain main = Start())
+            {
+                DataGrid grid = Get<DataGrid>(main, "dgExpenseItems");
+                Assert.True(grid.VisibleRowCount < 32);
+                grid.CurrentRowIndex = 32;
+                NewItem(main, 1, Item("5", Nothing));
+                Assert.Equal(new DateTime(2026, 5, 2), Shown(main).ExpenseItem[32].Date.Date);
             }
         }
 

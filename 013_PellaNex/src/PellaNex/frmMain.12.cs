@@ -614,10 +614,9 @@ namespace PellaNex
                 return DateTime.MinValue;
             }
 
-            // Only rows within VisibleRowCount are checked, so a selection scrolled out of view is
-            // treated as none.
+            // Every row the grid shows, not only those that fit on its screen (VisibleRowCount).
             int SelectedRow = -1;
-            for (int i = 0; i < dgExpenseItems.VisibleRowCount; i++)
+            for (int i = 0; i < dgExpenseItems.BindingContext[dgExpenseItems.DataSource, dgExpenseItems.DataMember].Count; i++)
             {
                 if (dgExpenseItems.IsSelected(i))
                 {
