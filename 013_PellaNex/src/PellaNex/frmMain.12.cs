@@ -614,35 +614,22 @@ namespace PellaNex
                 return DateTime.MinValue;
             }
 
-            // Every row the grid shows, not only those that fit on its screen (VisibleRowCount).
-            int SelectedRow = -1;
-            for (int i = 0; i < dgExpenseItems.BindingContext[dgExpenseItems.DataSource, dgExpenseItems.DataMember].Count; i++)
-            {
-                if (dgExpenseItems.IsSelected(i))
-                {
-                    SelectedRow = i;
-                }
-            }
+            // The last selected row among all the grid's rows; none for a date header row.
+            int SelectedRow = GetSelectedRowInDataGrid(dgExpenseItems);
             if (SelectedRow == -1)
             {
                 return DateTime.MinValue;
             }
 
-            //Check if the selected index is not date
-            if (Convert.ToInt16(dtExpense.Rows[SelectedRow][EDataTableExpenseColumns.CategoryIconIndex.ToString()]) != (int)ExpenseCellSource.Header)
-            {
-                itemID = Convert.ToString(dtExpense.Rows[SelectedRow]["ExpenseItemID"]);
-                seTemp = ((ExpenseSchemeEntity)Expenses[listExpenses.SelectedItems[0].Index]);
-                // Single quotes are doubled so the id is a valid DataTable.Select string literal,
-                // for example O'Hare becomes 'O''Hare'.
-                strQuery = "Id ='" + itemID.Replace("'", "''") + "'";
-                rowFiltered = ((ExpenseSchemeEntity.ExpenseItemDataTable)seTemp.ExpenseItem).Select(strQuery) as ExpenseSchemeEntity.ExpenseItemRow[];
-                
-                // This assumes an item row with the id exists; an empty match throws here.
-                return managerEX.GetDateFromExpenseItemRow(rowFiltered[0]);
-            }
-
-            return DateTime.MinValue;
+            itemID = Convert.ToString(dtExpense.Rows[SelectedRow]["ExpenseItemID"]);
+            seTemp = ((ExpenseSchemeEntity)Expenses[listExpenses.SelectedItems[0].Index]);
+            // Single quotes are doubled so the id is a valid DataTable.Select string literal,
+            // for example O'Hare becomes 'O''Hare'.
+            strQuery = "Id ='" + itemID.Replace("'", "''") + "'";
+            rowFiltered = ((ExpenseSchemeEntity.ExpenseItemDataTable)seTemp.ExpenseItem).Select(strQuery) as ExpenseSchemeEntity.ExpenseItemRow[];
+            
+            // This assumes an item row with the id exists; an empty match throws here.
+            return managerEX.GetDateFromExpenseItemRow(rowFiltered[0]);
         }
 
 
