@@ -252,19 +252,19 @@ namespace ClassicFormat
 		private XmlDocument CalculateHomeCurrencyRelation(XmlDocument inOriginalExpenseXml)
 		{
 			//get the report item currency	
-			double HomeCurrencyRate = Convert.ToDouble(inOriginalExpenseXml.SelectSingleNode("ExpenseSchemeEntity/ExpenseReport/ReportCurrency/Rate").InnerText);
+			double HomeCurrencyRate = Convert.ToDouble(inOriginalExpenseXml.SelectSingleNode("ExpenseSchemeEntity/ExpenseReport/ReportCurrency/Rate").InnerText, System.Globalization.CultureInfo.InvariantCulture);
 
 			XmlNodeList ExpenseItemCurrencyNodeList = inOriginalExpenseXml.SelectNodes("ExpenseSchemeEntity/ExpenseReport/ExpenseItem/ItemCurrency");
 
 			foreach (XmlNode ExpenseItemCurrencyNode in ExpenseItemCurrencyNodeList)
 			{
-				double ItemCurrencyRate = Convert.ToDouble(ExpenseItemCurrencyNode.SelectSingleNode("Rate").InnerText);
+				double ItemCurrencyRate = Convert.ToDouble(ExpenseItemCurrencyNode.SelectSingleNode("Rate").InnerText, System.Globalization.CultureInfo.InvariantCulture);
 				XmlElement HomeCurrencyRelationElement = inOriginalExpenseXml.CreateElement("HomeCurrencyRelation");
 				// For example, a report rate of 2.0 and an item rate of 0.5 give 4. An item rate
-				// of 0 gives Infinity rather than an exception. Parsing and ToString both follow
-				// the current culture.
+				// of 0 gives Infinity rather than an exception. Parsing and ToString both use the
+				// invariant culture, which the XML and its transform read.
 				double HomeCurrencyRelation = HomeCurrencyRate / ItemCurrencyRate;
-				HomeCurrencyRelationElement.InnerText = HomeCurrencyRelation.ToString();
+				HomeCurrencyRelationElement.InnerText = HomeCurrencyRelation.ToString(System.Globalization.CultureInfo.InvariantCulture);
 				ExpenseItemCurrencyNode.AppendChild(HomeCurrencyRelationElement);
 			}
 			return inOriginalExpenseXml;
@@ -332,11 +332,11 @@ namespace ClassicFormat
 						}
 						else
 						{
-							if(System.Text.RegularExpressions.Regex.IsMatch(childNode.InnerText, "[0-9]{4}-[0-9]{2}-[0-9]{2}"))
+							if(System.Text.RegularExpressions.Regex.IsMatch(childNode.InnerText, @"^[0-9]{4}-[0-9]{2}-[0-9]{2}(T|Z|[+-]|$)"))
 							{
 								// Keeps only the first ten characters, so a value shaped like
-								// yyyy-MM-ddTHH:mm:ss becomes yyyy-MM-dd. The regex is unanchored,
-								// so a match anywhere in the text triggers the cut.
+								// yyyy-MM-ddTHH:mm:ss becomes yyyy-MM-dd. The regex is anchored,
+								// so only a date value (alone or followed by a time or zone) is cut.
 								childNode.InnerText = childNode.InnerText.Remove(10,(childNode.InnerText.Length - 10));    
 							}
 						}
@@ -344,7 +344,7 @@ namespace ClassicFormat
 				}
 				else
 				{
-					if(System.Text.RegularExpressions.Regex.IsMatch(NewNode.InnerText, "[0-9]{4}-[0-9]{2}-[0-9]{2}"))
+					if(System.Text.RegularExpressions.Regex.IsMatch(NewNode.InnerText, @"^[0-9]{4}-[0-9]{2}-[0-9]{2}(T|Z|[+-]|$)"))
 					{
 						NewNode.InnerText = NewNode.InnerText.Remove(10,(NewNode.InnerText.Length - 10))  ;                      
 					}
