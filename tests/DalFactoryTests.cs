@@ -11,14 +11,14 @@ namespace PellaNex.Tests
         public void ProviderChosenFromConnectionString()
         {
             Assert.IsType<DALOleDb>(DALFactory.GetDataLayer("Provider=Microsoft.Jet.OLEDB.4.0;Data Source=a.dat;"));
-            Assert.IsType<DALSqlClient>(DALFactory.GetDataLayer("Server=x;Database=y;"));
+            Assert.IsType<DALOleDb>(DALFactory.GetDataLayer("Provider=Microsoft.Jet.OLEDB.4.0;Data Source=a.dat"));
+            Assert.IsType<DALSqlClient>(DALFactory.GetDataLayer("Server=x; Database=y;"));
             Assert.IsType<DALOleDb>(DALFactory.GetDataLayer(DALType.OleDbType));
         }
 
         [Fact]
         public void MalformedOrUnknownConnectionStringsThrow()
         {
-            Assert.Throws<Exception>(() => DALFactory.GetDataLayer("Provider=Microsoft.Jet.OLEDB.4.0;Data Source=a.dat"));
             Assert.Throws<Exception>(() => DALFactory.GetDataLayer("Server=x;User=y;"));
             Assert.Throws<Exception>(() => DALFactory.GetDataLayer("Server=x;A=b=c;Database=y;"));
         }

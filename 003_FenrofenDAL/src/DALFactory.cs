@@ -47,12 +47,11 @@ namespace Fenrofen.DAL
 			bool bIsSQLConnection= false,bIsOleDbConnection=false;
 			
 
-			// A string with fewer than three semicolon-separated pieces is rejected, so
-			// "Provider=X;Data Source=Y" without a trailing semicolon throws.
+			// A string with fewer than two semicolon-separated pieces is rejected.
 			sValues= Regex.Split(sConnectionString,";");
 			
 			// Validation data connection string
-			if(sValues.Length< 3)
+			if(sValues.Length< 2)
 				throw new Exception ("The Provider Connection String Not Valid!!!");
 			// analysis Connection string (finding type provider)	
 			for (int i=0;i<sValues.Length && !(bIsSQLConnection || bIsOleDbConnection);i++)
@@ -64,13 +63,13 @@ namespace Fenrofen.DAL
 				if(sValues2.Length != 2)
 					throw new Exception ("The Provider Connection String Not Valid!!!");
 				// compare string with SQL key work
-				bIsSQLConnection= ( sValues2[0].ToUpper() == "DATABASE");
-				// Keys are compared upper-cased but untrimmed, so " Database" with a leading space
-				// does not match.
+				bIsSQLConnection= ( sValues2[0].Trim().ToUpper() == "DATABASE");
+				// Keys are compared trimmed and upper-cased, so " Database" with a leading space
+				// matches.
 				if(bIsSQLConnection)
 					break;
 				// compare string with Ole Db key work				
-				bIsOleDbConnection= ( sValues2[0].ToUpper() == "PROVIDER");
+				bIsOleDbConnection= ( sValues2[0].Trim().ToUpper() == "PROVIDER");
 
 				if(bIsOleDbConnection)
 					break;
