@@ -152,7 +152,7 @@ namespace Fenrofen.DAL
 						objParameters[i].ParameterName= "@" + objParameters[i].ParameterName;
 					
 					//For input Parameter DBNull it's Must Convert DBnull of Null value .
-					if (objParameters[i].Direction == ParameterDirection.InputOutput && objParameters[i].Value == null)
+					if ((objParameters[i].Direction == ParameterDirection.Input || objParameters[i].Direction == ParameterDirection.InputOutput) && objParameters[i].Value == null)
 						objParameters[i].Value = System.DBNull.Value;
 					
 					//Attach Parameters to OLE DB Command
