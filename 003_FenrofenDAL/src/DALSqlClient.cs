@@ -139,7 +139,7 @@ namespace Fenrofen.DAL
 					
 					// SqlClient sends a null Value as "not supplied" rather than as SQL NULL, so
 					// DBNull.Value is put in explicitly.
-					if(objParameters[counter].Direction == ParameterDirection.InputOutput && objParameters[counter].Value == null)
+					if((objParameters[counter].Direction == ParameterDirection.Input || objParameters[counter].Direction == ParameterDirection.InputOutput) && objParameters[counter].Value == null)
 						objParameters[counter].Value = DBNull.Value;
 					
 					// The cast copies the prefixed name into the SqlParameter, so the caller's
@@ -1250,11 +1250,15 @@ namespace Fenrofen.DAL
 			try
 			{
 				objSQLTransaction.Rollback();
-				objConnection.Close();
 			}
 			catch(System.Exception ex)
 			{
 				throw new Exception(getErrors(ex));
+			}
+			finally
+			{
+				if(objConnection != null)
+					objConnection.Close();
 			}
 		}
 		#endregion
