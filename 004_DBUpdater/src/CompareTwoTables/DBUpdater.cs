@@ -145,8 +145,8 @@ namespace CompareTwoTables
             ArrayList tablesTocopy = getTablesToCopy();
             CopyTables(tablesTocopy);
 
-            // If the commit fails, the transaction is rolled back and the exception is not passed
-            // on, so the caller sees no error.
+            // If the commit fails, the transaction is rolled back and the exception is passed on
+            // to the caller.
             try
             {
                 _NewDbConnection.CommitTransaction(_NewDBobjTrans);
@@ -154,6 +154,7 @@ namespace CompareTwoTables
             catch (Exception e)
             {
                 _NewDbConnection.RollbackTransaction(_NewDBobjTrans);
+                throw;
             }
         }
 
