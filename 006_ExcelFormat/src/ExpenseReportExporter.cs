@@ -3,6 +3,7 @@ namespace ExcelFormat
     using System;
     using System.Collections;
     using System.Drawing;
+    using System.Globalization;
     using System.IO;
     using System.Reflection;
     using System.Text.RegularExpressions;
@@ -255,7 +256,7 @@ namespace ExcelFormat
         {
 
             //Report rate Calculation.
-            double ReportRateInHomeTotal = Convert.ToDouble(inOriginalExpenseXml.SelectSingleNode("ExpenseSchemeEntity/ExpenseReport/ReportCurrency/Rate").InnerText);
+            double ReportRateInHomeTotal = Convert.ToDouble(inOriginalExpenseXml.SelectSingleNode("ExpenseSchemeEntity/ExpenseReport/ReportCurrency/Rate").InnerText, CultureInfo.InvariantCulture);
 
             // Each item's currency gets a HomeCurrencyRelation child, the report rate divided by
             // the item rate. For example, a report rate of 4.0 and an item rate of 2.0 give 2.
@@ -263,16 +264,16 @@ namespace ExcelFormat
             foreach (XmlNode item in itemsCollection)
             {
                 // The item rate in home currency
-                double itemRate = Convert.ToDouble(item.SelectSingleNode("Rate").InnerText);
+                double itemRate = Convert.ToDouble(item.SelectSingleNode("Rate").InnerText, CultureInfo.InvariantCulture);
 
                 // The new element HomeCurrencyRelation
                 XmlElement relatioElement = inOriginalExpenseXml.CreateElement("HomeCurrencyRelation");
 
                 // HomeCurrencyRelation Calculation
                 double tmpRelation = ReportRateInHomeTotal / itemRate;
-                // Parsing and ToString both use the current culture. An item rate of 0 gives
-                // infinity as a double, not an exception.
-                relatioElement.InnerText = tmpRelation.ToString();
+                // Parsing and ToString both use the invariant culture, which the XML and its
+                // transform read. An item rate of 0 gives infinity as a double, not an exception.
+                relatioElement.InnerText = tmpRelation.ToString(CultureInfo.InvariantCulture);
 
                 // adding the new element to the item currency
                 item.AppendChild(relatioElement);
@@ -385,10 +386,10 @@ namespace ExcelFormat
                         }
                         else
                         {
-                            // The pattern is not anchored, so a match anywhere truncates the text
-                            // to its first 10 characters. For example, yyyy-MM-ddTHH:mm:ss keeps
+                            // Only text that starts with a date value truncates to its first 10
+                            // characters. For example, yyyy-MM-ddTHH:mm:ss keeps
                             // only yyyy-MM-dd.
-                            if (Regex.IsMatch(grandChild.InnerText, @"[0-9]{4}-[0-9]{2}-[0-9]{2}"))
+                            if (Regex.IsMatch(grandChild.InnerText, @"^[0-9]{4}-[0-9]{2}-[0-9]{2}(T|Z|[+-]|$)"))
                             {
                                 grandChild.InnerText = grandChild.InnerText.Remove(10, grandChild.InnerText.Length - 10);
                             }
@@ -397,7 +398,7 @@ namespace ExcelFormat
                 }
                 else
                 {
-                    if (Regex.IsMatch(child.InnerText, @"[0-9]{4}-[0-9]{2}-[0-9]{2}"))
+                    if (Regex.IsMatch(child.InnerText, @"^[0-9]{4}-[0-9]{2}-[0-9]{2}(T|Z|[+-]|$)"))
                     {
                         child.InnerText = child.InnerText.Remove(10, child.InnerText.Length - 10);
                     }
