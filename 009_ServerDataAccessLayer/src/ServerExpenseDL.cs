@@ -88,8 +88,8 @@ namespace ServerDataAccessLayer
             }
             catch 
             {
-                // If Open succeeded but ExecuteReader failed, this return leaves the shared
-                // connection open, and the next Open call on it will throw.
+                // The shared connection is closed here so that the next Open call on it works.
+                DataBaseConnection.Close();
                 return false;
             }
 
@@ -177,8 +177,9 @@ namespace ServerDataAccessLayer
             }
             catch 
             {
-                // Here a failed query is rethrown rather than reported through a return value. If
-                // ExecuteReader is what failed, the connection is left open.
+                // Here a failed query is rethrown rather than reported through a return value. The
+                // connection is closed first.
+                DataBaseConnection.Close();
                 throw;
             }
 
@@ -377,6 +378,7 @@ namespace ServerDataAccessLayer
             }
             catch 
             {
+                DataBaseConnection.Close();
                 throw;
             }
 
@@ -572,7 +574,7 @@ namespace ServerDataAccessLayer
         public string ApplicationPath = String.Empty;
 
         //Connection string
-        public static string gConnectionString = @"Provider=Microsoft.Jet.OLEDB.4.0; Data Source=" + Application.ExecutablePath.ToLower().Replace("exe", "dat") + "; User ID=admin; Password=; ";
+        public static string gConnectionString = @"Provider=Microsoft.Jet.OLEDB.4.0; Data Source=" + System.IO.Path.ChangeExtension(Application.ExecutablePath.ToLower(), "dat") + "; User ID=admin; Password=; ";
 
         //Schema file name
         public static string schemaName = "ExpenseSchemeEntity.xsd";
