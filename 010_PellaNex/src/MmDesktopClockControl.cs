@@ -288,7 +288,7 @@ namespace PellaNex
 						// ones, then adds an ellipsis, so the text stays narrower than the limit.
 						// For example, if "Johannesbu" (10 chars) first reaches the width, the
 						// result is "Johann...".
-						tmpString=tmpString.Remove(tmpString.Length-4,4);
+						tmpString=tmpString.Remove(Math.Max(0,tmpString.Length-4));
 						tmpString=tmpString+"...";
 						strShortText=tmpString;
 						break;
@@ -366,7 +366,8 @@ namespace PellaNex
 
 			// Also underlines on mouse move, so the underline returns if the font was reset while
 			// the pointer stayed over the label.
-			_mmCityLabel.Font=(new System.Drawing.Font("Arial", 9.75f, System.Drawing.FontStyle.Bold|System.Drawing.FontStyle.Underline, System.Drawing.GraphicsUnit.Point, ((System.Byte)(177))));
+			if(!_mmCityLabel.Font.Underline)
+				_mmCityLabel.Font=(new System.Drawing.Font("Arial", 9.75f, System.Drawing.FontStyle.Bold|System.Drawing.FontStyle.Underline, System.Drawing.GraphicsUnit.Point, ((System.Byte)(177))));
 		}
 
 		/// <summary>
