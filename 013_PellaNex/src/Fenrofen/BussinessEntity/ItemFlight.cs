@@ -494,7 +494,7 @@ namespace Fenrofen.BussinessEntity
             ItemFlight lClonedItem = (ItemFlight)this.Clone(new ItemFlight());
 
             // Each flight field must be listed here by hand; a field left off keeps its default in
-            // the copy. PrLegSequenceNumber and PrOperatingCarrierCode are not in this list.
+            // the copy.
             lClonedItem.PrAirlineTelephone = this.PrAirlineTelephone;
             lClonedItem.PrFlightNumber = this.PrFlightNumber;
             lClonedItem.PrSeat = this.PrSeat;
@@ -520,8 +520,10 @@ namespace Fenrofen.BussinessEntity
             lClonedItem.PrLegID = this.PrLegID;
             lClonedItem.PrNextLegID = this.PrNextLegID;
             lClonedItem.PrPrevLegID = this.PrPrevLegID;
+            lClonedItem.PrLegSequenceNumber = this.PrLegSequenceNumber;
             lClonedItem.PrLegDuration = this.PrLegDuration;
             lClonedItem.PrOperatingCarrier = this.PrOperatingCarrier;
+            lClonedItem.PrOperatingCarrierCode = this.PrOperatingCarrierCode;
             lClonedItem.PrEquipment = this.PrEquipment;
 
             // Throws if PrToLocation has been set to null, since Clone is called on it directly.
