@@ -18,14 +18,17 @@ namespace Fenrofen.BussinessEntity
         }
 
         /// <summary>
-        /// The subject, location code, all-day flag and destination parameters are not stored by
-        /// this constructor; only the arguments passed to the base are kept.
+        /// The destination parameter is not stored by this constructor; the subject, location code
+        /// and all-day flag are kept along with the arguments passed to the base.
         /// </summary>
         public ItemMeeting(string inTripId, string inItemId, CompanyBase inCompany , Location inFromLocation, Location inToLocation,
             DateTime inFromDate, DateTime inToDate, string inConfirmationNumbar, string inGeneralNotes, bool inAlarmFlag, int inAlarmWarningTime, string inAlarmTimeUnit,
             string inSubject, int inLocationCode, bool inAllDayEvent): base(inTripId, inItemId , inCompany, inFromLocation,  inFromDate, inToDate,
 	            inConfirmationNumbar, inGeneralNotes, inAlarmFlag, inAlarmWarningTime, inAlarmTimeUnit)
         {
+            this.PrSubject = inSubject;
+            this.PrLocationCode = inLocationCode;
+            this.PrAllDayEvent = inAllDayEvent;
         }
 
         public string PrSubject
@@ -65,19 +68,20 @@ namespace Fenrofen.BussinessEntity
         }
 
         /// <summary>
-        /// PrLocationCode is not copied, so the copy keeps zero there.
+        /// Copies the base fields plus subject, location code and all-day flag.
         /// </summary>
         public ItemMeeting Clone()
         {
             ItemMeeting lClonedItem = (ItemMeeting)this.Clone(new ItemMeeting());
             lClonedItem.PrSubject = this.PrSubject;
+            lClonedItem.PrLocationCode = this.PrLocationCode;
             lClonedItem.PrAllDayEvent = this.PrAllDayEvent;
 
             return lClonedItem;
         }
 
         /// <summary>
-        /// PrLocationCode is not compared, so meetings that differ only in it count as equal.
+        /// Compares the base fields plus subject, location code and all-day flag.
         /// </summary>
         public bool Compare(ItemMeeting inEntity1, ItemMeeting inEntity2)
         {
@@ -86,6 +90,11 @@ namespace Fenrofen.BussinessEntity
             if (lResult == true)
             {
                 lResult &= (inEntity1.PrSubject == inEntity2.PrSubject);
+            }
+
+            if (lResult == true)
+            {
+                lResult &= (inEntity1.PrLocationCode == inEntity2.PrLocationCode);
             }
 
             if (lResult == true)
