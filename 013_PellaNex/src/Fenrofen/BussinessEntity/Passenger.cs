@@ -595,7 +595,7 @@ namespace Fenrofen.BussinessEntity
 		/// <summary>
 		/// Compares the two arguments with each other and never reads this instance, so any
 		/// Passenger can serve as the receiver. It returns false at the first differing field, in
-		/// the order listed. PrPassportPlaceIssued, PrIsImported and PrOutlookKey are not compared,
+		/// the order listed. PrIsImported and PrOutlookKey are not compared,
 		/// so profiles that differ only in those count as equal. Either argument being null throws
 		/// NullReferenceException on the first check.
 		/// </summary>
@@ -621,6 +621,7 @@ namespace Fenrofen.BussinessEntity
 			// The expiration dates must match exactly, down to the tick, including any time-of-day
 			// part.
 			if (inPassenger1.PrPassportDateOfExpiration != inPassenger2.PrPassportDateOfExpiration) return false;
+			if (inPassenger1.PrPassportPlaceIssued != inPassenger2.PrPassportPlaceIssued) return false;
 			if (inPassenger1.PrBusinessCountryName != inPassenger2.PrBusinessCountryName) return false;
 			if (inPassenger1.PrBusinessState != inPassenger2.PrBusinessState) return false;
 			if (inPassenger1.PrBusinessCityName != inPassenger2.PrBusinessCityName) return false;
