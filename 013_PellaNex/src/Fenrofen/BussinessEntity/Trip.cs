@@ -156,6 +156,10 @@ namespace Fenrofen.BussinessEntity
             trip.PrIsSync = this.PrIsSync;
             trip.PrIsChanged = this.PrIsChanged;
             trip.PrTripPath = this.PrTripPath;
+            trip.PrVersionNumber = this.PrVersionNumber;
+            trip.PrNameChanged = this.PrNameChanged;
+            // The expense report id is not copied: a trip saved as or duplicated from this one
+            // starts without a report of its own.
             // Throws if the creator has been set to null, since Clone is called on it directly.
             trip.PrCreator = this.PrCreator.Clone();
 
