@@ -231,7 +231,7 @@ namespace Fenrofen.BussinessLogic
 					if( i < myMessagesArray.Length - 1)
 					{
 						string temp  = myMessagesArray[i]; 
-						toReturn = temp+";\n";
+						toReturn = (i == 0 ? "" : toReturn) + temp+";\n";
 					}
 					if (myMessagesArray.Length == 1)
 					{
@@ -985,7 +985,7 @@ namespace Fenrofen.BussinessLogic
 				for( int i = 0; i < count; i++ )
 				{
 					string _day = ( string ) inWeatherCityObject.Pr3charsDay[i];
-					if( day == _day )
+					if( string.Compare( day, _day, true, currCulture ) == 0 )
 					{
 						toReturn = (eDayIndex)i;
 						break;
