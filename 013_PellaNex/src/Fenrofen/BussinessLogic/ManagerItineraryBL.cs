@@ -610,9 +610,9 @@ namespace Fenrofen.BussinessLogic
            {
                ItemItiniraryBase itemBase = (ItemItiniraryBase)inTrip.PrArrItems[i];
                object[] rows;
-               // A DateTime is a value type and its ToString never returns an empty string, so
-               // this test as written never sets the date.
-               if (itemBase.PrLastUpdateDate.ToString() == "")
+               // An unset last-update date holds the default DateTime value, so it is replaced
+               // with the current time here.
+               if (itemBase.PrLastUpdateDate == DateTime.MinValue)
                {
                    itemBase.PrLastUpdateDate = DateTime.Now;
                }
