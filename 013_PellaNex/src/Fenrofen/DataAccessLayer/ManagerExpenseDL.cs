@@ -412,6 +412,10 @@ namespace Fenrofen.DataAccessLayer
 				// possibly none.
 				return CurRatesHashT;
 			}
+			finally
+			{
+				ConnectionToCalendar.Close();
+			}
 			return CurRatesHashT;			
 		}
 		#endregion
@@ -569,6 +573,10 @@ namespace Fenrofen.DataAccessLayer
 				//I will not to occur error
 				//for bad save formation
 			}
+			finally
+			{
+				ConnectionToCalendar.Close();
+			}
 		}
 
 
@@ -606,6 +614,8 @@ namespace Fenrofen.DataAccessLayer
 			catch (Exception ex)
 			{
 				string errorMsg = ex.Message; 
+				OleDbTran.Rollback();
+				DataBaseConnection.Close();
 				return false;
 			}		
 		}
