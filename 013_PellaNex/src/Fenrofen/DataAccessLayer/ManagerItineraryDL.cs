@@ -246,16 +246,17 @@ namespace Fenrofen.DataAccessLayer
                     
                     // An existing Trips row means the trip is updated; when there is no row, it is
                     // inserted.
+                    string oldTripPath = null;
                     object SelectTripObject = _oDAL.ExecuteScalarSQL("SELECT Path FROM Trips WHERE TripId = '" + EscapeSqlValue(inTrip.PrTripId) + "' ");
                     if (SelectTripObject != null)
                     {
                         // When the trip was renamed and this is not a forced save, the file at the
-                        // old stored path is deleted first. If inPath equals the old path and the
-                        // write below is skipped, the trip is left with no file on disk.
+                        // old stored path is deleted only after the new file has been written, and
+                        // only when it is a different path.
                         if (inTrip.PrNameChanged && !inForceUpdate)
                         {
                             string filename = SelectTripObject.ToString();
-                            File.Delete(filename);
+                            oldTripPath = filename;
                         }
                         // On update, the country, city and last-date columns are left as they are.
                         // Only the path, the flags and ExpenseId change.
@@ -289,6 +290,10 @@ namespace Fenrofen.DataAccessLayer
                     if(GlobalEntity.PrNumOfEntersToApp > 0)
                     {
                         itinerary.WriteXml(inPath);
+                        if (oldTripPath != null && string.Compare(oldTripPath, inPath, true) != 0)
+                        {
+                            File.Delete(oldTripPath);
+                        }
                     }
                     // PrTripPath is updated even when the file write was skipped.
                     inTrip.PrTripPath = inPath;
@@ -482,19 +487,21 @@ namespace Fenrofen.DataAccessLayer
                     kTableCarRentFromAddress, kTableCarRentFromZip);
 
                 // The destination location lives in separate ToCountry and ToCity child tables.
-                // Like the origin, it is paired with the item by row position, and it is null when
-                // the child table is shorter.
+                // Like the origin, it is taken from the item's own child rows, and it is null when
+                // the item has none.
                 DataRow toCountryRow = null;
                 DataRow toCityRow = null;
                 DataRow carRentRow = null;
 
-                if (inItinerary.Tables[kTableItemNameCarRentItem].ChildRelations[kTableCarRentChildRelationToCountry].ChildTable.Rows.Count > rowNumber)
+                DataRow[] toCountryRows = inItinerary.Tables[kTableItemNameCarRentItem].Rows[rowNumber].GetChildRows(kTableCarRentChildRelationToCountry);
+                if (toCountryRows.Length > 0)
                 {
-                    toCountryRow = inItinerary.Tables[kTableItemNameCarRentItem].ChildRelations[kTableCarRentChildRelationToCountry].ChildTable.Rows[rowNumber];
+                    toCountryRow = toCountryRows[0];
                 }
-                if (inItinerary.Tables[kTableItemNameCarRentItem].ChildRelations[kTableCarRentChildRelationToCity].ChildTable.Rows.Count > rowNumber)
+                DataRow[] toCityRows = inItinerary.Tables[kTableItemNameCarRentItem].Rows[rowNumber].GetChildRows(kTableCarRentChildRelationToCity);
+                if (toCityRows.Length > 0)
                 {
-                    toCityRow = inItinerary.Tables[kTableItemNameCarRentItem].ChildRelations[kTableCarRentChildRelationToCity].ChildTable.Rows[rowNumber];
+                    toCityRow = toCityRows[0];
                 }
                 // This check is always true inside the loop. The row is fetched the same way as
                 // the origin's root row, so address and zip are read from the item itself.
@@ -527,13 +534,15 @@ namespace Fenrofen.DataAccessLayer
                 DataRow toCityRow = null;
                 DataRow trainRow = null;
 
-                if (inItinerary.Tables[kTableItemNameTrainItem].ChildRelations[kTableTrainChildRelationToCountry].ChildTable.Rows.Count > rowNumber)
+                DataRow[] toCountryRows = inItinerary.Tables[kTableItemNameTrainItem].Rows[rowNumber].GetChildRows(kTableTrainChildRelationToCountry);
+                if (toCountryRows.Length > 0)
                 {
-                    toCountryRow = inItinerary.Tables[kTableItemNameTrainItem].ChildRelations[kTableTrainChildRelationToCountry].ChildTable.Rows[rowNumber];
+                    toCountryRow = toCountryRows[0];
                 }
-                if (inItinerary.Tables[kTableItemNameTrainItem].ChildRelations[kTableTrainChildRelationToCity].ChildTable.Rows.Count > rowNumber)
+                DataRow[] toCityRows = inItinerary.Tables[kTableItemNameTrainItem].Rows[rowNumber].GetChildRows(kTableTrainChildRelationToCity);
+                if (toCityRows.Length > 0)
                 {
-                    toCityRow = inItinerary.Tables[kTableItemNameTrainItem].ChildRelations[kTableTrainChildRelationToCity].ChildTable.Rows[rowNumber];
+                    toCityRow = toCityRows[0];
                 }
                 if (inItinerary.Tables[kTableItemNameTrainItem].Rows.Count > rowNumber)
                 {
@@ -565,13 +574,15 @@ namespace Fenrofen.DataAccessLayer
                 DataRow toCityRow = null;
                 DataRow cruiseRow = null;
 
-                if (inItinerary.Tables[kTableItemNameCruiseItem].ChildRelations[kTableCruiseChildRelationToCountry].ChildTable.Rows.Count > rowNumber)
+                DataRow[] toCountryRows = inItinerary.Tables[kTableItemNameCruiseItem].Rows[rowNumber].GetChildRows(kTableCruiseChildRelationToCountry);
+                if (toCountryRows.Length > 0)
                 {
-                    toCountryRow = inItinerary.Tables[kTableItemNameCruiseItem].ChildRelations[kTableCruiseChildRelationToCountry].ChildTable.Rows[rowNumber];
+                    toCountryRow = toCountryRows[0];
                 }
-                if (inItinerary.Tables[kTableItemNameCruiseItem].ChildRelations[kTableCruiseChildRelationToCity].ChildTable.Rows.Count > rowNumber)
+                DataRow[] toCityRows = inItinerary.Tables[kTableItemNameCruiseItem].Rows[rowNumber].GetChildRows(kTableCruiseChildRelationToCity);
+                if (toCityRows.Length > 0)
                 {
-                    toCityRow = inItinerary.Tables[kTableItemNameCruiseItem].ChildRelations[kTableCruiseChildRelationToCity].ChildTable.Rows[rowNumber];
+                    toCityRow = toCityRows[0];
                 }
                 if (inItinerary.Tables[kTableItemNameCruiseItem].Rows.Count > rowNumber)
                 {
@@ -604,21 +615,25 @@ namespace Fenrofen.DataAccessLayer
                 DataRow arrivalAirport = null;
                 DataRow flight = null;
 
-                if (inItinerary.Tables[kTableItemNameFlightItem].ChildRelations[kTableFlightChildRelationToCountry].ChildTable.Rows.Count > rowNumber)
+                DataRow[] toCountryRows = inItinerary.Tables[kTableItemNameFlightItem].Rows[rowNumber].GetChildRows(kTableFlightChildRelationToCountry);
+                if (toCountryRows.Length > 0)
                 {
-                    toCountry = inItinerary.Tables[kTableItemNameFlightItem].ChildRelations[kTableFlightChildRelationToCountry].ChildTable.Rows[rowNumber];
+                    toCountry = toCountryRows[0];
                 }
-                if (inItinerary.Tables[kTableItemNameFlightItem].ChildRelations[kTableFlightChildRelationToCity].ChildTable.Rows.Count > rowNumber)
+                DataRow[] toCityRows = inItinerary.Tables[kTableItemNameFlightItem].Rows[rowNumber].GetChildRows(kTableFlightChildRelationToCity);
+                if (toCityRows.Length > 0)
                 {
-                    toCity = inItinerary.Tables[kTableItemNameFlightItem].ChildRelations[kTableFlightChildRelationToCity].ChildTable.Rows[rowNumber];
+                    toCity = toCityRows[0];
                 }
-                if (inItinerary.Tables[kTableItemNameFlightItem].ChildRelations[kTableFlightChildRelationDepartureAirport].ChildTable.Rows.Count > rowNumber)
+                DataRow[] departureAirportRows = inItinerary.Tables[kTableItemNameFlightItem].Rows[rowNumber].GetChildRows(kTableFlightChildRelationDepartureAirport);
+                if (departureAirportRows.Length > 0)
                 {
-                    departureAirport = inItinerary.Tables[kTableItemNameFlightItem].ChildRelations[kTableFlightChildRelationDepartureAirport].ChildTable.Rows[rowNumber];
+                    departureAirport = departureAirportRows[0];
                 }
-                if (inItinerary.Tables[kTableItemNameFlightItem].ChildRelations[kTableFlightChildRelationArrivalAirport].ChildTable.Rows.Count > rowNumber)
+                DataRow[] arrivalAirportRows = inItinerary.Tables[kTableItemNameFlightItem].Rows[rowNumber].GetChildRows(kTableFlightChildRelationArrivalAirport);
+                if (arrivalAirportRows.Length > 0)
                 {
-                    arrivalAirport = inItinerary.Tables[kTableItemNameFlightItem].ChildRelations[kTableFlightChildRelationArrivalAirport].ChildTable.Rows[rowNumber];
+                    arrivalAirport = arrivalAirportRows[0];
                 }
                 if (inItinerary.Tables[kTableItemNameFlightItem].Rows.Count > rowNumber)
                 {
@@ -738,9 +753,8 @@ namespace Fenrofen.DataAccessLayer
 
         /// <summary>
         /// Fills the parts shared by every item type, reading from the item table and its child
-        /// tables. Child rows are paired with item rows by position (row n of the child table
-        /// belongs to item n). That pairing holds only while every item in this table wrote exactly
-        /// one child row of each kind, in the same order. An empty company relation name skips
+        /// tables. Child rows are found through the item row's own relations, so each item gets
+        /// only the child rows that belong to it. An empty company relation name skips
         /// loading the company.
         /// </summary>
         protected virtual void LoadBaseItineraryItem (Itinerary inItinerary, ItemItiniraryBase ioItemBase, 
@@ -748,27 +762,33 @@ namespace Fenrofen.DataAccessLayer
             string inTableChildRelationCompany, string inTableChildRelationCountry, string inTableChildRelationCity,
             string inAddressFieldName, string inZipFieldName)
         {
-            // The company row is fetched by index without a count check. When the relation is
-            // given but the child table has fewer rows than items, this throws.
+            // The company row is taken from the item's own child rows. An item without a company
+            // row leaves the company unloaded.
             if (inTableChildRelationCompany.Length > 0)
             {
-                ioItemBase.LoadCompany(inItinerary.Tables[inTableItemName].ChildRelations[inTableChildRelationCompany].ChildTable.Rows[inRowNumber]);
+                DataRow[] companyRows = inItinerary.Tables[inTableItemName].Rows[inRowNumber].GetChildRows(inTableChildRelationCompany);
+                if (companyRows.Length > 0)
+                {
+                    ioItemBase.LoadCompany(companyRows[0]);
+                }
             }
 
             DataRow CountryRow = null;
             DataRow CityRow = null;
             DataRow RootTableRow = null;
 
-            // Country, city and the root row are only read when they exist at that index. A
-            // missing row is passed on as null, and the item's loaders receive that null in its
-            // place.
-            if (inItinerary.Tables[inTableItemName].ChildRelations[inTableChildRelationCountry].ChildTable.Rows.Count > inRowNumber)
+            // Country and city are taken from the item's own child rows, and the root row only
+            // when it exists at that index. A missing row is passed on as null, and the item's
+            // loaders receive that null in its place.
+            DataRow[] countryRows = inItinerary.Tables[inTableItemName].Rows[inRowNumber].GetChildRows(inTableChildRelationCountry);
+            if (countryRows.Length > 0)
             {
-                CountryRow = inItinerary.Tables[inTableItemName].ChildRelations[inTableChildRelationCountry].ChildTable.Rows[inRowNumber];
+                CountryRow = countryRows[0];
             }
-            if (inItinerary.Tables[inTableItemName].ChildRelations[inTableChildRelationCity].ChildTable.Rows.Count > inRowNumber)
+            DataRow[] cityRows = inItinerary.Tables[inTableItemName].Rows[inRowNumber].GetChildRows(inTableChildRelationCity);
+            if (cityRows.Length > 0)
             {
-                CityRow = inItinerary.Tables[inTableItemName].ChildRelations[inTableChildRelationCity].ChildTable.Rows[inRowNumber];
+                CityRow = cityRows[0];
             }
             if (inItinerary.Tables[inTableItemName].Rows.Count > inRowNumber)
             {
@@ -1093,6 +1113,7 @@ namespace Fenrofen.DataAccessLayer
         {
             try
             {                
+                _TripsArray = new ArrayList ();
                 IDataReader TripsOpenedDR = _oDAL.ExecSQLReturnDR("SELECT TripId,Path,isSync FROM Trips WHERE isDelete=false");
                 while ( TripsOpenedDR.Read() )
                 {
@@ -1126,9 +1147,8 @@ namespace Fenrofen.DataAccessLayer
                         }
                         catch {}
                     }
-                    // Results collect in the instance field _TripsArray, which is never cleared. A
-                    // second call on the same instance returns the earlier trips again, followed
-                    // by the new ones.
+                    // Results collect in the instance field _TripsArray, which is replaced with a
+                    // new list at the start of each call.
                     _TripsArray.Add (trip);
 				}
             }
@@ -1502,8 +1522,8 @@ namespace Fenrofen.DataAccessLayer
                 inItinerary.HotelCompany.AddHotelCompanyRow (hco);
             }
             // A country row is written for any non-null location, but a city row only when CityId
-            // is set. The loaders pair child rows by position, so one item missing its city moves
-            // the pairing for every later hotel.
+            // is set. The loaders find child rows through the item's relations, so a missing city
+            // only leaves that hotel without one.
             if (inItemHotel.PrFromLocation != null)
             {
                 Itinerary.HotelCountryRow hco = inItinerary.HotelCountry.NewHotelCountryRow();
