@@ -42,10 +42,10 @@ namespace Fenrofen.General
         public static bool mOutlookExist=true;
         public static bool mEnableSendMail = true;
         /// <summary>
-        /// Lowercases the executable path and replaces every "exe" in it with "dat", so app.exe
+        /// Lowercases the executable path and changes its extension to "dat", so app.exe
         /// becomes app.dat in the same folder.
         /// </summary>
-        public static string gConnectionString = "Provider=Microsoft.Jet.OLEDB.4.0; " +  @"Data Source=" + Application.ExecutablePath.ToLower().Replace(@"exe", @"dat") + "; " + "User ID=admin; " + "Password=; ";
+        public static string gConnectionString = "Provider=Microsoft.Jet.OLEDB.4.0; " +  @"Data Source=" + System.IO.Path.ChangeExtension(Application.ExecutablePath.ToLower(), "dat") + "; " + "User ID=admin; " + "Password=; ";
         //Define the WorldMateDesktopConstants:
         public static string gWorldMateDesktopRegistryString = @"Software\FenroFen\WorldMateDesktop";
         public static string gWorldMateProxyRegistryString = @"Software\FenroFen\Proxy";
@@ -397,8 +397,8 @@ namespace Fenrofen.General
             DateTime localDateTime = DateTime.Now;
             DateTime systemUtcDateTime = DateTime.UtcNow;
             TimeSpan diffBetweenLocalAndUtc = localDateTime.Subtract(systemUtcDateTime);
-            // Only the whole-hours part of the offset is applied, so a +5:30 offset adds 5 hours.
-            DateTime arrivalTime = utcDate.AddHours(diffBetweenLocalAndUtc.Hours);
+            // The offset is applied in whole minutes, so a +5:30 offset adds 5 hours 30 minutes.
+            DateTime arrivalTime = utcDate.AddMinutes(Math.Round(diffBetweenLocalAndUtc.TotalMinutes));
             return arrivalTime;
         }
 
@@ -530,7 +530,7 @@ namespace Fenrofen.General
                         int len2 = (int)tempLen.Width;
                         if (len2 >= inMaxLengthInPixels)
                         {
-                            tempString = tempString.Remove(tempString.Length - 4, 4);
+                            tempString = tempString.Remove(Math.Max(0, tempString.Length - 4));
                             tempString += "...";
                             rtnValue = tempString;
                             break;
