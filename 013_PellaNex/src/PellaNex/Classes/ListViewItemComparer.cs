@@ -66,6 +66,12 @@ namespace PellaNex.Classes
                 try
                 {
                     x1 = Convert.ToDateTime(((ListViewItem)x).SubItems[col].Text);
+                }
+                catch
+                {
+                }
+                try
+                {
                     x2 = Convert.ToDateTime(((ListViewItem)y).SubItems[col].Text);
                 }
                 catch
