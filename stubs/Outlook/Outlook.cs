@@ -93,6 +93,25 @@ namespace Outlook
 
 		public IEnumerator GetEnumerator() { return mItems.GetEnumerator(); }
 
+		/// <summary>Whether Restrict gives each occurrence of a recurring item; the items read
+		/// here have no recurrence, so each stands once either way.</summary>
+		public bool IncludeRecurrences { get; set; }
+
+		/// <summary>Orders the items by the "[Property]" named, descending when told so.</summary>
+		public void Sort(string property, object descending)
+		{
+			string name = property.Trim('[', ']');
+			object[] keys = new object[mItems.Count];
+			for (int i = 0; i < keys.Length; i++)
+				keys[i] = mItems[i].GetType().GetProperty(name).GetValue(mItems[i]);
+			object[] items = mItems.ToArray();
+			Array.Sort(keys, items);
+			if (descending is bool && (bool)descending)
+				Array.Reverse(items);
+			mItems.Clear();
+			mItems.AddRange(items);
+		}
+
 		/// <summary>
 		/// Keeps the items that meet every "[Property] op 'value'" condition of the filter
 		/// (conditions joined by AND; op is &gt;=, &lt;=, &gt; or &lt;). Like Outlook, it reads

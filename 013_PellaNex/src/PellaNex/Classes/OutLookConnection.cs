@@ -163,7 +163,10 @@ namespace PellaNex.Classes
             {
                 objFolder = objNamespace.GetDefaultFolder(Outlook.OlDefaultFolders.olFolderCalendar);
                 //Filter all appointments from the start date to the end of the end date
-                foreach (Object app in objFolder.Items.Restrict(strFilter))
+                Outlook.Items calItems = objFolder.Items;
+                calItems.Sort("[Start]", Type.Missing);
+                calItems.IncludeRecurrences = true;
+                foreach (Object app in calItems.Restrict(strFilter))
                 {
                     try
                     {
