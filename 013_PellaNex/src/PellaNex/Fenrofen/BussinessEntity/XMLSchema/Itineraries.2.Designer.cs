@@ -98,7 +98,10 @@ namespace PellaNex.Fenrofen.BussinessEntity.XMLSchema {
                         EffectiveToDate,
                         Frequency,
                         null,
-                        parentTripRowByTrip_FlightItem[4]};
+                        null};
+                if ((parentTripRowByTrip_FlightItem != null)) {
+                    columnValuesArray[45] = parentTripRowByTrip_FlightItem[4];
+                }
                 rowFlightItemRow.ItemArray = columnValuesArray;
                 this.Rows.Add(rowFlightItemRow);
                 return rowFlightItemRow;
