@@ -218,7 +218,7 @@ namespace PellaNex
 
                 // A description not among the remembered notes is added as an extra entry so it
                 // can still be shown selected.
-                int NotesIndex = cmbNotes.FindString(notes);
+                int NotesIndex = cmbNotes.FindStringExact(notes);
                 if (NotesIndex == -1)
                 {
                     cmbNotes.Items.Add(notes);
