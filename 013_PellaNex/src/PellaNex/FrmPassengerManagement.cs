@@ -546,7 +546,7 @@ namespace PellaNex
 									if(resultFromDialog == MessageBoxWithYesAllNoAll.eDialogResult.No)
 										continue; 
 									else if (resultFromDialog == MessageBoxWithYesAllNoAll.eDialogResult.NoToAll)
-										return lOutlookExist;
+										break;
 									else if(resultFromDialog == MessageBoxWithYesAllNoAll.eDialogResult.YesToAll)
 										lYesToAll = true;
 								}
