@@ -20,8 +20,8 @@ namespace PellaNex
         private System.Windows.Forms.Button btnLeft;
         private System.Windows.Forms.Button btnRight;
         /// <summary>
-        /// Only the three click handlers set this, so until one of them runs it holds the enum
-        /// default, Override.
+        /// The constructors start this at the right button's result, so closing without a button
+        /// reports that; the three click handlers set the choice.
         /// </summary>
         private eDialogResult mDialogResult;
         private System.Windows.Forms.ImageList ilMessageBoxIcons;
@@ -91,6 +91,7 @@ namespace PellaNex
             rm = GlobalFunctions.GetResourceFile();
             this.Text = inCaption;
             mButtons = inButtons;
+            mDialogResult = (mButtons == eMessageBoxButtons.InstallNowLearnMoreLater) ? eDialogResult.Later : eDialogResult.Cancel;
             switch (mButtons)
             {
                 case eMessageBoxButtons.OverrideSaveAsCancel:
@@ -156,6 +157,7 @@ namespace PellaNex
             // The caption comes from resources because this constructor takes none.
             this.Text = rm.GetString("strWorldMateDesktopCompanion");
             mButtons = inButtons;
+            mDialogResult = (mButtons == eMessageBoxButtons.InstallNowLearnMoreLater) ? eDialogResult.Later : eDialogResult.Cancel;
             // Only OverrideSaveAsCancel and InstallNowLearnMoreLater are set up here. Any other
             // value keeps the designer placeholder texts and a visible check box.
             switch (mButtons)
