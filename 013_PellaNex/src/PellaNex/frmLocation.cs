@@ -548,6 +548,7 @@ namespace PellaNex
                     w.PrCityCode = stringparts[1];
 
                     string CityCodedByZip = w.PrCityCode;
+                    wCurrent.PrCityCode = CityCodedByZip;
 
                     
                     w.PrLocationOnForm = PrIndexOnfrmMain.ToString();
