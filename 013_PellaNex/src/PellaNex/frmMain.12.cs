@@ -391,13 +391,12 @@ namespace PellaNex
             FileInfo[] files = directoryInfo.GetFiles();
 
 
-            char[] Sep = { '.' };
             foreach (FileInfo fi in files)
             {
                 if (fi.Extension == ".wme")
                 {
                     // Have the correct extension - add to the list
-                    NamesUserCannotUse.Add(fi.Name.Split(Sep)[0]);
+                    NamesUserCannotUse.Add(Path.GetFileNameWithoutExtension(fi.Name));
                 }
             }
 
