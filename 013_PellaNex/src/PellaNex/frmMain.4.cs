@@ -115,6 +115,7 @@ namespace PellaNex
 					if (CurrencyDataRows.Length == 0)
 					{
 						MessageBox.Show("No Currency for Item Id: " + row["Id"]);
+						continue;
 					}
 					DataRow CurrencyDataRow = CurrencyDataRows[0];
 					DataRow ReciptDataRow = BL.GetReciptRowForExpenseItem(inExpense, (ExpenseSchemeEntity.ExpenseItemRow)row);
