@@ -443,12 +443,12 @@ namespace PellaNex
                             FileInfo f = new FileInfo(sTmpPath);
                             // The directory comes from the chosen path, but the file name is the
                             // new report name plus ".wme". The database is pointed at that file,
-                            // and the chosen path is then deleted if it exists.
+                            // and the old file is then deleted if it exists and is another file.
                             sTmpPath = f.DirectoryName + Path.DirectorySeparatorChar + TmpEditExpenseForm.PrExpenseReportName + ".wme";
                             oTmpServerExpenseDAL.UpdateExpenseInDBOnly(TmpExpenseSchemeEntity.ExpenseReport[0].Id, oTmpManagerExpenseBL.GetReportSync(TmpExpenseSchemeEntity), sTmpPath, TmpExpenseSchemeEntity.ExpenseReport[0].UpdateDate);
                             oTmpServerExpenseDAL.SaveExpense(TmpExpenseSchemeEntity);
-                            FileInfo fileobj = new FileInfo(sTmpNewPath);
-                            if (fileobj.Exists)
+                            FileInfo fileobj = new FileInfo(sTmpOldPath);
+                            if (fileobj.Exists && !string.Equals(fileobj.FullName, new FileInfo(sTmpPath).FullName, StringComparison.OrdinalIgnoreCase))
                             {
                                 fileobj.Delete();
                             }
@@ -473,7 +473,7 @@ namespace PellaNex
         /// <summary>
         /// Collects names taken by other itineraries: the names in the list plus, if the trip has a
         /// file, the base names of every .wmi file in its folder. For example, "Rome.v2.wmi" yields
-        /// "Rome". The list includes the trip's own name.
+        /// "Rome.v2". The list includes the trip's own name.
         /// </summary>
         private System.Collections.ArrayList GetItineraryNamesUserCannotUse(global::Fenrofen.BussinessEntity.Trip itinerary, bool GetFileNameFromPath)
         {
@@ -486,12 +486,11 @@ namespace PellaNex
             {
                 FileInfo f = new FileInfo(itinerary.PrTripPath);
                 FileInfo[] files = f.Directory.GetFiles();
-                var splitter = new[] { '.' };
                 foreach (FileInfo file in files)
                 {
                     if (file.Extension == ".wmi")
                     {
-                        TmpList.Add(file.Name.Split(splitter)[0]);
+                        TmpList.Add(Path.GetFileNameWithoutExtension(file.Name));
                     }
                 }
             }
@@ -691,10 +690,19 @@ namespace PellaNex
                                 {
                                     oTmpManagerItineraryDAL.UpdateTrip((global::Fenrofen.BussinessEntity.Trip)Trips[listTrips.SelectedItems[0].Index], sTmpPath, false);
                                 }
+                                else
+                                {
+                                    this.PrIsExitFromTray = false;
+                                    e.Cancel = true;
+                                    return;
+                                }
                             }
                             catch (Exception eInst)
                             {
                                 MessageBox.Show(eInst.Message, rm.GetString("strWorldMateDesktopCompanion"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                this.PrIsExitFromTray = false;
+                                e.Cancel = true;
+                                return;
                             }
                         }
                         else
