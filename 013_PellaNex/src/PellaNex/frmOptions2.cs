@@ -899,10 +899,11 @@ namespace PellaNex
             
 			GlobalEntity.PrUseProxy = cbxUseProxy.Checked ;
 			GlobalEntity.PrHost = txtHost.Text ;
-			// An empty port stores 8080. Other text goes through Convert.ToInt32, which throws on
-			// text that is not a whole number.
-			if (txtPort.Text != "")
-				GlobalEntity.PrPort = Convert.ToInt32 (txtPort.Text);
+			// An empty port, or one that is no number (a lone "." or "-"), stores 8080. Other text
+			// is read as a number with '.' as the decimal point, and only its whole part is stored.
+			double port;
+			if (txtPort.Text != "" && double.TryParse(txtPort.Text, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out port))
+				GlobalEntity.PrPort = (int)port;
 			else
 				GlobalEntity.PrPort = 8080;
 			GlobalEntity.PrCreatorName = tbCreatorName.Text;
