@@ -577,6 +577,7 @@ namespace PellaNex
 			bHide = true;
 			bFinished = false;			
 			ShowInfo();
+			bFinished = false;
 		}
 
 		/// <summary>
