@@ -112,14 +112,17 @@ namespace PellaNex
             if (cbAlarm.Checked)
             {
                 this.tbAlarmTime.Text = mItineraryItem.PrAlarmWarningTime.ToString();
-                // If the stored unit matches none of the three names, the selection keeps its
-                // current index, which the constructor sets to 0 (minutes).
+                // A unit saved as the displayed text of another language is found among the items.
+                // If the stored unit matches none of them, the selection keeps its current index,
+                // which the constructor sets to 0 (minutes).
                 if (mItineraryItem.PrAlarmTimeUnit.ToLower() == General.EAlarmUnits.minutes.ToString())
                     cmbAlarmUnit.SelectedIndex = 0;
                 else if (mItineraryItem.PrAlarmTimeUnit.ToLower() == General.EAlarmUnits.hours.ToString())
                     cmbAlarmUnit.SelectedIndex = 1;
                 else if (mItineraryItem.PrAlarmTimeUnit.ToLower() == General.EAlarmUnits.days.ToString())
                     cmbAlarmUnit.SelectedIndex = 2;
+                else if (cmbAlarmUnit.FindStringExact(mItineraryItem.PrAlarmTimeUnit) >= 0)
+                    cmbAlarmUnit.SelectedIndex = cmbAlarmUnit.FindStringExact(mItineraryItem.PrAlarmTimeUnit);
             }
         }
 
