@@ -162,10 +162,10 @@ namespace PellaNex {
                     if (listExpenses.SelectedItems.Count > 0)
                     {
                         ExpenseSchemeEntity oExpenses = (ExpenseSchemeEntity)this.Expenses[listExpenses.SelectedItems[0].Index];
-                        SaveExpense(false, oExpenses, true, false);
-                        // The changed flag is cleared only after the save is issued, so the report
-                        // no longer counts as unsaved.
-                        this._IsLastOpenedExpenseChanged = false;
+                        // The changed flag is cleared only when the save succeeds, so a cancelled or
+                        // failed save leaves the report counted as unsaved.
+                        if (SaveExpense(false, oExpenses, true, false))
+                            this._IsLastOpenedExpenseChanged = false;
                     }
                 }
                 if (_CurrentTab == eTabsItems.TRIPS_MANAGEMENT)
@@ -511,8 +511,8 @@ namespace PellaNex {
                         if (listExpenses.SelectedItems.Count > 0)
                         {
                             ExpenseSchemeEntity oExpenses = (ExpenseSchemeEntity)this.Expenses[listExpenses.SelectedItems[0].Index];
-                            SaveExpense(false, oExpenses, true, false);
-                            this._IsLastOpenedExpenseChanged = false;
+                            if (SaveExpense(false, oExpenses, true, false))
+                                this._IsLastOpenedExpenseChanged = false;
                         }
                     }
                     if (_CurrentTab == eTabsItems.TRIPS_MANAGEMENT)

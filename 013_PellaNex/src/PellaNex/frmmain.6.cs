@@ -770,9 +770,10 @@ namespace PellaNex
             }
             catch
             {
+                returnValue = false;
             }
-            // Exceptions inside the save are swallowed, so a failure after the path was chosen
-            // still returns true.
+            // An exception inside the save makes the method return false, so a failure after the
+            // path was chosen is not reported as saved.
             return returnValue;
         }
         #endregion
