@@ -148,14 +148,16 @@ namespace Protocol.BussinessEntity
                 liIndex = 0;
                 for (; liIndex < _ServerResponseString.Length; liIndex++)
                 {
-                    if (_ServerResponseString[liIndex] == _ServerResponseSeperatorChar[0] && liNumOfSeperatorChars == 7)
+                    if (_ServerResponseString[liIndex] == _ServerResponseSeperatorChar[0])
                     {
-                        liMsgIndex = liIndex;
+                        if (liNumOfSeperatorChars == 7)
+                            liMsgIndex = liIndex + 1;
+                        liNumOfSeperatorChars++;
                     }
                 }
 
                 _ServerResponseString.CopyTo(liMsgIndex, arrRevertedServerMessage, 0, _ServerResponseString.Length - liMsgIndex);
-                ls_Result = new string(arrRevertedServerMessage);
+                ls_Result = new string(arrRevertedServerMessage, 0, _ServerResponseString.Length - liMsgIndex);
                 _Messages = ls_Result;
             }
             catch (DataExchangeException ex)
@@ -298,21 +300,21 @@ namespace Protocol.BussinessEntity
                 for (i = 0; i < sbFormatter.Length; i++)
                 {
                     char c = sbFormatter[i];
+                    if (c == '~')
+                    {
+                        break;
+                    }
                     if (li_MensForming == 1)
                     {
                         arrMensForming[li_MensIndex] = c;
                         li_MensIndex++;
-                    }
-                    if (c == '~')
-                    {
-                        break;
                     }
                     if (c == '^')
                     {
                         li_MensForming = 1;
                     }
                 }
-                string stCsl = new string(arrMensForming, 0, i);
+                string stCsl = new string(arrMensForming, 0, li_MensIndex);
                 arrSAMmessages = (stCsl.Split(("|").ToCharArray()));
             }
             catch (Exception ex)
