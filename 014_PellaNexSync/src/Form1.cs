@@ -570,7 +570,7 @@ namespace PellaNexSync
 					xmlTriptype = xmlTriptype + myNode.InnerXml + @"</Trip></Itinerary>"; //</Itineraries>
 
 					//need to be turned to Xml object; 
-					byte[] btData = System.Text.Encoding.ASCII.GetBytes(xmlTriptype);
+					byte[] btData = System.Text.Encoding.UTF8.GetBytes(xmlTriptype);
 					System.IO.MemoryStream msStream = new System.IO.MemoryStream(btData);
 					Itinerary itinTotal = new Itinerary();
 		
@@ -930,6 +930,7 @@ namespace PellaNexSync
 							// "FRXX".
 							cityId = countryCode.ToUpper() + "XX" + 
 								PellaNexSync.General.GlobalFunctions.CalculateDatabaseKey(cityName);
+							inItinerary.HotelItem.ChildRelations["HotelItem_HotelCity"].ChildTable.Rows[i]["CityId"] = cityId;
 							SetCommandText(writeCommand2, "INSERT INTO Cities (CityName, CityId, ActivityCode, CountryCode) VALUES (?, ?, true, ?)",
 								cityName, cityId, countryCode.Replace("'",""));
 							writeCommand2.ExecuteNonQuery();
@@ -1018,6 +1019,7 @@ namespace PellaNexSync
 						{
 							cityId = countryCode.ToUpper() + "XX" + 
 								PellaNexSync.General.GlobalFunctions.CalculateDatabaseKey(cityName);
+							inItinerary.CarRentItem.ChildRelations["CarRentItem_CarRentFromCity"].ChildTable.Rows[i]["CityId"] = cityId;
 							SetCommandText(writeCommand2, "INSERT INTO Cities (CityName, CityId, ActivityCode, CountryCode) VALUES (?, ?, true, ?)",
 								cityName, cityId, countryCode.Replace("'",""));
 							writeCommand2.ExecuteNonQuery();
@@ -1058,6 +1060,7 @@ namespace PellaNexSync
 						{
 							cityId = countryCode.ToUpper() + "XX" + 
 								PellaNexSync.General.GlobalFunctions.CalculateDatabaseKey(cityName);
+							inItinerary.CarRentItem.ChildRelations["CarRentItem_CarRentToCity"].ChildTable.Rows[i]["CityId"] = cityId;
 							SetCommandText(writeCommand2, "INSERT INTO Cities (CityName, CityId, ActivityCode, CountryCode) VALUES (?, ?, true, ?)",
 								cityName, cityId, countryCode.Replace("'",""));
 							writeCommand2.ExecuteNonQuery();
@@ -1119,6 +1122,7 @@ namespace PellaNexSync
 						{
 							cityId = countryCode.ToUpper() + "XX" + 
 								PellaNexSync.General.GlobalFunctions.CalculateDatabaseKey(cityName);
+							inItinerary.MeetingItem.ChildRelations["MeetingItem_MeetingCity"].ChildTable.Rows[i]["CityId"] = cityId;
 							SetCommandText(writeCommand2, "INSERT INTO Cities (CityName, CityId, ActivityCode, CountryCode) VALUES (?, ?, true, ?)",
 								cityName, cityId, countryCode.Replace("'",""));
 							writeCommand2.ExecuteNonQuery();
@@ -1218,6 +1222,7 @@ namespace PellaNexSync
 						{
 							cityId = countryCode.ToUpper() + "XX" + 
 								PellaNexSync.General.GlobalFunctions.CalculateDatabaseKey(cityName);
+							inItinerary.CruiseItem.ChildRelations["CruiseItem_CruiseFromCity"].ChildTable.Rows[i]["CityId"] = cityId;
 							SetCommandText(writeCommand2, "INSERT INTO Cities (CityName, CityId, ActivityCode, CountryCode) VALUES (?, ?, true, ?)",
 								cityName, cityId, countryCode.Replace("'",""));
 							writeCommand2.ExecuteNonQuery();
@@ -1258,6 +1263,7 @@ namespace PellaNexSync
 						{
 							cityId = countryCode.ToUpper() + "XX" + 
 								PellaNexSync.General.GlobalFunctions.CalculateDatabaseKey(cityName);
+							inItinerary.CruiseItem.ChildRelations["CruiseItem_CruiseToCity"].ChildTable.Rows[i]["CityId"] = cityId;
 							SetCommandText(writeCommand2, "INSERT INTO Cities (CityName, CityId, ActivityCode, CountryCode) VALUES (?, ?, true, ?)",
 								cityName, cityId, countryCode.Replace("'",""));
 							writeCommand2.ExecuteNonQuery();
@@ -1346,6 +1352,7 @@ namespace PellaNexSync
 						{
 							cityId = countryCode.ToUpper() + "XX" + 
 								PellaNexSync.General.GlobalFunctions.CalculateDatabaseKey(cityName);
+							inItinerary.TrainItem.ChildRelations["TrainItem_TrainFromCity"].ChildTable.Rows[i]["CityId"] = cityId;
 							SetCommandText(writeCommand2, "INSERT INTO Cities (CityName, CityId, ActivityCode, CountryCode) VALUES (?, ?, true, ?)",
 								cityName, cityId, countryCode.Replace("'",""));
 							writeCommand2.ExecuteNonQuery();
@@ -1386,6 +1393,7 @@ namespace PellaNexSync
 						{
 							cityId = countryCode.ToUpper() + "XX" + 
 								PellaNexSync.General.GlobalFunctions.CalculateDatabaseKey(cityName);
+							inItinerary.TrainItem.ChildRelations["TrainItem_TrainToCity"].ChildTable.Rows[i]["CityId"] = cityId;
 							SetCommandText(writeCommand2, "INSERT INTO Cities (CityName, CityId, ActivityCode, CountryCode) VALUES (?, ?, true, ?)",
 								cityName, cityId, countryCode.Replace("'",""));
 							writeCommand2.ExecuteNonQuery();
@@ -1460,7 +1468,7 @@ namespace PellaNexSync
 				totXML = totXML + "</Itineraries>";
 
 				//need to be turned to Xml object; 
-				byte[] btData = System.Text.Encoding.ASCII.GetBytes(totXML);
+				byte[] btData = System.Text.Encoding.UTF8.GetBytes(totXML);
 				System.IO.MemoryStream msStream = new System.IO.MemoryStream(btData);
 				Itineraries itineraries = new Itineraries();
 		
