@@ -310,7 +310,17 @@ namespace WMExpenseSync
 									// and treat this operation as if it is a new XML_PC file
 									if (!Convert.ToBoolean(HHExpenseDS.Tables["ExpenseReport"].Rows[0]["IsDeleted"]))
 									{
+										dr.Close();
+										OleDbConnection connD = new OleDbConnection(mConnectionString);
+										connD.Open();
+										OleDbCommand comD = new OleDbCommand("DELETE FROM Expenses WHERE ExpenseId = ?", connD);
+										comD.Parameters.AddWithValue("@ExpenseId", reportId);
+										comD.ExecuteNonQuery();
+										connD.Close();
+										comD.Dispose();
+										SetIsModifiedToFalse(HHExpenseDS);
 										SaveHHExpenseInPCExpense(HHExpenseDS);
+										continue;
 									}
 								}
 
@@ -622,8 +632,10 @@ namespace WMExpenseSync
 					// The old item row is removed and the new one added before its child rows, so
 					// their ExpenseItem_id refers to a row already in the table.
 					PCExpenseDS.Tables["ExpenseItem"].Rows.Add(DR_ExpItem);
-					PCExpenseDS.Tables["ItemCurrency"].Rows.Add(DR_ItmCrncy);
-					PCExpenseDS.Tables["Receipt"].Rows.Add(DR_Rcpt);
+					if (DR_ItmCrncy != null)
+						PCExpenseDS.Tables["ItemCurrency"].Rows.Add(DR_ItmCrncy);
+					if (DR_Rcpt != null)
+						PCExpenseDS.Tables["Receipt"].Rows.Add(DR_Rcpt);
 					if (DR_RcptImg != null)
 					{
 						PCExpenseDS.Tables["ReceiptImage"].Rows.Add(DR_RcptImg);
@@ -722,7 +734,7 @@ namespace WMExpenseSync
 					// single report.
 					string strFile = @"<?xml version=""1.0"" standalone=""yes""?><ExpenseSchemeEntity><ExpenseReport>" ;
 					strFile += node.InnerXml + "</ExpenseReport></ExpenseSchemeEntity>";
-					byte[] byteArray = Encoding.ASCII.GetBytes(strFile);
+					byte[] byteArray = Encoding.UTF8.GetBytes(strFile);
 					MemoryStream stream = new MemoryStream( byteArray );
 					ExpenseSchemeToEntity.ExpenseSchemeEntity tempDS = new ExpenseSchemeEntity();
 					tempDS.ReadXml(stream);
@@ -1067,7 +1079,7 @@ namespace WMExpenseSync
 				MemoryStream tempStream = null;
 				try 
 				{
-					byte[] byteArray = Encoding.ASCII.GetBytes(strXMLData);
+					byte[] byteArray = Encoding.UTF8.GetBytes(strXMLData);
 					tempStream = new MemoryStream( byteArray );
 				}
 				catch (Exception ex)
