@@ -267,8 +267,8 @@ namespace PellaNex
 					{
 						// Drops four characters and appends "..." so the result stays near the
 						// width where the prefix first reached the limit. A prefix shorter than
-						// four characters throws here.
-						strNewString = strNewString.Remove(strNewString.Length-4, 4);  //truncates the last 4 chars
+						// four characters is dropped whole.
+						strNewString = strNewString.Remove(Math.Max(0, strNewString.Length-4));  //truncates the last 4 chars
 						strNewString = strNewString+"...";
 						outputString = strNewString;
 						break;
