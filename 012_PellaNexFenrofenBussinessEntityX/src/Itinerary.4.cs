@@ -69,7 +69,7 @@ namespace PellaNex.Fenrofen.BussinessEntity.XMLSchema {
                         EffectiveToDate,
                         Frequency,
                         null,
-                        parentTripRowByTrip_FlightItem[4]};
+                        ((parentTripRowByTrip_FlightItem != null) ? parentTripRowByTrip_FlightItem[4] : null)};
                 this.Rows.Add(rowFlightItemRow);
                 return rowFlightItemRow;
             }
