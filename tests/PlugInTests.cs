@@ -1,6 +1,8 @@
 using System;
 using System.Collections;
+using System.Globalization;
 using System.IO;
+using System.Threading;
 using System.Xml;
 using ExpenseSchemeToEntity;
 using Xunit;
@@ -22,7 +24,7 @@ namespace PellaNex.Tests
                 item.Id = "I" + i; item.Date = new DateTime(2026, 5, 2 + i); item.Cat = "Meals"; item.Amount = items[i, 0];
                 item.Type = int.Parse(items[i, 3]); item.ExpenseReportRow = r;
                 e.ExpenseItem.AddExpenseItemRow(item);
-                e.ItemCurrency.AddItemCurrencyRow(items[i, 1], double.Parse(items[i, 2]), "", item);
+                e.ItemCurrency.AddItemCurrencyRow(items[i, 1], double.Parse(items[i, 2], CultureInfo.InvariantCulture), "", item);
             }
             return e.GetXml();
         }
@@ -47,6 +49,15 @@ namespace PellaNex.Tests
 
         static string Text(XmlDocument doc) { return doc.DocumentElement.InnerText; }
 
+        // The same export on a system whose decimal separator is a comma.
+        static string TextUnderGermanCulture(Func<string, ArrayList, FileInfo> getFile, int values)
+        {
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try { return Text(Run(getFile, values)); }
+            finally { Thread.CurrentThread.CurrentCulture = culture; }
+        }
+
         [Fact]
         public void ClassicFormatWritesItemsAndTotalsInReportCurrency()
         {
@@ -57,6 +68,7 @@ namespace PellaNex.Tests
             Assert.Contains("Paid by employee100", text);
             Assert.Contains("Paid by company50", text);
             Assert.Contains("Total160", text);
+            Assert.Contains("Total160", TextUnderGermanCulture(plugin.GetFile, 6));
         }
 
         [Fact]
@@ -68,6 +80,7 @@ namespace PellaNex.Tests
             Assert.Contains("Paid by employee100", text);
             Assert.Contains("Cash advance30", text);
             Assert.Contains("Due to employee70", text);
+            Assert.Contains("Due to employee70", TextUnderGermanCulture(plugin.GetFile, 10));
         }
     }
 }
