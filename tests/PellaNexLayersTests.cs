@@ -47,12 +47,25 @@ namespace PellaNex.Tests
             Trip trip = new Trip();
             trip.PrTripId = "T1"; trip.PrTripName = "Rome";
             trip.PrPassengersArray.Add(ada);
+            // A hotel with no company and no city before one with both: each keeps its own.
+            ItemHotel plain = new ItemHotel();
+            plain.PrItemId = "H1"; plain.PrCompany = null;
+            ItemHotel grand = new ItemHotel();
+            grand.PrItemId = "H2"; grand.PrCompany.PrName = "Grand";
+            grand.PrFromLocation.PrCountryCode = "IT"; grand.PrFromLocation.PrCityId = "ROM"; grand.PrFromLocation.PrCityName = "Rome";
+            trip.PrArrItems.Add(plain); trip.PrArrItems.Add(grand);
             bl.UpdateTrip(trip, Path.Combine(db.Dir, "Rome.wmi"), true);
 
             Trip back = bl.GetTrip("T1");
             Assert.Equal("Rome", back.PrTripName);
             Passenger passenger = (Passenger)Assert.Single(back.PrPassengersArray);
             Assert.Equal("Lovelace", passenger.PrLastName);
+            Assert.Equal(2, back.PrArrItems.Count);
+            foreach (ItemHotel hotel in back.PrArrItems)
+            {
+                Assert.Equal(hotel.PrItemId == "H2" ? "Grand" : "", hotel.PrCompany.PrName ?? "");
+                Assert.Equal(hotel.PrItemId == "H2" ? "Rome" : "", hotel.PrFromLocation.PrCityName ?? "");
+            }
             Assert.Equal("ada@example.org", bl.GetPassenger("P1").PrEmailAddress);
         }
 
