@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Data;
 using System.IO;
 using System.Linq;
@@ -137,6 +138,20 @@ namespace PellaNex.Tests
             Assert.True(whole);
             Assert.Equal("Oslo", ((Trip)main.Trips[Field<int>("_LastOpenedTrip")]).PrTripName);
             Assert.False(rome.PrIsChanged);
+
+            // Closing with the changed trip's file gone: Yes to save it, then Cancel in the file
+            // dialog keeps the window open and the trip unsaved.
+            Trip oslo = (Trip)main.Trips[Field<int>("_LastOpenedTrip")];
+            oslo.PrIsChanged = true;
+            File.Delete(Wmi("Oslo"));
+            CancelEventArgs closing = new CancelEventArgs();
+            Answering(() => main.frmMain_Closing(main, closing), f =>
+            {
+                if (f.GetType().Name == "DialogForm") Press(f, "Cancel");
+                else Agree(f);
+            });
+            Assert.True(closing.Cancel);
+            Assert.True(oslo.PrIsChanged);
         }
 
         // File > Save writes the trip's file; Save As refuses the name of an open trip, then writes
