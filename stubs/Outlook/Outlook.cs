@@ -13,7 +13,7 @@ using System.Runtime.InteropServices;
 using System.Text;
 using System.Text.RegularExpressions;
 
-// frmMain.7.cs names this namespace in a using alias. The types themselves are in `Outlook`.
+// frmMain.SaveTripTabsAndWeather.cs names this namespace in a using alias. The types themselves are in `Outlook`.
 namespace Microsoft.Office.Interop.Outlook { }
 
 namespace Outlook
