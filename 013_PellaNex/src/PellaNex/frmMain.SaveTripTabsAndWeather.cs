@@ -28,7 +28,6 @@ namespace PellaNex
     {
 
         //*************************************************
-        //done
         private bool SaveTrip(bool inSaveAs, global::Fenrofen.BussinessEntity.Trip inCurrentItinerary, bool inCheckSyncStatus, bool inSendMailAlert)
         {
             #region update trip prop from chk box
@@ -137,7 +136,7 @@ namespace PellaNex
 
                         // The list is re-sorted by name after the copy is added, so the new trip
                         // appears in name order rather than at the end.
-                        Trips.Sort(new Classes.ItineraryNameComparer()); //21.12.09 Bug#161: Trip sort order is not updated after saveAs.
+                        Trips.Sort(new Classes.ItineraryNameComparer());
                         PopulateListTrips();
                         // Selecting _LastOpenedTrip makes SelectedItems[0] below refer to the new
                         // copy. The save that follows then writes the copy and not the source
@@ -146,7 +145,6 @@ namespace PellaNex
                     }
                     else
                     {
-                        //bug 234
                         inCurrentItinerary.PrTripName = (path.Substring(path.LastIndexOfAny(new char[] { '\\', '/' }) + 1)).Replace(".wmi", "");
                     }
 
@@ -226,7 +224,6 @@ namespace PellaNex
         }//SaveTrip
 
         //*************************************************
-        //done
         public void frmMain_Closed(object sender, System.EventArgs e)
         {
             //stop timer
@@ -234,7 +231,6 @@ namespace PellaNex
         }//frmMain_Closed
 
         //*************************************************
-        //done
         public string WriteClocksData()
         {
             string RetVal = "ERROR";
@@ -267,7 +263,6 @@ namespace PellaNex
         }//WriteClocksData
 
         //*************************************************
-        //done
         private void Tabs_Click(object sender, System.EventArgs e)
         {
             //select AKA TR tab
@@ -290,7 +285,6 @@ namespace PellaNex
         }//Tabs_Click
 
         //*************************************************
-        //done
         private void Tabs_SwitchPanels(eTabsItems inSelectedTab)
         {
             //remember
@@ -462,7 +456,6 @@ namespace PellaNex
         }//Tabs_SwitchPanels
 
         //*************************************************
-        //done
         private void FixToolTipsAndButtons(eTabsItems currentTab)
         {
             // The expense and trips tabs enable every toolbar button and load their own tooltips.
@@ -500,7 +493,6 @@ namespace PellaNex
                     tbEditFile.ToolTipText = rm.GetString("strToolTipViewItineraryDetails");
                     tbSendMail.ToolTipText = rm.GetString("strSendToMailTip");
                     tbPrint.ToolTipText = "Print";
-                    //Bug#144
                     tbImportMeetings.ToolTipText = rm.GetString("strImportMeetingsTip");
                     tbPassengerManagement.ToolTipText = rm.GetString("strbtnPassengersManagement");
                     tbExportExpenseReport.ToolTipText = rm.GetString("strExportExpenseReport");
@@ -525,14 +517,12 @@ namespace PellaNex
         }//FixToolTipsAndButtons
 
         //*************************************************
-        //done
         public void UpdateSystemTrayCallbackFunc()
         {
             _systemTray.ShowSystemTrayDataBaloon(false);
         }//UpdateSystemTrayCallbackFunc
 
         //*************************************************
-        //done
         private void EnableNewItems(bool inSetEnabled)
         {
             EnableMenuAndToolBar(inSetEnabled);
@@ -540,7 +530,6 @@ namespace PellaNex
         }//EnableNewItems		
 
         //*************************************************
-        //done
         private void EnableMenuAndToolBar(bool inSetEnabled)
         {
             // On the info and weather tabs every file button shows its inactive image (10 to 15,
@@ -557,7 +546,6 @@ namespace PellaNex
                 tbSendMail.ImageIndex = 15;
                 //defualt
                 tbImportMeetings.Enabled = false;
-                //bug 237
                 tbPrint.ImageIndex = 22;
                 tbExportExpenseReport.Enabled = false;
                 tbPassengerManagement.Enabled = false;
@@ -574,7 +562,6 @@ namespace PellaNex
                 tbSave.ImageIndex = 2;
                 tbDeleteFile.ImageIndex = 3;
                 tbEditFile.ImageIndex = 4;
-                //bug 237
                 tbPrint.ImageIndex = 21;
             }
             else
@@ -639,7 +626,6 @@ namespace PellaNex
         }//EnableMenuAndToolBar		
 
         //*************************************************
-        //done
         private void EnableItineraryOperations(bool inSetEnabled)
         {
             _ItinOperationsEnabled = inSetEnabled;
@@ -647,7 +633,6 @@ namespace PellaNex
         }//EnableItineraryOperations
 
         //*************************************************
-        //done
         private void EnableWeatherControls()
         {
             pbUpdate.Enabled = true;
@@ -661,7 +646,6 @@ namespace PellaNex
         }//EnableWeatherControls		
 
         //*************************************************
-        //done
         private void DisableWeatherControls()
         {
             pbUpdate.Enabled = false;
@@ -695,7 +679,6 @@ namespace PellaNex
         }//SetFromWindowThread
 
         //*************************************************
-        //done
         public void UpdateWeather()
         {
             #region Thread Begin
@@ -766,7 +749,6 @@ namespace PellaNex
         }//UpdateWeather		
 
         //*************************************************
-        //done
         public void pbUpdate_Click(System.Object sender, System.EventArgs e)
         {
             try
@@ -789,7 +771,6 @@ namespace PellaNex
         }//pbUpdate_Click		
 
         //*************************************************
-        //done
         public void UpdateDegSystemForAllCityControls(Char degSystem)
         {
             global::Fenrofen.BussinessLogic.ManagerBL ManagerBL = new global::Fenrofen.BussinessLogic.ManagerBL();
@@ -855,7 +836,6 @@ namespace PellaNex
         }//UpdateDegSystemForAllCityControls		
 
         //*************************************************
-        //done
         private void Celsius()
         {
             try
@@ -891,7 +871,6 @@ namespace PellaNex
         }//Celsius		
 
         //*************************************************
-        //done
         private void rbCelsius_CheckedChanged(System.Object sender, System.EventArgs e)
         {
 
@@ -903,7 +882,6 @@ namespace PellaNex
         }//rbCelsius_CheckedChanged		
 
         //*************************************************
-        //done
         private void Farenheit()
         {
             try
@@ -938,7 +916,6 @@ namespace PellaNex
         }//Farenheit
 
         //*************************************************
-        //done
         private void rbFahrenheit_CheckedChanged(System.Object sender, System.EventArgs e)
         {
 
@@ -951,7 +928,6 @@ namespace PellaNex
         }//rbFahrenheit_CheckedChanged		
 
         //*************************************************
-        //done
         public void timerWorldMateSystemTimer_Tick(System.Object sender, System.EventArgs e)
         {
 
@@ -1005,7 +981,6 @@ namespace PellaNex
         }//timerWorldMateSystemTimer_Tick		
 
         //*************************************************
-        //done
         private void RefreshWeather()
         {
             // The loop moves focus through all five city controls, which reloads each one. Focus
@@ -1020,7 +995,6 @@ namespace PellaNex
         }//RefreshWeather		
 
         //*************************************************
-        //done
         private void UpdateClocksTime()
         {
 
@@ -1060,7 +1034,6 @@ namespace PellaNex
         }//UpdateClocksTime
 
         //*************************************************
-        //done
         public string UpdateTimeToClockDataArray(System.Collections.ArrayList tempClkArrLst)
         {
 
@@ -1104,7 +1077,6 @@ namespace PellaNex
         }//UpdateTimeToClockDataArray
 
         //*************************************************
-        //done
         public string SortIndexedClocks(System.Collections.ArrayList tempClkArrLst)
         {
 
@@ -1114,35 +1086,30 @@ namespace PellaNex
         }//SortIndexedClocks
 
         //*************************************************
-        //done
         private void _mmDesktopClockControl_CityLabelClicked(object sender, System.EventArgs e)
         {
             ClockCityLabelClicked(sender, e);
         }//_mmDesktopClockControl_CityLabelClicked
 
         //*************************************************
-        //done
         private void _mmDesktopClockControl1_CityLabelClicked(object sender, System.EventArgs e)
         {
             ClockCityLabelClicked(sender, e);
         }//_mmDesktopClockControl1_CityLabelClicked		
 
         //*************************************************
-        //done
         private void _mmDesktopClockControl2_CityLabelClicked(object sender, System.EventArgs e)
         {
             ClockCityLabelClicked(sender, e);
         }//_mmDesktopClockControl2_CityLabelClicked		
 
         //*************************************************
-        //done
         private void _mmDesktopClockControl3_CityLabelClicked(object sender, System.EventArgs e)
         {
             ClockCityLabelClicked(sender, e);
         }//_mmDesktopClockControl3_CityLabelClicked		
 
         //*************************************************
-        //done
         private void _mmDesktopClockControl4_CityLabelClicked(object sender, System.EventArgs e)
         {
             ClockCityLabelClicked(sender, e);

@@ -170,22 +170,22 @@ namespace PellaNex
 
 		private ResourceManager rm;
 		private ListViewItem
-			CurrentItineraryItemRightClicked; // EVAL 7007
+			CurrentItineraryItemRightClicked;
 
 		private
 			ListViewItem CurrentExpenseItemRightClicked;
 
 		private string
-			LastRightClickedItineraryItemId; // EVAL 7007
+			LastRightClickedItineraryItemId;
 
 		private int
-			LastRightClickedItineraryItemDataGridRowIndex; // EVAL 7007
+			LastRightClickedItineraryItemDataGridRowIndex;
 
 		private string
-			LastRightClickedExpenseItemId; // EVAL 7007
+			LastRightClickedExpenseItemId;
 
 		private
-			int LastRightClickedExpenseItemDataGridRowIndex; // EVAL 7007
+			int LastRightClickedExpenseItemDataGridRowIndex;
 		// -------------------------------------------
 		private System.Windows.Forms.Panel pnlClocks;
 		private System.Windows.Forms.ImageList ilMainMenu;
@@ -476,7 +476,7 @@ namespace PellaNex
 		/// </summary>
 		/// <returns></returns>
 		public string
-			GetFirstWeatherForcast() // EVAL 7007 Returnes the first weahter forcast
+			GetFirstWeatherForcast() // Returns the first weather forecast
 		{
 			if (null == Weathers)
 			{
@@ -540,7 +540,7 @@ namespace PellaNex
 		/// form's normal processing is never skipped.
 		/// </summary>
 		protected override void WndProc(
-			ref System.Windows.Forms.Message m) // EVAL 2002
+			ref System.Windows.Forms.Message m)
 		{
 			// WM_COPYDATA carries a file path written by Send. The payload is read with
 			// BinaryReader.ReadString, which expects the length-prefixed string that
