@@ -479,10 +479,10 @@ namespace PellaNexSync
 		/// <param name="errorsReport"></param>
 		static private void SendErrorsToLogFile(string errorsReport)
 		{
-			FileInfo myFiLinq = new FileInfo(System.Windows.Forms.Application.ExecutablePath);
+			FileInfo exeFile = new FileInfo(System.Windows.Forms.Application.ExecutablePath);
 
 			string strPath;
-			strPath = myFiLinq.DirectoryName + @"\SyncErrorLog.log";
+			strPath = exeFile.DirectoryName + @"\SyncErrorLog.log";
 
 			FileInfo errorLogFile = new FileInfo(strPath);
 			FileStream fs;

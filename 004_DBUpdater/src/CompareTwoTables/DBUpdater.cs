@@ -378,8 +378,8 @@ namespace CompareTwoTables
             _NewDbConnection = DALFactory.GetDataLayer(Fenrofen.DAL.DALType.OleDbType);
             // Both databases are opened through the Jet 4.0 OLE DB provider with the admin user
             // and a blank password.
-            string path50 = "Provider=Microsoft.Jet.OLEDB.4.0; Data Source=" + newDbFullPath + "; User ID=admin; Password=; ";
-            _NewDbConnection.ConnectionString = path50;
+            string newConnectionString = "Provider=Microsoft.Jet.OLEDB.4.0; Data Source=" + newDbFullPath + "; User ID=admin; Password=; ";
+            _NewDbConnection.ConnectionString = newConnectionString;
             _NewDBobjTrans = _NewDbConnection.BeginTransaction();
 
 
@@ -389,8 +389,8 @@ namespace CompareTwoTables
                 return;
             }
             _OldDbConnection = DALFactory.GetDataLayer(Fenrofen.DAL.DALType.OleDbType);
-            string path45 = "Provider=Microsoft.Jet.OLEDB.4.0; Data Source=" + oldDbFullPath + "; User ID=admin; Password=; ";
-            _OldDbConnection.ConnectionString = path45;
+            string oldConnectionString = "Provider=Microsoft.Jet.OLEDB.4.0; Data Source=" + oldDbFullPath + "; User ID=admin; Password=; ";
+            _OldDbConnection.ConnectionString = oldConnectionString;
         }
 
         /// <summary>

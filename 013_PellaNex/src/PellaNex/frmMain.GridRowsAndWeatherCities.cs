@@ -633,8 +633,8 @@ namespace PellaNex
                 global::Fenrofen.BussinessLogic.ManagerBL objMan = new global::Fenrofen.BussinessLogic.ManagerBL();
 
                 //get correct city from city control
-                ctWeatherperCity obig_ct_1 = null;
-                obig_ct_1 = GetWeatherControlByIndex(0);
+                ctWeatherperCity firstCityControl = null;
+                firstCityControl = GetWeatherControlByIndex(0);
                 // Only Weathers[0] is used, so the printout always covers the first city, not the
                 // one the user selected. An empty Weathers list throws and makes the method return
                 // false.
@@ -643,7 +643,7 @@ namespace PellaNex
                 global::Fenrofen.BussinessEntity.Weather objWeather;
 
                 objWeather = objMan.GetWeatherByCityCode(Weathers, strCityCode);
-                gcityName = obig_ct_1.SetCity;
+                gcityName = firstCityControl.SetCity;
                 //get the correct index
                 int intWeatherCorrectStartIndex = GetWeatherStartIndex(objWeather);
 
@@ -652,8 +652,8 @@ namespace PellaNex
                 for (int i = intWeatherCorrectStartIndex; i < objWeather.Pr3charsDay.Count; i++)
                 {
                     string strPrint = "";//reset string for each line
-                    ctWeatherDisplay obigwd_1;
-                    obigwd_1 = GetWeatherDisplayControl(intDisplayControlIndex);
+                    ctWeatherDisplay forecastControl;
+                    forecastControl = GetWeatherDisplayControl(intDisplayControlIndex);
                     if (intDisplayControlIndex == 0)
                     {
                         strPrint = global::Fenrofen.General.GlobalFunctions.GetResourceFile().GetString("strToday") + "|";

@@ -232,7 +232,7 @@ namespace PellaNex
                         // removed, along with its linked expense report if it has one.
                         if ((((global::Fenrofen.BussinessEntity.Trip)Trips[_LastOpenedTrip]).PrTripPath == null) || (((global::Fenrofen.BussinessEntity.Trip)Trips[_LastOpenedTrip]).PrTripPath.Length == 0))
                         {
-                            String dErID = ((global::Fenrofen.BussinessEntity.Trip)Trips[_LastOpenedTrip]).PrExpenseReportID;
+                            String expenseReportId = ((global::Fenrofen.BussinessEntity.Trip)Trips[_LastOpenedTrip]).PrExpenseReportID;
                             // The selected trip is remembered by id before removal and re-sorting,
                             // because its index can shift.
                             global::Fenrofen.BussinessEntity.Trip selTrip = (global::Fenrofen.BussinessEntity.Trip)Trips[listTrips.SelectedItems[0].Index];
@@ -241,9 +241,9 @@ namespace PellaNex
                             Trips.Sort(new PellaNex.Classes.ItineraryNameComparer());
                             PopulateListTrips();
                             RefreshdgItineraryItemsAndItineraryDetails(null);
-                            if ((dErID != null) && (dErID != ""))
+                            if ((expenseReportId != null) && (expenseReportId != ""))
                             {
-                                RemoveExpense(dErID);
+                                RemoveExpense(expenseReportId);
                             }
                             int i;
                             // Finds the selected trip's new index after the re-sort. The blank

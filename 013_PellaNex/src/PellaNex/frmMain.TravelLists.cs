@@ -844,10 +844,10 @@ namespace PellaNex
             {
                 _isLastClickOnTripsListIsLeftClick = true;  // without this flag bug in showing right click menu
                 // A left click explicitly selects the item under the cursor.
-                System.Windows.Forms.ListViewItem objForTheReseetBugItem = this.listTrips.GetItemAt(e.X,e.Y);
-                if (objForTheReseetBugItem != null)
+                System.Windows.Forms.ListViewItem clickedItem = this.listTrips.GetItemAt(e.X,e.Y);
+                if (clickedItem != null)
                 {
-                    objForTheReseetBugItem.Selected = true;
+                    clickedItem.Selected = true;
                 }
                 this.UpdateNoItiniraryLabel();
             }  // Left Click

@@ -616,8 +616,8 @@ namespace PellaNex
 				return;
 			}
 
-			bool tmpTmpGoodString = GlobalFunctions.CheckFileNameValidation(tmpItineraryName);
-			if(tmpTmpGoodString != true)
+			bool isValidName = GlobalFunctions.CheckFileNameValidation(tmpItineraryName);
+			if(isValidName != true)
 			{
 				MessageBox.Show(rm.GetString("strmbNotLegalParameter"), rm.GetString("strWorldMateDesktopCompanion"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
 				return;

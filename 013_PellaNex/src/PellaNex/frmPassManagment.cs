@@ -714,9 +714,9 @@ namespace PellaNex
 				// save to database
 				try
 				{     
-					ManagerItineraryBL managerItinerary22 = new ManagerItineraryBL();
+					ManagerItineraryBL itineraryManager = new ManagerItineraryBL();
 					// The whole array is passed, whether or not each passenger changed.
-					managerItinerary22.UpdatePassengers(ioPassengersArray);
+					itineraryManager.UpdatePassengers(ioPassengersArray);
 				}
 				catch(Exception ex)
 				{
@@ -987,9 +987,9 @@ namespace PellaNex
 				bool found = false;
 				foreach(ListViewItem item2 in this.listAssigned.Items)
 				{
-					string temp11 = GlobalFunctions.BuildName ((Passenger)temp1.Tag);
-					string temp22 = GlobalFunctions.BuildName ((Passenger)item2.Tag);
-					if(temp11 == temp22 && ((Passenger)temp1.Tag).PrEmailAddress == ((Passenger)item2.Tag).PrEmailAddress)
+					string candidateName = GlobalFunctions.BuildName ((Passenger)temp1.Tag);
+					string assignedName = GlobalFunctions.BuildName ((Passenger)item2.Tag);
+					if(candidateName == assignedName && ((Passenger)temp1.Tag).PrEmailAddress == ((Passenger)item2.Tag).PrEmailAddress)
 					{
 						found = true;
 						break;
@@ -1017,8 +1017,8 @@ namespace PellaNex
 				// A duplicate is dropped without a message.
 				foreach(ListViewItem item in this.listPassDatabase.Items)
 				{
-					string temp11 = GlobalFunctions.BuildName ((Passenger)item.Tag);
-					if(temp == temp11 && passenger.PrEmailAddress == ((Passenger)item.Tag).PrEmailAddress)
+					string existingName = GlobalFunctions.BuildName ((Passenger)item.Tag);
+					if(temp == existingName && passenger.PrEmailAddress == ((Passenger)item.Tag).PrEmailAddress)
 					{
 						found = true;
 						break;

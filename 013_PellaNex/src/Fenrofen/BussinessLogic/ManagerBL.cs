@@ -328,8 +328,8 @@ namespace Fenrofen.BussinessLogic
 				foreach( Weather tempW in inWeathers )
 				{
 					int nCount = 0;
-					int NCyklus = tempW.PrHighTemp.Count;
-                    for (nCount = 0; nCount < NCyklus; nCount++)//since this is for returned weathers we should always have 5 responses
+					int dayCount = tempW.PrHighTemp.Count;
+                    for (nCount = 0; nCount < dayCount; nCount++)//since this is for returned weathers we should always have 5 responses
 					{
 							string temp = TransformDeg(tempW.PrHighTemp[nCount].ToString(), incDeg);
 							tempW.PrHighTemp[nCount] = temp;
@@ -722,13 +722,13 @@ namespace Fenrofen.BussinessLogic
 
 			try
 			{
-                int NCyklus = inWeathers.Count; 
-                if (NCyklus == 0)
+                int weatherCount = inWeathers.Count; 
+                if (weatherCount == 0)
 				{
 					throw new DataLogicException( eDataLogicExceptionErrorMessages.Weathers_Array_List_empty );
 				}
 
-                for (int nCount = 0; nCount < NCyklus; nCount++)
+                for (int nCount = 0; nCount < weatherCount; nCount++)
 				{
 					Weather _temp = (Weather)inWeathers[nCount];
 

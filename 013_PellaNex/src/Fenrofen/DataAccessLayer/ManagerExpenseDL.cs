@@ -386,24 +386,24 @@ namespace Fenrofen.DataAccessLayer
 		#region FillCurrenciesRatesHashTable
 		public Hashtable GetCurrenciesRatesHashTable()
 		{
-			OleDbConnection ConnectionToCalendar = new OleDbConnection(GlobalFunctions.gConnectionString); 
+			OleDbConnection connection = new OleDbConnection(GlobalFunctions.gConnectionString); 
 			Hashtable CurRatesHashT  = new Hashtable();
 			
 			try
 			{							
 				string SqlSelect ="SELECT * FROM CurrenciesRates";
-				OleDbCommand RColorOleDbCommand = new OleDbCommand(SqlSelect , ConnectionToCalendar);
-				ConnectionToCalendar.Open();
-				OleDbDataReader RColorOleDbReader = RColorOleDbCommand.ExecuteReader();
-				while (RColorOleDbReader.Read())
+				OleDbCommand command = new OleDbCommand(SqlSelect , connection);
+				connection.Open();
+				OleDbDataReader reader = command.ExecuteReader();
+				while (reader.Read())
 				{				
 					double Rate;
 					// A rate that cannot be converted to double is taken as 1. If an ISO code
 					// appears more than once, the later row replaces the earlier one in the table.
-					try { Rate = Convert.ToDouble(RColorOleDbReader.GetValue(1)); }
+					try { Rate = Convert.ToDouble(reader.GetValue(1)); }
 					catch { Rate = 1; }
 					// Keys are the first column as text, and values are boxed doubles.
-					CurRatesHashT[RColorOleDbReader.GetValue(0).ToString()] = Rate;
+					CurRatesHashT[reader.GetValue(0).ToString()] = Rate;
 				}
 			}
 			catch
@@ -414,7 +414,7 @@ namespace Fenrofen.DataAccessLayer
 			}
 			finally
 			{
-				ConnectionToCalendar.Close();
+				connection.Close();
 			}
 			return CurRatesHashT;			
 		}
@@ -476,58 +476,58 @@ namespace Fenrofen.DataAccessLayer
 
 		public void GetLastExpenseOperationData()
 		{
-			OleDbConnection ConnectionToCalendar = new OleDbConnection(GlobalFunctions.gConnectionString); 								
+			OleDbConnection connection = new OleDbConnection(GlobalFunctions.gConnectionString); 								
 			string SqlSelect = "SELECT * FROM ExpenseGlobals";
-			OleDbCommand RColorOleDbCommand = new OleDbCommand(SqlSelect , ConnectionToCalendar);
+			OleDbCommand command = new OleDbCommand(SqlSelect , connection);
 			
 			try
 			{
-				ConnectionToCalendar.Open(); //Open the current blank connection.
+				connection.Open(); //Open the current blank connection.
 
 				//ExecuteReader Method is used to retrieve the data from a  Database table in a forward-only stream of rows.
-				OleDbDataReader RColorOleDbReader = RColorOleDbCommand.ExecuteReader();
+				OleDbDataReader reader = command.ExecuteReader();
 
 				
 				// Every row overwrites the same global settings, so with several rows the last one
 				// wins. With no rows, the globals keep their current values.
-				while (RColorOleDbReader.Read())//To iterate through the result set.
+				while (reader.Read())//To iterate through the result set.
 				{
 					try
 					{
-						GlobalExpenseEntity.PrHomeCurrencyIsoCode = RColorOleDbReader.GetValue((int)ManagerExpenseDL.eLastExpenseOperationData_GlobalsExpenseTable.HomeCurrencyIsoCode).ToString();
-						GlobalExpenseEntity.PrHomeCurrecyCountryCode = RColorOleDbReader.GetValue((int)ManagerExpenseDL.eLastExpenseOperationData_GlobalsExpenseTable.HomeCurrencyCountryCode).ToString();
+						GlobalExpenseEntity.PrHomeCurrencyIsoCode = reader.GetValue((int)ManagerExpenseDL.eLastExpenseOperationData_GlobalsExpenseTable.HomeCurrencyIsoCode).ToString();
+						GlobalExpenseEntity.PrHomeCurrecyCountryCode = reader.GetValue((int)ManagerExpenseDL.eLastExpenseOperationData_GlobalsExpenseTable.HomeCurrencyCountryCode).ToString();
 					}
 					catch{}
 
 					// Convert.ToInt16 limits the value to -32768..32767. A failed or out-of-range
 					// conversion falls back to 0.
 					try
-					{ GlobalExpenseEntity.PrMileageReimbursmentValue = Convert.ToInt16(RColorOleDbReader.GetValue((int)ManagerExpenseDL.eLastExpenseOperationData_GlobalsExpenseTable.MileageReimbursmentValue)); }
+					{ GlobalExpenseEntity.PrMileageReimbursmentValue = Convert.ToInt16(reader.GetValue((int)ManagerExpenseDL.eLastExpenseOperationData_GlobalsExpenseTable.MileageReimbursmentValue)); }
 					catch {GlobalExpenseEntity.PrMileageReimbursmentValue = 0;}
 
-					try {GlobalExpenseEntity.PrMileageReimbursmentCurrencyIsoCode = RColorOleDbReader.GetValue((int)ManagerExpenseDL.eLastExpenseOperationData_GlobalsExpenseTable.MileageReimbursmentCurrencyIsoCode).ToString();}
+					try {GlobalExpenseEntity.PrMileageReimbursmentCurrencyIsoCode = reader.GetValue((int)ManagerExpenseDL.eLastExpenseOperationData_GlobalsExpenseTable.MileageReimbursmentCurrencyIsoCode).ToString();}
 					catch{}
 
 					// These conversions are not individually guarded. A failure here leaves the
 					// earlier fields set and the later ones unchanged, because the outer catch
 					// ends the read.
-					GlobalExpenseEntity.PrIncludeNonReimbursmentItems = Convert.ToBoolean(RColorOleDbReader.GetValue((int)ManagerExpenseDL.eLastExpenseOperationData_GlobalsExpenseTable.IncludeNonReimbursmentItems));
-					GlobalExpenseEntity.PrDisplayTripBudget =  Convert.ToBoolean(RColorOleDbReader.GetValue((int)ManagerExpenseDL.eLastExpenseOperationData_GlobalsExpenseTable.DisplayTripBudget));
-					GlobalExpenseEntity.PrAutoGenerateExpenseReport = Convert.ToBoolean(RColorOleDbReader.GetValue((int)ManagerExpenseDL.eLastExpenseOperationData_GlobalsExpenseTable.AutoGenerateExpenseReport));
-					GlobalExpenseEntity.PrAutoGenerateHotels = Convert.ToBoolean(RColorOleDbReader.GetValue((int)ManagerExpenseDL.eLastExpenseOperationData_GlobalsExpenseTable.AutoGenerateHotels));
-					GlobalExpenseEntity.PrAutoGenerateFlights = Convert.ToBoolean(RColorOleDbReader.GetValue((int)ManagerExpenseDL.eLastExpenseOperationData_GlobalsExpenseTable.AutoGenerateFlights));
-					GlobalExpenseEntity.PrAutoGenerateCarRental = Convert.ToBoolean(RColorOleDbReader.GetValue((int)ManagerExpenseDL.eLastExpenseOperationData_GlobalsExpenseTable.AutoGenerateCarRental));
-					GlobalExpenseEntity.PrAutoGenerateMeetings = Convert.ToBoolean(RColorOleDbReader.GetValue((int)ManagerExpenseDL.eLastExpenseOperationData_GlobalsExpenseTable.AutoGenerateMeetings));
-					GlobalExpenseEntity.PrAutoGenerateCruise = Convert.ToBoolean(RColorOleDbReader.GetValue((int)ManagerExpenseDL.eLastExpenseOperationData_GlobalsExpenseTable.AutoGenerateCruise));
-					GlobalExpenseEntity.PrAutoGenerateTrains = Convert.ToBoolean(RColorOleDbReader.GetValue((int)ManagerExpenseDL.eLastExpenseOperationData_GlobalsExpenseTable.AutoGenerateTrain));
+					GlobalExpenseEntity.PrIncludeNonReimbursmentItems = Convert.ToBoolean(reader.GetValue((int)ManagerExpenseDL.eLastExpenseOperationData_GlobalsExpenseTable.IncludeNonReimbursmentItems));
+					GlobalExpenseEntity.PrDisplayTripBudget =  Convert.ToBoolean(reader.GetValue((int)ManagerExpenseDL.eLastExpenseOperationData_GlobalsExpenseTable.DisplayTripBudget));
+					GlobalExpenseEntity.PrAutoGenerateExpenseReport = Convert.ToBoolean(reader.GetValue((int)ManagerExpenseDL.eLastExpenseOperationData_GlobalsExpenseTable.AutoGenerateExpenseReport));
+					GlobalExpenseEntity.PrAutoGenerateHotels = Convert.ToBoolean(reader.GetValue((int)ManagerExpenseDL.eLastExpenseOperationData_GlobalsExpenseTable.AutoGenerateHotels));
+					GlobalExpenseEntity.PrAutoGenerateFlights = Convert.ToBoolean(reader.GetValue((int)ManagerExpenseDL.eLastExpenseOperationData_GlobalsExpenseTable.AutoGenerateFlights));
+					GlobalExpenseEntity.PrAutoGenerateCarRental = Convert.ToBoolean(reader.GetValue((int)ManagerExpenseDL.eLastExpenseOperationData_GlobalsExpenseTable.AutoGenerateCarRental));
+					GlobalExpenseEntity.PrAutoGenerateMeetings = Convert.ToBoolean(reader.GetValue((int)ManagerExpenseDL.eLastExpenseOperationData_GlobalsExpenseTable.AutoGenerateMeetings));
+					GlobalExpenseEntity.PrAutoGenerateCruise = Convert.ToBoolean(reader.GetValue((int)ManagerExpenseDL.eLastExpenseOperationData_GlobalsExpenseTable.AutoGenerateCruise));
+					GlobalExpenseEntity.PrAutoGenerateTrains = Convert.ToBoolean(reader.GetValue((int)ManagerExpenseDL.eLastExpenseOperationData_GlobalsExpenseTable.AutoGenerateTrain));
 
 					try
 					{
 						// A NULL date means no rates were ever updated. DateTime.MinValue stands
 						// for that case, both here and when a conversion fails.
-						if(!(RColorOleDbReader.GetValue((int)ManagerExpenseDL.eLastExpenseOperationData_GlobalsExpenseTable.CurrencyLastUpdateDate)  is System.DBNull))
+						if(!(reader.GetValue((int)ManagerExpenseDL.eLastExpenseOperationData_GlobalsExpenseTable.CurrencyLastUpdateDate)  is System.DBNull))
 						{
-							GlobalExpenseEntity.PrCurrenciesRateLastUpdateDate = Convert.ToDateTime(RColorOleDbReader.GetValue((int)ManagerExpenseDL.eLastExpenseOperationData_GlobalsExpenseTable.CurrencyLastUpdateDate));
+							GlobalExpenseEntity.PrCurrenciesRateLastUpdateDate = Convert.ToDateTime(reader.GetValue((int)ManagerExpenseDL.eLastExpenseOperationData_GlobalsExpenseTable.CurrencyLastUpdateDate));
 						}
 						else
 						{
@@ -535,37 +535,37 @@ namespace Fenrofen.DataAccessLayer
 						}
 					}
 					catch{GlobalExpenseEntity.PrCurrenciesRateLastUpdateDate = DateTime.MinValue;}
-                 	GlobalExpenseEntity.PrLastExpenseItemCategory = RColorOleDbReader.GetValue((int)ManagerExpenseDL.eLastExpenseOperationData_GlobalsExpenseTable.LastExpenseItemCategory).ToString();
-					GlobalExpenseEntity.PrLastExpenseItemSubCategory = RColorOleDbReader.GetValue((int)ManagerExpenseDL.eLastExpenseOperationData_GlobalsExpenseTable.LastExpenseItemSubCategory).ToString(); 
-					GlobalExpenseEntity.PrLastExpenseItemCurrencyIsoCode = RColorOleDbReader.GetValue((int)ManagerExpenseDL.eLastExpenseOperationData_GlobalsExpenseTable.LastExpenseItemCurrencyIsoCode).ToString();   
-					GlobalExpenseEntity.PrLastExpenseItemCurrencyCountryCode = RColorOleDbReader.GetValue((int)ManagerExpenseDL.eLastExpenseOperationData_GlobalsExpenseTable.LastExpenseItemCurrencyCountryCode).ToString();
-					GlobalExpenseEntity.PrLastDailyBudgetAmount = Convert.ToInt16(RColorOleDbReader.GetValue((int)ManagerExpenseDL.eLastExpenseOperationData_GlobalsExpenseTable.LastDailyBudgetAmount)); 
-					GlobalExpenseEntity.PrLastDailyBudgetCurrencyIsoCode = RColorOleDbReader.GetValue((int)ManagerExpenseDL.eLastExpenseOperationData_GlobalsExpenseTable.LastDailyBudgetCurrencyIsoCode).ToString();
+                 	GlobalExpenseEntity.PrLastExpenseItemCategory = reader.GetValue((int)ManagerExpenseDL.eLastExpenseOperationData_GlobalsExpenseTable.LastExpenseItemCategory).ToString();
+					GlobalExpenseEntity.PrLastExpenseItemSubCategory = reader.GetValue((int)ManagerExpenseDL.eLastExpenseOperationData_GlobalsExpenseTable.LastExpenseItemSubCategory).ToString(); 
+					GlobalExpenseEntity.PrLastExpenseItemCurrencyIsoCode = reader.GetValue((int)ManagerExpenseDL.eLastExpenseOperationData_GlobalsExpenseTable.LastExpenseItemCurrencyIsoCode).ToString();   
+					GlobalExpenseEntity.PrLastExpenseItemCurrencyCountryCode = reader.GetValue((int)ManagerExpenseDL.eLastExpenseOperationData_GlobalsExpenseTable.LastExpenseItemCurrencyCountryCode).ToString();
+					GlobalExpenseEntity.PrLastDailyBudgetAmount = Convert.ToInt16(reader.GetValue((int)ManagerExpenseDL.eLastExpenseOperationData_GlobalsExpenseTable.LastDailyBudgetAmount)); 
+					GlobalExpenseEntity.PrLastDailyBudgetCurrencyIsoCode = reader.GetValue((int)ManagerExpenseDL.eLastExpenseOperationData_GlobalsExpenseTable.LastDailyBudgetCurrencyIsoCode).ToString();
 
-					GlobalExpenseEntity.PrCurrencyIsoCodeBase = RColorOleDbReader.GetValue((int)ManagerExpenseDL.eLastExpenseOperationData_GlobalsExpenseTable.CurrencyIsoCodeBase).ToString();
-					GlobalExpenseEntity.PrCurrencyValueBase = Convert.ToDouble(RColorOleDbReader.GetValue((int)ManagerExpenseDL.eLastExpenseOperationData_GlobalsExpenseTable.CurrencyValueBase).ToString());
-					GlobalExpenseEntity.PrCurrencyIsoCode1 = RColorOleDbReader.GetValue((int)ManagerExpenseDL.eLastExpenseOperationData_GlobalsExpenseTable.CurrencyIsoCode1).ToString(); 
-					GlobalExpenseEntity.PrCurrencyValue1 = Convert.ToDouble(RColorOleDbReader.GetValue((int)ManagerExpenseDL.eLastExpenseOperationData_GlobalsExpenseTable.CurrencyValue1).ToString());
-					GlobalExpenseEntity.PrCurrencyIsoCode2= RColorOleDbReader.GetValue((int)ManagerExpenseDL.eLastExpenseOperationData_GlobalsExpenseTable.CurrencyIsoCode2).ToString();
-					GlobalExpenseEntity.PrCurrencyValue2 = Convert.ToDouble(RColorOleDbReader.GetValue((int)ManagerExpenseDL.eLastExpenseOperationData_GlobalsExpenseTable.CurrencyValue2).ToString());
-					GlobalExpenseEntity.PrCurrencyIsoCode3 = RColorOleDbReader.GetValue((int)ManagerExpenseDL.eLastExpenseOperationData_GlobalsExpenseTable.CurrencyIsoCode3).ToString();
-					GlobalExpenseEntity.PrCurrencyValue3 = Convert.ToDouble(RColorOleDbReader.GetValue((int)ManagerExpenseDL.eLastExpenseOperationData_GlobalsExpenseTable.CurrencyValue3).ToString());
-					GlobalExpenseEntity.PrCurrencyIsoCode4 = RColorOleDbReader.GetValue((int)ManagerExpenseDL.eLastExpenseOperationData_GlobalsExpenseTable.CurrencyIsoCode4).ToString();
-					GlobalExpenseEntity.PrCurrencyValue4 = Convert.ToDouble(RColorOleDbReader.GetValue((int)ManagerExpenseDL.eLastExpenseOperationData_GlobalsExpenseTable.CurrencyValue4).ToString());
-					GlobalExpenseEntity.PrCurrencyIsoCode5 = RColorOleDbReader.GetValue((int)ManagerExpenseDL.eLastExpenseOperationData_GlobalsExpenseTable.CurrencyIsoCode5).ToString();					
-					GlobalExpenseEntity.PrCurrencyValue5 = Convert.ToDouble(RColorOleDbReader.GetValue((int)ManagerExpenseDL.eLastExpenseOperationData_GlobalsExpenseTable.CurrencyValue5).ToString());
-                 	GlobalExpenseEntity.PrEmployeeNameForExcelReport = RColorOleDbReader.GetValue((int)ManagerExpenseDL.eLastExpenseOperationData_GlobalsExpenseTable.EmployeeNameForExcelReport).ToString();
-                	GlobalExpenseEntity.PrEmployeeTitleForExcelReport = RColorOleDbReader.GetValue((int)ManagerExpenseDL.eLastExpenseOperationData_GlobalsExpenseTable.EmployeeTitleForExcelReport).ToString();
-					GlobalExpenseEntity.PrCompanyNameForExcelReport = RColorOleDbReader.GetValue((int)ManagerExpenseDL.eLastExpenseOperationData_GlobalsExpenseTable.CompanyNameForExcelReport).ToString();
-					GlobalExpenseEntity.PrDepartmentNameForExcelReport = RColorOleDbReader.GetValue((int)ManagerExpenseDL.eLastExpenseOperationData_GlobalsExpenseTable.DepartmentNameForExcelReport).ToString();	
-					GlobalExpenseEntity.PrManagerNameForExcelReport = RColorOleDbReader.GetValue((int)ManagerExpenseDL.eLastExpenseOperationData_GlobalsExpenseTable.ManagerNameForExcelReport).ToString();
-					GlobalExpenseEntity.PrIncludeTripAllowance = Convert.ToBoolean(RColorOleDbReader.GetValue((int)ManagerExpenseDL.eLastExpenseOperationData_GlobalsExpenseTable.IncludeTripAllowance)); 
-					GlobalExpenseEntity.PrCurrencyCountryCode1 = RColorOleDbReader.GetValue((int)ManagerExpenseDL.eLastExpenseOperationData_GlobalsExpenseTable.CurrencyCountryCode1).ToString();
-					GlobalExpenseEntity.PrCurrencyCountryCode2 = RColorOleDbReader.GetValue((int)ManagerExpenseDL.eLastExpenseOperationData_GlobalsExpenseTable.CurrencyCountryCode2).ToString(); 
-					GlobalExpenseEntity.PrCurrencyCountryCode3 = RColorOleDbReader.GetValue((int)ManagerExpenseDL.eLastExpenseOperationData_GlobalsExpenseTable.CurrencyCountryCode3).ToString();
-					GlobalExpenseEntity.PrCurrencyCountryCode4 = RColorOleDbReader.GetValue((int)ManagerExpenseDL.eLastExpenseOperationData_GlobalsExpenseTable.CurrencyCountryCode4).ToString();
-					GlobalExpenseEntity.PrCurrencyCountryCode5 = RColorOleDbReader.GetValue((int)ManagerExpenseDL.eLastExpenseOperationData_GlobalsExpenseTable.CurrencyCountryCode5).ToString();
-					GlobalExpenseEntity.PrCurrencyCountryCodeBase = RColorOleDbReader.GetValue((int)ManagerExpenseDL.eLastExpenseOperationData_GlobalsExpenseTable.CurrencyCountryCodeBase).ToString();
+					GlobalExpenseEntity.PrCurrencyIsoCodeBase = reader.GetValue((int)ManagerExpenseDL.eLastExpenseOperationData_GlobalsExpenseTable.CurrencyIsoCodeBase).ToString();
+					GlobalExpenseEntity.PrCurrencyValueBase = Convert.ToDouble(reader.GetValue((int)ManagerExpenseDL.eLastExpenseOperationData_GlobalsExpenseTable.CurrencyValueBase).ToString());
+					GlobalExpenseEntity.PrCurrencyIsoCode1 = reader.GetValue((int)ManagerExpenseDL.eLastExpenseOperationData_GlobalsExpenseTable.CurrencyIsoCode1).ToString(); 
+					GlobalExpenseEntity.PrCurrencyValue1 = Convert.ToDouble(reader.GetValue((int)ManagerExpenseDL.eLastExpenseOperationData_GlobalsExpenseTable.CurrencyValue1).ToString());
+					GlobalExpenseEntity.PrCurrencyIsoCode2= reader.GetValue((int)ManagerExpenseDL.eLastExpenseOperationData_GlobalsExpenseTable.CurrencyIsoCode2).ToString();
+					GlobalExpenseEntity.PrCurrencyValue2 = Convert.ToDouble(reader.GetValue((int)ManagerExpenseDL.eLastExpenseOperationData_GlobalsExpenseTable.CurrencyValue2).ToString());
+					GlobalExpenseEntity.PrCurrencyIsoCode3 = reader.GetValue((int)ManagerExpenseDL.eLastExpenseOperationData_GlobalsExpenseTable.CurrencyIsoCode3).ToString();
+					GlobalExpenseEntity.PrCurrencyValue3 = Convert.ToDouble(reader.GetValue((int)ManagerExpenseDL.eLastExpenseOperationData_GlobalsExpenseTable.CurrencyValue3).ToString());
+					GlobalExpenseEntity.PrCurrencyIsoCode4 = reader.GetValue((int)ManagerExpenseDL.eLastExpenseOperationData_GlobalsExpenseTable.CurrencyIsoCode4).ToString();
+					GlobalExpenseEntity.PrCurrencyValue4 = Convert.ToDouble(reader.GetValue((int)ManagerExpenseDL.eLastExpenseOperationData_GlobalsExpenseTable.CurrencyValue4).ToString());
+					GlobalExpenseEntity.PrCurrencyIsoCode5 = reader.GetValue((int)ManagerExpenseDL.eLastExpenseOperationData_GlobalsExpenseTable.CurrencyIsoCode5).ToString();					
+					GlobalExpenseEntity.PrCurrencyValue5 = Convert.ToDouble(reader.GetValue((int)ManagerExpenseDL.eLastExpenseOperationData_GlobalsExpenseTable.CurrencyValue5).ToString());
+                 	GlobalExpenseEntity.PrEmployeeNameForExcelReport = reader.GetValue((int)ManagerExpenseDL.eLastExpenseOperationData_GlobalsExpenseTable.EmployeeNameForExcelReport).ToString();
+                	GlobalExpenseEntity.PrEmployeeTitleForExcelReport = reader.GetValue((int)ManagerExpenseDL.eLastExpenseOperationData_GlobalsExpenseTable.EmployeeTitleForExcelReport).ToString();
+					GlobalExpenseEntity.PrCompanyNameForExcelReport = reader.GetValue((int)ManagerExpenseDL.eLastExpenseOperationData_GlobalsExpenseTable.CompanyNameForExcelReport).ToString();
+					GlobalExpenseEntity.PrDepartmentNameForExcelReport = reader.GetValue((int)ManagerExpenseDL.eLastExpenseOperationData_GlobalsExpenseTable.DepartmentNameForExcelReport).ToString();	
+					GlobalExpenseEntity.PrManagerNameForExcelReport = reader.GetValue((int)ManagerExpenseDL.eLastExpenseOperationData_GlobalsExpenseTable.ManagerNameForExcelReport).ToString();
+					GlobalExpenseEntity.PrIncludeTripAllowance = Convert.ToBoolean(reader.GetValue((int)ManagerExpenseDL.eLastExpenseOperationData_GlobalsExpenseTable.IncludeTripAllowance)); 
+					GlobalExpenseEntity.PrCurrencyCountryCode1 = reader.GetValue((int)ManagerExpenseDL.eLastExpenseOperationData_GlobalsExpenseTable.CurrencyCountryCode1).ToString();
+					GlobalExpenseEntity.PrCurrencyCountryCode2 = reader.GetValue((int)ManagerExpenseDL.eLastExpenseOperationData_GlobalsExpenseTable.CurrencyCountryCode2).ToString(); 
+					GlobalExpenseEntity.PrCurrencyCountryCode3 = reader.GetValue((int)ManagerExpenseDL.eLastExpenseOperationData_GlobalsExpenseTable.CurrencyCountryCode3).ToString();
+					GlobalExpenseEntity.PrCurrencyCountryCode4 = reader.GetValue((int)ManagerExpenseDL.eLastExpenseOperationData_GlobalsExpenseTable.CurrencyCountryCode4).ToString();
+					GlobalExpenseEntity.PrCurrencyCountryCode5 = reader.GetValue((int)ManagerExpenseDL.eLastExpenseOperationData_GlobalsExpenseTable.CurrencyCountryCode5).ToString();
+					GlobalExpenseEntity.PrCurrencyCountryCodeBase = reader.GetValue((int)ManagerExpenseDL.eLastExpenseOperationData_GlobalsExpenseTable.CurrencyCountryCodeBase).ToString();
 				}				
 			}
 			catch
@@ -575,7 +575,7 @@ namespace Fenrofen.DataAccessLayer
 			}
 			finally
 			{
-				ConnectionToCalendar.Close();
+				connection.Close();
 			}
 		}
 

@@ -255,17 +255,17 @@ namespace Fenrofen.General
         public static void SendMail(ArrayList passengersArray, Fenrofen.BussinessEntity.Trip itinerary)
         {           
             ResourceManager rm = GetResourceFile();
-            string tlmEmail = "";
+            string toAddresses = "";
             Passenger f;
             // Passenger addresses are joined with " ; ", for example two passengers give "a@x ;
             // b@y", with no trailing separator.
             for (int i = 0; i < passengersArray.Count; i++)
             {
                 f = (Passenger)passengersArray[i];
-                tlmEmail += f.PrEmailAddress;
+                toAddresses += f.PrEmailAddress;
                 if (i != (passengersArray.Count - 1))
                 {
-                    tlmEmail += " ; ";
+                    toAddresses += " ; ";
                 }
             }
             //Generate Subject Email string
@@ -327,7 +327,7 @@ namespace Fenrofen.General
             //Attach itinerary file in short path
             string cFilename = itinerary.PrTripName + ".wmi";            
 
-            mTo = tlmEmail;
+            mTo = toAddresses;
             mSubject = sub;
             mBody = body;
             mAttachments = new OutlookAttachment[1];

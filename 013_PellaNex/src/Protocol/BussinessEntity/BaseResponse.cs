@@ -320,8 +320,8 @@ namespace Protocol.BussinessEntity
             catch (Exception ex)
             {
                 string exMsg = ex.Message;
-                string str123 = "ERROR" + "|" + exMsg;
-                arrSAMmessages = (str123.Split(("|").ToCharArray()));
+                string errorLine = "ERROR" + "|" + exMsg;
+                arrSAMmessages = (errorLine.Split(("|").ToCharArray()));
             }
             return arrSAMmessages;
         }
