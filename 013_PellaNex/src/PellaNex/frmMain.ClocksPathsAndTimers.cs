@@ -1019,11 +1019,11 @@ namespace PellaNex
             try
             {
                 // Exactly five weather entries are expected, one per panel slot 0 to 4.
-                if (Weathers.Count != 5)
+                if (Weathers.Count != (int)eMemoryWeather.COUNT)
                 {
                     throw new Exception("Weathers cant be less then 5. frmMain.RemoveAtWeathers(...)");
                 }
-                if (_inLocationOnForm < 0 || _inLocationOnForm > 4)
+                if (_inLocationOnForm < (int)eMemoryWeather.MIN_I || _inLocationOnForm > (int)eMemoryWeather.MAX_I)
                 {
                     throw new Exception("location on form exceeded from 0 to 4. frmMain.RemoveAtWeathers(...)");
                 }
@@ -1066,7 +1066,7 @@ namespace PellaNex
             {
                 int indexToReplace = Convert.ToInt32(_inWth.PrLocationOnForm);
 
-                if (indexToReplace < 0 || indexToReplace > 4)
+                if (indexToReplace < (int)eMemoryWeather.MIN_I || indexToReplace > (int)eMemoryWeather.MAX_I)
                 {
                     throw new Exception("location on form exceeded from 0 to 4. frmMain.RemoveAtWeathers(...)");
                 }

@@ -144,7 +144,7 @@ namespace PellaNex
 					dgItineraryItems.CaptionText = ((Trip)Trips[listTrips.SelectedItems[0].Index]).PrTripName;
 					// Sub-item 2 of the trips list is the last-update column, and it is kept in
 					// step with PrLastUpdateDate.
-					listTrips.SelectedItems[0].SubItems[2].Text = DateTime.Now.Date.ToShortDateString();
+					listTrips.SelectedItems[0].SubItems[(int)eListTripsSubItems.LastModified].Text = DateTime.Now.Date.ToShortDateString();
 				}
 			}
 		}
@@ -317,15 +317,15 @@ namespace PellaNex
 			// unchanged. A list longer than ExpenseColumsStatus would overflow the array.
 			for (int i = 0; i < statusFromDB.Count; i++)
 			{
-				if (System.Convert.ToInt32(statusFromDB[i]) == 1)
+				if (System.Convert.ToInt32(statusFromDB[i]) == (int)General.eColumnStatus.Visible)
 				{
 					ExpenseColumsStatus[i] = General.eColumnStatus.Visible;
 				}
-				if (System.Convert.ToInt32(statusFromDB[i]) == 0)
+				if (System.Convert.ToInt32(statusFromDB[i]) == (int)General.eColumnStatus.Not_Visible)
 				{
 					ExpenseColumsStatus[i] = General.eColumnStatus.Not_Visible;
 				}
-				if (System.Convert.ToInt32(statusFromDB[i]) == 2)
+				if (System.Convert.ToInt32(statusFromDB[i]) == (int)General.eColumnStatus.Fixed)
 				{
 					ExpenseColumsStatus[i] = General.eColumnStatus.Fixed;
 				}
@@ -409,7 +409,7 @@ namespace PellaNex
                     {
                         // Rows whose first column equals 5 cannot be selected by right click and
                         // never count as "on an item".
-                        if ((dgExpenseItems.GetCellBounds(i, col).Contains(new System.Drawing.Point(e.X, e.Y))) && (!(System.Convert.ToInt32(dtExpense.Rows[i][0]) == 5)))
+                        if ((dgExpenseItems.GetCellBounds(i, col).Contains(new System.Drawing.Point(e.X, e.Y))) && (!(System.Convert.ToInt32(dtExpense.Rows[i][0]) == (int)ExpenseCellSource.Header)))
                         {
                             try
                             {
@@ -501,7 +501,7 @@ namespace PellaNex
                     Rectangle r = dgExpenseItems.GetCellBounds(row, col);
                     // Cursor.Position is in screen coordinates, while GetCellBounds returns client
                     // coordinates. OnCell is computed but not read afterward.
-                    if ((r.Contains(new Point(System.Windows.Forms.Cursor.Position.X, System.Windows.Forms.Cursor.Position.Y))) && (!(System.Convert.ToInt32(dtExpense.Rows[row][0]) == 5)))
+                    if ((r.Contains(new Point(System.Windows.Forms.Cursor.Position.X, System.Windows.Forms.Cursor.Position.Y))) && (!(System.Convert.ToInt32(dtExpense.Rows[row][0]) == (int)ExpenseCellSource.Header)))
                     {
                         OnCell = true;
                     }

@@ -192,7 +192,7 @@ namespace PellaNex
 
             if (mAskToDelete)
             {
-                DialogResult result = MessageBox.Show(rm.GetString("strmbWantToDelete") + " " + "\"" + this.listTrips.SelectedItems[0].SubItems[1].Text + "\"? ", rm.GetString("strWorldMateDesktopCompanion"), MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2);
+                DialogResult result = MessageBox.Show(rm.GetString("strmbWantToDelete") + " " + "\"" + this.listTrips.SelectedItems[0].SubItems[(int)eListTripsSubItems.FileName].Text + "\"? ", rm.GetString("strWorldMateDesktopCompanion"), MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2);
 
                 if (result == DialogResult.No)
                     return;
@@ -778,7 +778,7 @@ namespace PellaNex
             {
                 // Only indices 0 to 4 are valid, one for each forecast control. A bad index shows
                 // an error box and returns null instead of throwing.
-                if (inIndexOfControl < 0 || inIndexOfControl > 4)
+                if (inIndexOfControl < (int)eForeCastControl.TODAY || inIndexOfControl > (int)eForeCastControl.LAST_DAY_OF_FORECAST)
                 {
                     throw new PellaNex.General.DataLogicException(PellaNex.General.eDataLogicExceptionErrorMessages.ForeCast_Control_Index_Exceeded_bounderies);
                 }

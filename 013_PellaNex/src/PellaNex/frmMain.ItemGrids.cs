@@ -207,11 +207,11 @@ namespace PellaNex
 			{
 				// The print button image follows whether the trip has items; a null trip counts as
 				// empty.
-				tbPrint.ImageIndex=22;
+				tbPrint.ImageIndex=(int)General.EToolBarPictures.DisablePrint;
 			}
 			else
 			{
-				tbPrint.ImageIndex=21;
+				tbPrint.ImageIndex=(int)General.EToolBarPictures.Print;
 			}
 		}
 

@@ -331,8 +331,8 @@ namespace PellaNex
 						//Selecting only modifies the trip.
 						listTrips.Items[index].Selected = true;
 						this.listTrips.Items[index].Checked = objCurrentTrip.PrIsSync;
-						listTrips.Items[index].SubItems[1].Text = objCurrentTrip.PrTripName;
-						listTrips.Items[index].SubItems[2].Text = objCurrentTrip.PrLastUpdateDate.ToString("d");
+						listTrips.Items[index].SubItems[(int)eListTripsSubItems.FileName].Text = objCurrentTrip.PrTripName;
+						listTrips.Items[index].SubItems[(int)eListTripsSubItems.LastModified].Text = objCurrentTrip.PrLastUpdateDate.ToString("d");
 					}
 					else if (objCurrentTrip.PrTripName == currentTrip.PrTripName)
 					{
@@ -355,8 +355,8 @@ namespace PellaNex
 							//Selecting only modifies the trip.
 							listTrips.Items[index].Selected = true;
 							this.listTrips.Items[index].Checked = objCurrentTrip.PrIsSync;
-							listTrips.Items[index].SubItems[1].Text = objCurrentTrip.PrTripName;
-							listTrips.Items[index].SubItems[2].Text = objCurrentTrip.PrLastUpdateDate.ToString("d");
+							listTrips.Items[index].SubItems[(int)eListTripsSubItems.FileName].Text = objCurrentTrip.PrTripName;
+							listTrips.Items[index].SubItems[(int)eListTripsSubItems.LastModified].Text = objCurrentTrip.PrLastUpdateDate.ToString("d");
 							if (!mLoad) return;
 							listTrips_SelectedIndexChanged(null, null);
 						}
@@ -385,8 +385,8 @@ namespace PellaNex
 								//Selecting only modifies the trip.
 								listTrips.Items[index].Selected = true;
 								this.listTrips.Items[index].Checked = objCurrentTrip.PrIsSync;
-								listTrips.Items[index].SubItems[1].Text = objCurrentTrip.PrTripName;
-								listTrips.Items[index].SubItems[2].Text = objCurrentTrip.PrLastUpdateDate.ToString("d");
+								listTrips.Items[index].SubItems[(int)eListTripsSubItems.FileName].Text = objCurrentTrip.PrTripName;
+								listTrips.Items[index].SubItems[(int)eListTripsSubItems.LastModified].Text = objCurrentTrip.PrLastUpdateDate.ToString("d");
 								if (!mLoad) return;
 								listTrips_SelectedIndexChanged(null, null);
 								break;

@@ -162,7 +162,7 @@ namespace PellaNex
 
                     dgItineraryItems.CaptionText = ((global::Fenrofen.BussinessEntity.Trip)Trips[listTrips.SelectedItems[0].Index]).PrTripName;
 
-                    listTrips.SelectedItems[0].SubItems[2].Text = System.DateTime.Now.Date.ToShortDateString();
+                    listTrips.SelectedItems[0].SubItems[(int)eListTripsSubItems.LastModified].Text = System.DateTime.Now.Date.ToShortDateString();
 
                     //itiner mail MessageBoxButtons
                     if ((inSendMailAlert) && ((global::Fenrofen.BussinessEntity.Trip)Trips[listTrips.SelectedItems[0].Index]).PrPassengersArray.Count > 0)
@@ -538,39 +538,39 @@ namespace PellaNex
             if (_CurrentTab == eTabsItems.INFO || _CurrentTab == eTabsItems.GLOBAL_WEATHER)
             {
                 //these will be the defualt
-                tbOpen.ImageIndex = 11;
-                tbNewFile.ImageIndex = 10;
-                tbSave.ImageIndex = 12;
-                tbDeleteFile.ImageIndex = 13;
-                tbEditFile.ImageIndex = 14;
-                tbSendMail.ImageIndex = 15;
+                tbOpen.ImageIndex = (int)General.EToolBarPictures.DisableOpen;
+                tbNewFile.ImageIndex = (int)General.EToolBarPictures.DisableNew;
+                tbSave.ImageIndex = (int)General.EToolBarPictures.DisableSave;
+                tbDeleteFile.ImageIndex = (int)General.EToolBarPictures.DisableDelete;
+                tbEditFile.ImageIndex = (int)General.EToolBarPictures.DisableEdit;
+                tbSendMail.ImageIndex = (int)General.EToolBarPictures.DisableEmail;
                 //defualt
                 tbImportMeetings.Enabled = false;
-                tbPrint.ImageIndex = 22;
+                tbPrint.ImageIndex = (int)General.EToolBarPictures.DisablePrint;
                 tbExportExpenseReport.Enabled = false;
                 tbPassengerManagement.Enabled = false;
                 return;
             }
 
             //defualt
-            tbOpen.ImageIndex = 1;
-            tbNewFile.ImageIndex = 0;
+            tbOpen.ImageIndex = (int)General.EToolBarPictures.Open;
+            tbNewFile.ImageIndex = (int)General.EToolBarPictures.New;
 
             if (inSetEnabled == true)
             {
                 //active
-                tbSave.ImageIndex = 2;
-                tbDeleteFile.ImageIndex = 3;
-                tbEditFile.ImageIndex = 4;
-                tbPrint.ImageIndex = 21;
+                tbSave.ImageIndex = (int)General.EToolBarPictures.Save;
+                tbDeleteFile.ImageIndex = (int)General.EToolBarPictures.Delete;
+                tbEditFile.ImageIndex = (int)General.EToolBarPictures.Edit;
+                tbPrint.ImageIndex = (int)General.EToolBarPictures.Print;
             }
             else
             {
                 //inactive
-                tbSave.ImageIndex = 12;
-                tbDeleteFile.ImageIndex = 13;
-                tbEditFile.ImageIndex = 14;
-                tbPrint.ImageIndex = 22;
+                tbSave.ImageIndex = (int)General.EToolBarPictures.DisableSave;
+                tbDeleteFile.ImageIndex = (int)General.EToolBarPictures.DisableDelete;
+                tbEditFile.ImageIndex = (int)General.EToolBarPictures.DisableEdit;
+                tbPrint.ImageIndex = (int)General.EToolBarPictures.DisablePrint;
             }
 
             // Send mail and import meetings are active only when Outlook is present and items are
@@ -579,27 +579,27 @@ namespace PellaNex
             {//Outlook is installed
 
                 //active
-                tbSendMail.ImageIndex = 5;
-                tbImportMeetings.ImageIndex = 7;
+                tbSendMail.ImageIndex = (int)General.EToolBarPictures.Email;
+                tbImportMeetings.ImageIndex = (int)General.EToolBarPictures.ImportMeeting;
                 tbImportMeetings.Enabled = true;
             }
             else
             {//Outlook isn't installed
 
                 //inactive
-                tbSendMail.ImageIndex = 15;
-                tbImportMeetings.ImageIndex = 17;
+                tbSendMail.ImageIndex = (int)General.EToolBarPictures.DisableEmail;
+                tbImportMeetings.ImageIndex = (int)General.EToolBarPictures.DisableImportMeeting;
                 tbImportMeetings.Enabled = false;
             }
 
             if (_CurrentTab == eTabsItems.EXPENSE && inSetEnabled != false)
             {
-                tbExportExpenseReport.ImageIndex = 8;
+                tbExportExpenseReport.ImageIndex = (int)General.EToolBarPictures.ExportExpense;
                 tbExportExpenseReport.Enabled = true;
             }
             else
             {
-                tbExportExpenseReport.ImageIndex = 18;
+                tbExportExpenseReport.ImageIndex = (int)General.EToolBarPictures.DisableExportExpense;
                 tbExportExpenseReport.Enabled = false;
             }
 
@@ -609,9 +609,9 @@ namespace PellaNex
             {
                 //not release
                 tbImportMeetings.Enabled = false;
-                tbImportMeetings.ImageIndex = 17;
+                tbImportMeetings.ImageIndex = (int)General.EToolBarPictures.DisableImportMeeting;
                 tbPassengerManagement.Enabled = false;
-                tbPassengerManagement.ImageIndex = 16;
+                tbPassengerManagement.ImageIndex = (int)General.EToolBarPictures.DisablePassangerManagement;
 
             }
             else
@@ -619,7 +619,7 @@ namespace PellaNex
                 //defualt
 
                 tbPassengerManagement.Enabled = true;
-                tbPassengerManagement.ImageIndex = 6;
+                tbPassengerManagement.ImageIndex = (int)General.EToolBarPictures.PassangerManagement;
 
             }
 

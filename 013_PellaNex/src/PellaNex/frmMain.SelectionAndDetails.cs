@@ -760,11 +760,11 @@ namespace PellaNex
         {
             if (inExpense == null || inExpense.ExpenseItem.Rows.Count == 0)
             {
-                this.tbPrint.ImageIndex = 22;
+                this.tbPrint.ImageIndex = (int)General.EToolBarPictures.DisablePrint;
             }
             else
             {
-                this.tbPrint.ImageIndex = 21;
+                this.tbPrint.ImageIndex = (int)General.EToolBarPictures.Print;
             }
         }
 

@@ -310,7 +310,7 @@ namespace PellaNex
 			{
                 case ListType.AIRLINE_RESERVATION:
                     //must be the one opposite to InitListPanels()
-					pbAirlineInfo.Image= ilLists.Images[1];					
+					pbAirlineInfo.Image= ilLists.Images[(int)eInfoPictures.AIRLINE_NOT_SELECTED];					
 					pnlAirline.BackColor = GlobalFunctions.clrBrightBlueBG;
 					pnlAirline.Refresh();					
 					break;
@@ -318,32 +318,32 @@ namespace PellaNex
 
                 case ListType.AIRPORT_CODE:
                     //must be the one opposite to InitListPanels()
-					pbAirportInfo.Image= ilLists.Images[3];					
+					pbAirportInfo.Image= ilLists.Images[(int)eInfoPictures.AIRPORT_NOT_SELECTED];					
 					pnlAirport.BackColor = GlobalFunctions.clrBrightBlueBG;
 					pnlAirport.Refresh();					
 					break;
 
                 case ListType.HOTEL_RESERVATION:
                     //must be the one opposite to InitListPanels()
-					pbHotelsInfo.Image= ilLists.Images[5];					
+					pbHotelsInfo.Image= ilLists.Images[(int)eInfoPictures.HOTELS_NOT_SELECTED];					
 					pnlHotels.BackColor = GlobalFunctions.clrBrightBlueBG;
 					pnlHotels.Refresh();					
 					break;
 
 				case ListType.CAR_RENTALS:
-					pbCarRental.Image= ilLists.Images[7];					
+					pbCarRental.Image= ilLists.Images[(int)eInfoPictures.CARS_NOT_SELECTED];					
 					pnlCarRental.BackColor = GlobalFunctions.clrBrightBlueBG;
 					pnlCarRental.Refresh();					
 					break;
 
 				case ListType.INTERNATIONAL_DIALING_PREFIX:
-					pbInternationalDialingPrefix.Image= ilLists.Images[9];					
+					pbInternationalDialingPrefix.Image= ilLists.Images[(int)eInfoPictures.CODES_NOT_SELECTED];					
 					pnlInterDialingPrefix.BackColor = GlobalFunctions.clrBrightBlueBG;
 					pnlInterDialingPrefix.Refresh();					
 					break;
 
 				case ListType.US_DIALING_PREFIX:
-					pbUsaDialingPrefix.Image= ilLists.Images[11];					
+					pbUsaDialingPrefix.Image= ilLists.Images[(int)eInfoPictures.USCODES_NOT_SELECTED];					
 					pnlUsaDialingPrefix.BackColor = GlobalFunctions.clrBrightBlueBG;
 					pnlUsaDialingPrefix.Refresh();					
 					break;
@@ -361,37 +361,37 @@ namespace PellaNex
 			switch (_currentList)
 			{
 				case ListType.AIRLINE_RESERVATION:
-					pbAirlineInfo.Image= ilLists.Images[0];					
+					pbAirlineInfo.Image= ilLists.Images[(int)eInfoPictures.AIRLINE_SELECTED];					
 					pnlAirline.BackColor = GlobalFunctions.clrSubFormBG;
 					pnlAirline.Refresh();					
 					break;
 
 				case ListType.AIRPORT_CODE:
-					pbAirportInfo.Image= ilLists.Images[2];					
+					pbAirportInfo.Image= ilLists.Images[(int)eInfoPictures.AIRPORT_SELECTED];					
 					pnlAirport.BackColor = GlobalFunctions.clrSubFormBG;
 					pnlAirport.Refresh();					
 					break;
 
 				case ListType.HOTEL_RESERVATION:
-					pbHotelsInfo.Image= ilLists.Images[4];					
+					pbHotelsInfo.Image= ilLists.Images[(int)eInfoPictures.HOTELS_SELECTED];					
 					pnlHotels.BackColor = GlobalFunctions.clrSubFormBG;
 					pnlHotels.Refresh();					
 					break;
 
 				case ListType.CAR_RENTALS:
-					pbCarRental.Image= ilLists.Images[6];					
+					pbCarRental.Image= ilLists.Images[(int)eInfoPictures.CARS_SELECTED];					
 					pnlCarRental.BackColor = GlobalFunctions.clrSubFormBG;
 					pnlCarRental.Refresh();					
 					break;
 
 				case ListType.INTERNATIONAL_DIALING_PREFIX:
-					pbInternationalDialingPrefix.Image= ilLists.Images[8];					
+					pbInternationalDialingPrefix.Image= ilLists.Images[(int)eInfoPictures.CODES_SELECTED];					
 					pnlInterDialingPrefix.BackColor = GlobalFunctions.clrSubFormBG;
 					pnlInterDialingPrefix.Refresh();					
 					break;
 
 				case ListType.US_DIALING_PREFIX:
-					pbUsaDialingPrefix.Image= ilLists.Images[10];					
+					pbUsaDialingPrefix.Image= ilLists.Images[(int)eInfoPictures.USCODES_SELECTED];					
 					pnlUsaDialingPrefix.BackColor = GlobalFunctions.clrSubFormBG;
 					pnlUsaDialingPrefix.Refresh();					
 					break;
