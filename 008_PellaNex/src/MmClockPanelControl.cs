@@ -265,10 +265,10 @@ namespace PellaNex
 			Pen Drawing_Pen = new Pen(Color.Black);
 
 			// Define Panel-size (width & height)
-			int inPicW = (int) (ClientRectangle.Width);
+			int inPicW = ClientRectangle.Width;
 			// Integer halving drops the remainder, so for odd sizes the centre sits half a pixel
 			// up and left.
-			int inPicH = (int) (ClientRectangle.Height);
+			int inPicH = ClientRectangle.Height;
 
 			// Set Minute Hand Width
 			Drawing_Pen.Width = m_MinutesClockHandWidth;

@@ -224,22 +224,22 @@ namespace PellaNex
 		}
 		public int PrHoursClockHandWidth
 		{
-			set{_mmAnalogClockFace.PrHoursClockHandWidth=(int)value;}
+			set{_mmAnalogClockFace.PrHoursClockHandWidth=value;}
 			get{return _mmAnalogClockFace.PrHoursClockHandWidth;}
 		}
 		public int PrMinutesClockHandWidth
 		{
-			set{_mmAnalogClockFace.PrMinutesClockHandWidth=(int)value;}
+			set{_mmAnalogClockFace.PrMinutesClockHandWidth=value;}
 			get{return _mmAnalogClockFace.PrMinutesClockHandWidth;}
 		}
 		public int PrSecondsClockHandWidth
 		{
-			set{_mmAnalogClockFace.PrSecondsClockHandWidth=(int)value;}
+			set{_mmAnalogClockFace.PrSecondsClockHandWidth=value;}
 			get{return _mmAnalogClockFace.PrSecondsClockHandWidth;}
 		}
 		public bool PrSecondsVisible
 		{
-			set{_mmAnalogClockFace.PrSecondsVisible=(bool)value;}
+			set{_mmAnalogClockFace.PrSecondsVisible=value;}
 			get{return _mmAnalogClockFace.PrSecondsVisible;}
 		}
 
@@ -268,7 +268,7 @@ namespace PellaNex
 			int intStringWidth=(int)stringSize.Width;
 				
 			// Text that already fits is returned unchanged.
-			if((int)intStringWidth > inMaxLengthInPixels)
+			if(intStringWidth > inMaxLengthInPixels)
 			{
 
 				string tmpString=null;
@@ -282,7 +282,7 @@ namespace PellaNex
 					tmpString=tmpString+inText.Substring(ii,1);
 					SizeF stringSizeCalcultation = graphics.MeasureString(tmpString, inFont);
 					int intTmpStringWidth=(int)stringSizeCalcultation.Width;
-					if((int)intTmpStringWidth>=inMaxLengthInPixels)
+					if(intTmpStringWidth>=inMaxLengthInPixels)
 					{
 						// Keeps every character up to but not including the last four measured
 						// ones, then adds an ellipsis, so the text stays narrower than the limit.

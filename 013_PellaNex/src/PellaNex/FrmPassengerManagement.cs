@@ -395,8 +395,7 @@ namespace PellaNex
 			DialogResult lDialogResult = lfrmPassengerDetails.ShowDialog();
 			if(lDialogResult == DialogResult.OK)
 			{
-				Passenger lPassenger = new Passenger();
-				lPassenger = lfrmPassengerDetails.PrPassenger;
+				Passenger lPassenger = lfrmPassengerDetails.PrPassenger;
 				ListViewItem PassengersListItem = new ListViewItem();
 				string lFullName = GlobalFunctions.BuildName(lPassenger);
 				PassengersListItem.Text = lFullName;

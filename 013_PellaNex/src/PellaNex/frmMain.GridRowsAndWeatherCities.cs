@@ -633,8 +633,7 @@ namespace PellaNex
                 global::Fenrofen.BussinessLogic.ManagerBL objMan = new global::Fenrofen.BussinessLogic.ManagerBL();
 
                 //get correct city from city control
-                ctWeatherperCity firstCityControl = null;
-                firstCityControl = GetWeatherControlByIndex(0);
+                ctWeatherperCity firstCityControl = GetWeatherControlByIndex(0);
                 // Only Weathers[0] is used, so the printout always covers the first city, not the
                 // one the user selected. An empty Weathers list throws and makes the method return
                 // false.

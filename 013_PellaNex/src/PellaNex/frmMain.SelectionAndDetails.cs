@@ -672,7 +672,7 @@ namespace PellaNex
                     FixExpenseDetailsLabelText(lblTripAllowNum, tString, fldmonLeft, loCurrentPoint, fldmonWid, stdFont, tempColor1, (Color)BackGroungColor);
                     
 
-                    loCurrentPoint = FixExpenseDetailsLabelText(lblTripAllowCurr, ((ExpenseSchemeEntity)inExpense).ReportCurrency[0].Code, fldCurrLeft, loCurrentPoint, fldCurrWid, stdFont, tempColor1, (Color)BackGroungColor);
+                    loCurrentPoint = FixExpenseDetailsLabelText(lblTripAllowCurr, inExpense.ReportCurrency[0].Code, fldCurrLeft, loCurrentPoint, fldCurrWid, stdFont, tempColor1, (Color)BackGroungColor);
 
                     // The total reimbursement adds the allowance to the claimed amount. For
                     // example, 300 + 200 = 500.
@@ -690,7 +690,7 @@ namespace PellaNex
                     FixExpenseDetailsLabelText(lblTotalReimbursmentNum, tString, fldmonLeft, loCurrentPoint, fldmonWid, boldFont, tempColor2, WhiteColor);
                     
 
-                    loCurrentPoint = FixExpenseDetailsLabelText(lblTotalReimbursmentCurr, ((ExpenseSchemeEntity)inExpense).ReportCurrency[0].Code, fldCurrLeft, loCurrentPoint, fldCurrWid, stdFont, tempColor1, WhiteColor);
+                    loCurrentPoint = FixExpenseDetailsLabelText(lblTotalReimbursmentCurr, inExpense.ReportCurrency[0].Code, fldCurrLeft, loCurrentPoint, fldCurrWid, stdFont, tempColor1, WhiteColor);
                     setAllowenceAndReimbursableTextVisible(true);
                 }
                 else

@@ -1006,8 +1006,7 @@ namespace PellaNex
 			DialogResult result = frmPass.ShowDialog();
 			if(result == DialogResult.OK)
 			{
-				Passenger passenger = new Passenger();
-				passenger = frmPass.PrPassenger;
+				Passenger passenger = frmPass.PrPassenger;
 				// Update the item to the list.
 				ListViewItem tempItem = new ListViewItem();
 				string temp = GlobalFunctions.BuildName (passenger);
@@ -1029,7 +1028,7 @@ namespace PellaNex
 					tempItem.Text = temp;
 					tempItem.SubItems.Add(passenger.PrEmailAddress);
 					tempItem.SubItems.Add(passenger.PrCompany);
-					tempItem.Tag = (Passenger)passenger;
+					tempItem.Tag = passenger;
 
 					listPassDatabase.Items.Add(tempItem);
 				}

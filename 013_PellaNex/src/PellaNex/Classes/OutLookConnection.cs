@@ -129,7 +129,7 @@ namespace PellaNex.Classes
             {
                 //position in the body of the message where the attachment is 
                 //to be placed            
-                int iPosition = (int)intLen;
+                int iPosition = intLen;
                 //Attachment type of 1           
                 int iAttachType = (int)Outlook.OlAttachmentType.olByValue;
                 //attaches a file to outlook window            
