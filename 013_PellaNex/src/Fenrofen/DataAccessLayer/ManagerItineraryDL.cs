@@ -168,16 +168,14 @@ namespace Fenrofen.DataAccessLayer
                     // Add passengers
                     for (int i = 0; i < inTrip.PrPassengersArray.Count; i++)
                     {
-                        Passenger p = new Passenger();
-                        p = (Passenger)inTrip.PrPassengersArray[i];
+                        Passenger p = (Passenger)inTrip.PrPassengersArray[i];
                         UpdatePassenger(tr, itinerary, p);
                     }
 
                     // Add Creator
                     if (inTrip.PrCreator != null)
                     {
-                        Passenger c = new Passenger();
-                        c = inTrip.PrCreator;
+                        Passenger c = inTrip.PrCreator;
                         UpdateCreator(tr, itinerary, c);
                     }
         
@@ -192,33 +190,27 @@ namespace Fenrofen.DataAccessLayer
                             switch (inTrip.PrArrItems[i].GetType().ToString())
                             {
                                 case "Fenrofen.BussinessEntity.ItemHotel":
-                                    ItemHotel i_h = new ItemHotel();
-                                    i_h = (ItemHotel)inTrip.PrArrItems[i];
+                                    ItemHotel i_h = (ItemHotel)inTrip.PrArrItems[i];
                                     UpdateItemHotel(tr, itinerary, i_h);			
                                     break;
                                 case "Fenrofen.BussinessEntity.ItemMeeting":
-                                    ItemMeeting i_m = new ItemMeeting();
-                                    i_m = (ItemMeeting)inTrip.PrArrItems[i];
+                                    ItemMeeting i_m = (ItemMeeting)inTrip.PrArrItems[i];
                                     UpdateItemMeeting (tr, itinerary, i_m);			
                                     break;
                                 case "Fenrofen.BussinessEntity.ItemCarRental":
-                                    ItemCarRental i_car_rent = new ItemCarRental();
-                                    i_car_rent = (ItemCarRental)inTrip.PrArrItems[i];
+                                    ItemCarRental i_car_rent = (ItemCarRental)inTrip.PrArrItems[i];
                                     UpdateItemCarRental (tr, itinerary, i_car_rent);			
                                     break;
                                 case "Fenrofen.BussinessEntity.ItemTrain":
-                                    ItemTrain i_train = new ItemTrain();
-                                    i_train = (ItemTrain)inTrip.PrArrItems[i];
+                                    ItemTrain i_train = (ItemTrain)inTrip.PrArrItems[i];
                                     UpdateItemTrain (tr, itinerary, i_train);
                                     break;
                                 case "Fenrofen.BussinessEntity.ItemCruise":
-                                    ItemCruise i_cruise = new ItemCruise();
-                                    i_cruise = (ItemCruise)inTrip.PrArrItems[i];
+                                    ItemCruise i_cruise = (ItemCruise)inTrip.PrArrItems[i];
                                     UpdateItemCruise (tr, itinerary, i_cruise);					
                                     break;
                                 case "Fenrofen.BussinessEntity.ItemFlight":
-                                    ItemFlight i_f = new ItemFlight();
-                                    i_f = (ItemFlight)inTrip.PrArrItems[i];
+                                    ItemFlight i_f = (ItemFlight)inTrip.PrArrItems[i];
                                     UpdateItemFlight (tr, itinerary, i_f);					
                                     break;
                                 default:
