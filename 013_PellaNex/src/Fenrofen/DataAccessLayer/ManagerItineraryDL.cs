@@ -485,16 +485,8 @@ namespace Fenrofen.DataAccessLayer
                 DataRow toCityRow = null;
                 DataRow carRentRow = null;
 
-                DataRow[] toCountryRows = inItinerary.Tables[kTableItemNameCarRentItem].Rows[rowNumber].GetChildRows(kTableCarRentChildRelationToCountry);
-                if (toCountryRows.Length > 0)
-                {
-                    toCountryRow = toCountryRows[0];
-                }
-                DataRow[] toCityRows = inItinerary.Tables[kTableItemNameCarRentItem].Rows[rowNumber].GetChildRows(kTableCarRentChildRelationToCity);
-                if (toCityRows.Length > 0)
-                {
-                    toCityRow = toCityRows[0];
-                }
+                toCountryRow = FirstChildRow(inItinerary.Tables[kTableItemNameCarRentItem].Rows[rowNumber], kTableCarRentChildRelationToCountry);
+                toCityRow = FirstChildRow(inItinerary.Tables[kTableItemNameCarRentItem].Rows[rowNumber], kTableCarRentChildRelationToCity);
                 // This check is always true inside the loop. The row is fetched the same way as
                 // the origin's root row, so address and zip are read from the item itself.
                 if (inItinerary.Tables[kTableItemNameCarRentItem].Rows.Count > rowNumber)
@@ -526,16 +518,8 @@ namespace Fenrofen.DataAccessLayer
                 DataRow toCityRow = null;
                 DataRow trainRow = null;
 
-                DataRow[] toCountryRows = inItinerary.Tables[kTableItemNameTrainItem].Rows[rowNumber].GetChildRows(kTableTrainChildRelationToCountry);
-                if (toCountryRows.Length > 0)
-                {
-                    toCountryRow = toCountryRows[0];
-                }
-                DataRow[] toCityRows = inItinerary.Tables[kTableItemNameTrainItem].Rows[rowNumber].GetChildRows(kTableTrainChildRelationToCity);
-                if (toCityRows.Length > 0)
-                {
-                    toCityRow = toCityRows[0];
-                }
+                toCountryRow = FirstChildRow(inItinerary.Tables[kTableItemNameTrainItem].Rows[rowNumber], kTableTrainChildRelationToCountry);
+                toCityRow = FirstChildRow(inItinerary.Tables[kTableItemNameTrainItem].Rows[rowNumber], kTableTrainChildRelationToCity);
                 if (inItinerary.Tables[kTableItemNameTrainItem].Rows.Count > rowNumber)
                 {
                     trainRow = inItinerary.Tables[kTableItemNameTrainItem].Rows[rowNumber];
@@ -566,16 +550,8 @@ namespace Fenrofen.DataAccessLayer
                 DataRow toCityRow = null;
                 DataRow cruiseRow = null;
 
-                DataRow[] toCountryRows = inItinerary.Tables[kTableItemNameCruiseItem].Rows[rowNumber].GetChildRows(kTableCruiseChildRelationToCountry);
-                if (toCountryRows.Length > 0)
-                {
-                    toCountryRow = toCountryRows[0];
-                }
-                DataRow[] toCityRows = inItinerary.Tables[kTableItemNameCruiseItem].Rows[rowNumber].GetChildRows(kTableCruiseChildRelationToCity);
-                if (toCityRows.Length > 0)
-                {
-                    toCityRow = toCityRows[0];
-                }
+                toCountryRow = FirstChildRow(inItinerary.Tables[kTableItemNameCruiseItem].Rows[rowNumber], kTableCruiseChildRelationToCountry);
+                toCityRow = FirstChildRow(inItinerary.Tables[kTableItemNameCruiseItem].Rows[rowNumber], kTableCruiseChildRelationToCity);
                 if (inItinerary.Tables[kTableItemNameCruiseItem].Rows.Count > rowNumber)
                 {
                     cruiseRow = inItinerary.Tables[kTableItemNameCruiseItem].Rows[rowNumber];
@@ -607,26 +583,10 @@ namespace Fenrofen.DataAccessLayer
                 DataRow arrivalAirport = null;
                 DataRow flight = null;
 
-                DataRow[] toCountryRows = inItinerary.Tables[kTableItemNameFlightItem].Rows[rowNumber].GetChildRows(kTableFlightChildRelationToCountry);
-                if (toCountryRows.Length > 0)
-                {
-                    toCountry = toCountryRows[0];
-                }
-                DataRow[] toCityRows = inItinerary.Tables[kTableItemNameFlightItem].Rows[rowNumber].GetChildRows(kTableFlightChildRelationToCity);
-                if (toCityRows.Length > 0)
-                {
-                    toCity = toCityRows[0];
-                }
-                DataRow[] departureAirportRows = inItinerary.Tables[kTableItemNameFlightItem].Rows[rowNumber].GetChildRows(kTableFlightChildRelationDepartureAirport);
-                if (departureAirportRows.Length > 0)
-                {
-                    departureAirport = departureAirportRows[0];
-                }
-                DataRow[] arrivalAirportRows = inItinerary.Tables[kTableItemNameFlightItem].Rows[rowNumber].GetChildRows(kTableFlightChildRelationArrivalAirport);
-                if (arrivalAirportRows.Length > 0)
-                {
-                    arrivalAirport = arrivalAirportRows[0];
-                }
+                toCountry = FirstChildRow(inItinerary.Tables[kTableItemNameFlightItem].Rows[rowNumber], kTableFlightChildRelationToCountry);
+                toCity = FirstChildRow(inItinerary.Tables[kTableItemNameFlightItem].Rows[rowNumber], kTableFlightChildRelationToCity);
+                departureAirport = FirstChildRow(inItinerary.Tables[kTableItemNameFlightItem].Rows[rowNumber], kTableFlightChildRelationDepartureAirport);
+                arrivalAirport = FirstChildRow(inItinerary.Tables[kTableItemNameFlightItem].Rows[rowNumber], kTableFlightChildRelationArrivalAirport);
                 if (inItinerary.Tables[kTableItemNameFlightItem].Rows.Count > rowNumber)
                 {
                     flight = inItinerary.Tables[kTableItemNameFlightItem].Rows[rowNumber];
@@ -744,6 +704,15 @@ namespace Fenrofen.DataAccessLayer
         }
 
         /// <summary>
+        /// The first of the item row's child rows in the named relation, or null when it has none.
+        /// </summary>
+        protected static DataRow FirstChildRow(DataRow inItemRow, string inRelationName)
+        {
+            DataRow[] rows = inItemRow.GetChildRows(inRelationName);
+            return rows.Length > 0 ? rows[0] : null;
+        }
+
+        /// <summary>
         /// Fills the parts shared by every item type, reading from the item table and its child
         /// tables. Child rows are found through the item row's own relations, so each item gets
         /// only the child rows that belong to it. An empty company relation name skips
@@ -758,10 +727,10 @@ namespace Fenrofen.DataAccessLayer
             // row leaves the company unloaded.
             if (inTableChildRelationCompany.Length > 0)
             {
-                DataRow[] companyRows = inItinerary.Tables[inTableItemName].Rows[inRowNumber].GetChildRows(inTableChildRelationCompany);
-                if (companyRows.Length > 0)
+                DataRow companyRow = FirstChildRow(inItinerary.Tables[inTableItemName].Rows[inRowNumber], inTableChildRelationCompany);
+                if (companyRow != null)
                 {
-                    ioItemBase.LoadCompany(companyRows[0]);
+                    ioItemBase.LoadCompany(companyRow);
                 }
             }
 
@@ -772,16 +741,8 @@ namespace Fenrofen.DataAccessLayer
             // Country and city are taken from the item's own child rows, and the root row only
             // when it exists at that index. A missing row is passed on as null, and the item's
             // loaders receive that null in its place.
-            DataRow[] countryRows = inItinerary.Tables[inTableItemName].Rows[inRowNumber].GetChildRows(inTableChildRelationCountry);
-            if (countryRows.Length > 0)
-            {
-                CountryRow = countryRows[0];
-            }
-            DataRow[] cityRows = inItinerary.Tables[inTableItemName].Rows[inRowNumber].GetChildRows(inTableChildRelationCity);
-            if (cityRows.Length > 0)
-            {
-                CityRow = cityRows[0];
-            }
+            CountryRow = FirstChildRow(inItinerary.Tables[inTableItemName].Rows[inRowNumber], inTableChildRelationCountry);
+            CityRow = FirstChildRow(inItinerary.Tables[inTableItemName].Rows[inRowNumber], inTableChildRelationCity);
             if (inItinerary.Tables[inTableItemName].Rows.Count > inRowNumber)
             {
                 RootTableRow = inItinerary.Tables[inTableItemName].Rows[inRowNumber];
