@@ -186,6 +186,10 @@ namespace PellaNex.Tests
                 Assert.Contains("Attachments: Rome.wmi", mail);
                 Assert.Contains("AZ 611", mail);
                 Assert.True(File.Exists(Path.Combine(dir, "outbox", "1", "Rome.wmi")));
+                // A changed trip is saved first; its file gone, the save dialog cancelled, nothing is sent.
+                ((Trip)main.Trips[0]).PrIsChanged = true;
+                File.Delete(trip.PrTripPath);
+                ItineraryJobsTests.Answering(main.SendMail, f => ItineraryJobsTests.Press(f, f.GetType().Name == "DialogForm" ? "Cancel" : "Yes"));
                 // The user opens the report: its row is selected (the list is on the hidden expense tab).
                 Assert.NotEqual(IntPtr.Zero, main.listExpenses.Handle);
                 main.listExpenses_SelectedIndexChanged(main.listExpenses, EventArgs.Empty);
@@ -195,6 +199,7 @@ namespace PellaNex.Tests
                 mail = MailIn(Path.Combine(dir, "outbox"), 2);
                 Assert.Contains("Attachments: Berlin.wme; Berlin.xls", mail);
                 Assert.True(File.Exists(Path.Combine(dir, "outbox", "2", "Berlin.xls")));
+                Assert.False(Directory.Exists(Path.Combine(dir, "outbox", "3")));
             }
         }
     }

@@ -186,13 +186,28 @@ namespace PellaNex.Tests
                 new ManagerItineraryBL().GetTrips().Cast<Trip>().Select(t => t.PrTripName).OrderBy(n => n));
         }
 
-        // Edit renames the trip's file (its window's header tall enough for its text); Duplicate
-        // writes a copy beside it, and a second copy at once gets an id of its own; opening either
-        // file again asks nothing; Close takes a copy off the list.
+        // Edit renames the trip's file (its window's header tall enough for its text), keeping its
+        // creator's names, and a passenger removed in a cancelled Edit stays; Duplicate writes a copy
+        // beside it, and a second copy at once gets an id and, typed, a creator of its own; opening
+        // either file again asks nothing; Close takes a copy off the list.
         [Fact]
         public void TripIsRenamedDuplicatedAndClosed()
         {
-            Select("Rome");
+            Trip rome = Select("Rome");
+            rome.PrCreator.PrFirstName = "Ada"; rome.PrCreator.PrLastName = "Lovelace";
+            Passenger grace = new Passenger();
+            grace.PrPassengerId = "P2"; grace.PrFirstName = "Grace";
+            rome.PrPassengersArray.Add(grace);
+            Answering(() => Run("pbEditItinerary_Click", null, EventArgs.Empty), f =>
+            {
+                if (!(f is frmNewItinerary)) { Agree(f); return; }
+                ListView passengers = Find<ListView>(f, "lbPassengers");
+                passengers.Items[0].Selected = true;
+                f.GetType().GetMethod("lbPassengers_KeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(f, new object[] { passengers, new KeyEventArgs(Keys.Delete) });
+                Assert.Empty(passengers.Items);
+                Press(f, "Cancel");
+            });
+            Assert.Same(grace, Assert.Single(rome.PrPassengersArray));
             bool headerFits = false;
             Answering(() => Run("pbEditItinerary_Click", null, EventArgs.Empty), f =>
             {
@@ -201,6 +216,7 @@ namespace PellaNex.Tests
                 Type(f, "tbItineraryName", "Roma"); Press(f, "OK");
             });
             Assert.True(headerFits);
+            Assert.Equal(new[] { "Ada", "Lovelace" }, new[] { rome.PrCreator.PrFirstName, rome.PrCreator.PrLastName });
             Assert.True(File.Exists(Wmi("Roma")));
             Assert.False(File.Exists(Wmi("Rome")));
             Assert.Equal(new[] { "DialogForm" }, Answering(() => Menu("miOpen"), f => Agree(f, Wmi("Roma"))));
@@ -208,7 +224,8 @@ namespace PellaNex.Tests
             Answering(() => Run("mitDuplicateItinerary_Click", null, EventArgs.Empty), f => Press(f, "OK"));
             Assert.Equal(2, new ManagerItineraryBL().GetTripByPath(Wmi("Copy of Roma")).PrArrItems.Count);
             Select("Roma");
-            Answering(() => Run("mitDuplicateItinerary_Click", null, EventArgs.Empty), f => { Type(f, "tbItineraryName", "Roma 2"); Press(f, "OK"); });
+            Answering(() => Run("mitDuplicateItinerary_Click", null, EventArgs.Empty), f => { Type(f, "tbItineraryName", "Roma 2"); Type(f, "txtCreatorName", "Grace Hopper"); Press(f, "OK"); });
+            Assert.Equal("Grace Hopper", GlobalFunctions.BuildName(new ManagerItineraryBL().GetTripByPath(Wmi("Roma 2")).PrCreator));
             Assert.Equal(new[] { "DialogForm" }, Answering(() => Menu("miOpen"), f => Agree(f, Wmi("Roma 2"))));
 
             // Closed while its item grid has the focus: the focus can go elsewhere afterwards, to the grid and away.

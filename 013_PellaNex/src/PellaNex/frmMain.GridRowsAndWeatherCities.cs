@@ -22,7 +22,7 @@ namespace PellaNex
         #region Color Handling
         /// <summary>
         /// Rows with an empty first cell are header rows (see ItineraryGridHeaderRow) and get the
-        /// lighter colour. All other rows get the darker one.
+        /// darker colour, as in the grid's text columns. All other rows get the lighter one.
         /// </summary>
         public Color ItineraryGridGetBackgroundColor(int row)
         {

@@ -218,6 +218,7 @@ namespace PellaNex
             }
             catch
             {
+                retV = false;
             }
             return retV;
 

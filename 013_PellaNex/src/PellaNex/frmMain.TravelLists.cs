@@ -71,10 +71,9 @@ namespace PellaNex
                 
                 if (myDlg == System.Windows.Forms.DialogResult.No)
                     return;
-                this.SaveTrip(false, MyTrip, true,false);
-                // SaveTrip leaves the path empty when the user cancels the save, so the mail is
-                // not sent in that case.
-                if (MyTrip.PrTripPath == null || MyTrip.PrTripPath.Length == 0)
+                // SaveTrip returns false when the user cancels the save or the save fails, so the
+                // mail is not sent in that case.
+                if (!this.SaveTrip(false, MyTrip, true,false) || MyTrip.PrTripPath == null || MyTrip.PrTripPath.Length == 0)
                     return; // Must be aborted
             }
 

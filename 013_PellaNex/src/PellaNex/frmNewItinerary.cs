@@ -148,6 +148,7 @@ namespace PellaNex
             PrItineraryNamesArray = inItineraryNamesArray;
             tbItineraryName.Text = PrItinerary.PrTripName;
             mOriginalName = PrItinerary.PrTripName;
+            PrCreator = PrItinerary.PrCreator;
             txtCreatorName.Text = GlobalFunctions.BuildName(PrItinerary.PrCreator);
             txtCreatorPassword.Text = PrItinerary.PrCreator.PrEmailAddress;
 
@@ -159,8 +160,8 @@ namespace PellaNex
             cbIsSync.Checked = PrItinerary.PrIsSync;
 
             
-            // No copy is made, so this is the trip's own list and the Sort reorders it in place.
-            mPassengersArray = inItinerary.PrPassengersArray;
+            // A copy, so a passenger removed here stays on the trip when the dialog is cancelled.
+            mPassengersArray = new ArrayList(inItinerary.PrPassengersArray);
             mPassengersArray.Sort();
             for (int i = 0; i < mPassengersArray.Count; i++)
             {
@@ -636,8 +637,7 @@ namespace PellaNex
 			PrItinerary.PrIsSync = cbIsSync.Checked;
 
 			// The passenger list is rebuilt from the list view rows' Tags, so the list view is the
-			// source, not mPassengersArray. In edit mode this clears the same ArrayList that
-			// mPassengersArray may still reference.
+			// source, not mPassengersArray.
 			PrItinerary.PrPassengersArray.Clear();
 			for(int i = 0; i < lbPassengers.Items.Count; i++)
 			{
@@ -647,13 +647,16 @@ namespace PellaNex
 			// An empty creator name leaves both creator fields untouched, including the e-mail.
 			if(txtCreatorName.Text != "")
 			{
-                // PrCreator can be null. The stored object is reused only when the typed text
-                // equals its built name. Otherwise the whole text goes into PrFirstName of the
-                // existing creator.
+                // PrCreator is null for a new itinerary; in edit mode it is the trip's creator. The
+                // stored object is reused only when the typed text equals its built name. Otherwise
+                // the whole text becomes the existing creator's name, in PrFirstName.
                 if (PrCreator != null && txtCreatorName.Text == GlobalFunctions.BuildName(PrCreator))
                     PrItinerary.PrCreator = PrCreator;
                 else
+                {
 				    PrItinerary.PrCreator.PrFirstName = txtCreatorName.Text;
+                    PrItinerary.PrCreator.PrMiddleName = PrItinerary.PrCreator.PrLastName = "";
+                }
 				// txtCreatorPassword carries the creator e-mail: the edit constructor fills it
 				// from PrEmailAddress.
 				PrItinerary.PrCreator.PrEmailAddress = txtCreatorPassword.Text;

@@ -35,13 +35,21 @@ namespace Fenrofen.BussinessEntity
             this._Company = new CompanyBase();
         }
         /// <summary>
-        /// The body is empty, so none of the arguments are stored; Company and FromLocation stay
-        /// null with this constructor.
+        /// An item holds no trip id, so inTripId is not stored.
         /// </summary>
         public ItemItiniraryBase(string inTripId, string inItemId, CompanyBase inCompany, Location inFromLocation, DateTime inFromDate, DateTime inToDate,
             string inConfirmationNumbar, string inGeneralNotes, bool inAlarmFlag, int inAlarmWarningTime, string inAlarmTimeUnit)
         {
-            
+            this._ItemId = inItemId;
+            this._Company = inCompany;
+            this._FromLocation = inFromLocation;
+            this._FromDate = inFromDate;
+            this._ToDate = inToDate;
+            this._ConfirmationNumber = inConfirmationNumbar;
+            this._GeneralNotes = inGeneralNotes;
+            this._AlarmFlag = inAlarmFlag;
+            this._AlarmWarningTime = inAlarmWarningTime;
+            this._AlarmTimeUnit = inAlarmTimeUnit;
         }
         #endregion
 

@@ -121,7 +121,7 @@ namespace Fenrofen.BussinessEntity
                 newWeather.PrLowTemp.Add(PrLowTemp[i]);
             for (int i = 0; i < PrWeatherCode.Count; i++)
                 newWeather.PrWeatherCode.Add(PrWeatherCode[i]);            
-            // PrCityName is not copied; the copy keeps the empty name set by the constructor.
+            newWeather.PrCityName = PrCityName;
             newWeather.PrLocationOnForm = PrLocationOnForm;
             newWeather.PrStartDate = PrStartDate;
             return newWeather;
