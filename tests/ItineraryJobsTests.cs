@@ -198,15 +198,17 @@ namespace PellaNex.Tests
             Passenger grace = new Passenger();
             grace.PrPassengerId = "P2"; grace.PrFirstName = "Grace";
             rome.PrPassengersArray.Add(grace);
+            bool removedInForm = false;
             Answering(() => Run("pbEditItinerary_Click", null, EventArgs.Empty), f =>
             {
                 if (!(f is frmNewItinerary)) { Agree(f); return; }
                 ListView passengers = Find<ListView>(f, "lbPassengers");
                 passengers.Items[0].Selected = true;
                 f.GetType().GetMethod("lbPassengers_KeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(f, new object[] { passengers, new KeyEventArgs(Keys.Delete) });
-                Assert.Empty(passengers.Items);
+                removedInForm = passengers.Items.Count == 0;
                 Press(f, "Cancel");
             });
+            Assert.True(removedInForm);
             Assert.Same(grace, Assert.Single(rome.PrPassengersArray));
             bool headerFits = false;
             Answering(() => Run("pbEditItinerary_Click", null, EventArgs.Empty), f =>
